@@ -1,0 +1,676 @@
+namespace qualeMex
+{
+    using Aspose.Email;
+    using Aspose.Email.Storage.Pst;
+    using Domino;
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Drawing.Imaging;
+    using System.IO;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    using Microsoft.Win32;
+    using System.Security;
+
+    public partial class ExportNSFOptions : Form
+    {
+        /// <summary>
+        /// Field setup runs before YTywlpwsNR, so the export mode starts empty and the demo text
+        /// and HTML are already set when it runs.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExportNSFOptions()
+        { 
+            this.rPHnQUVy6V = string.Empty;
+            this.demoContenetText = SlwGlrVex.mMdpTS7i6();
+            this.demoContenetHtml = SlwGlrVex.XEcpzYT8k();
+            this.YTywlpwsNR();
+        }
+        
+       
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void tqnwqmuVP8(object e, EventArgs i)
+        {
+            // This clears the export mode. Once it is empty, the start handler closes the dialog
+            // instead of exporting.
+            this.rPHnQUVy6V = string.Empty;
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void b6awi2MmwB(object e, EventArgs i)
+        {
+            try
+            {
+                // This resets the cancel flag before a new run. The export loops stop only when
+                // this flag equals 1, so leaving it at 1 would end a new run at once.
+                tILnf6rT7b = 0;
+                // The export starts only when a mode is set and the button shows the expected
+                // caption. Otherwise the click just closes the form.
+                if ((this.rPHnQUVy6V != "") && (this.LbBnl5Urj8.Text == SlwGlrVex.SwapNOsM7()))
+                {
+                    if (this.SoftwareAs != "Licensing")
+                    {
+                        MessageBox.Show(SlwGlrVex.PYMpwhAea());
+                    }
+                    try
+                    {
+                        // A worker thread left from an earlier run is suspended and its delegate
+                        // dropped before a new thread takes its place.
+                        if (opcnxjRth1 != null)
+                        {
+                            opcnxjRth1.Suspend();
+                            lSgnoyGY9a = null;
+                        }
+                        // The export runs on its own thread so the form stays responsive. Every
+                        // control change made from that thread therefore goes through Invoke.
+                        lSgnoyGY9a = new ThreadStart(CallToChildThread);
+                        opcnxjRth1 = new Thread(lSgnoyGY9a);
+
+                        opcnxjRth1.Start();
+
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                else
+                {
+                    this.Close();
+                }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void bsWwTwyWxx()
+        {
+            try
+            {
+                // Any error while disposing is swallowed, so a storage that cannot be released
+                // does not stop the caller from opening the next one.
+                this.mPvnzXP1SQ.Dispose();
+            }
+            catch
+            {
+            }
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CreatePST()
+        {
+            try
+            {
+                if (this.rPHnQUVy6V == "UCS")
+                {
+                    // The file name is built from a prefix plus the current date and time. Colons
+                    // and slashes are removed below so the result is a legal file name.
+                    this.pvEnVOHwmp = SlwGlrVex.mqHpXiMca() + DateTime.Now.ToString();
+                    if (this.fJYnsPWPnm.Checked)
+                    {
+                        // In split mode a running counter is added to the name, and it grows by
+                        // one per file. Two files made within the same second still get different
+                        // names.
+                        this.pvEnVOHwmp = this.pvEnVOHwmp + SlwGlrVex.TU2pBt9tO() + Dn6nD6E7KJ.ToString() + SlwGlrVex.f0pp3outy();
+                        Dn6nD6E7KJ++;
+                    }
+                    this.pvEnVOHwmp = this.pvEnVOHwmp.Replace(":", "");
+                    this.pvEnVOHwmp = this.pvEnVOHwmp.Replace("/", "");
+
+                    this.in9n3fR7yZ = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + this.pvEnVOHwmp + SlwGlrVex.VrUpR5x3L();
+
+                    // The current storage is released before it is replaced, so only one output
+                    // file is held open at a time.
+                    if (this.mPvnzXP1SQ != null)
+                    {
+                        this.bsWwTwyWxx();
+                    }
+                    // A file with the same name is reopened and written into rather than
+                    // overwritten.
+                    if (System.IO.File.Exists(this.in9n3fR7yZ) == false)
+                    {
+                        this.mPvnzXP1SQ = PersonalStorage.Create(this.in9n3fR7yZ, FileFormatVersion.Unicode);
+                    }
+                    else
+                    {
+                        this.mPvnzXP1SQ = PersonalStorage.FromFile(this.in9n3fR7yZ, true);
+                    }
+                    if (this.pvEnVOHwmp != "")
+                    {
+                        mPvnzXP1SQ.Store.ChangeDisplayName(this.pvEnVOHwmp);
+                    }
+                    // The standard folders are created in one block. If one of them fails, the
+                    // rest are skipped and the error is ignored.
+                    if (this.pvEnVOHwmp != "")
+                    {
+                        try
+                        {
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.z5sp48krK(), StandardIpmFolder.Appointments);
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.VqSpwu311(), StandardIpmFolder.Contacts);
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.Zc3praFtP(), StandardIpmFolder.Tasks);
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.wU1pAdVgF(), StandardIpmFolder.Inbox);
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.qg0pgaEzX(), StandardIpmFolder.Notes);
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.KmMp3CSvA(), StandardIpmFolder.Journal);
+                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.k7Ypb9kFO(), StandardIpmFolder.DeletedItems);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message);
+            }
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CallToChildThread()
+        {
+            TreeNode  node;
+            long length;
+            int num2;
+            FolderList folder;
+            string path;
+            FileInfo info2;
+            int num3;
+            FolderList list2;
+            string text2;
+            FileInfo info3;
+            int num4;
+            FolderList list3;
+            string t;
+            FileInfo info4;
+            try
+            {
+                // These controls are updated on the UI thread before any work starts.
+                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.i9pnwNjSJp));
+                this.fJYnsPWPnm.Invoke(new MethodInvoker(this.NmdnnTHoNF));
+
+                this.aDsnYIpVwY.Invoke(new MethodInvoker(this.eA0n9SjbJW));
+                this.wQcnCr0MwK.Invoke(new MethodInvoker(this.FifnWj7YDh));
+                this.wRrnrRrEkZ.Invoke(new MethodInvoker(this.ebRnNofh1R));
+                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.ToNnkdqiXD));
+
+                // This log list is rebuilt on every run, so entries from an earlier run are
+                // dropped.
+                this.QUu9LWEd8p = new List<savingLogProgress>();
+
+                this.pvEnVOHwmp = string.Empty;
+                if (this.rPHnQUVy6V == "UCS")
+                {
+                    this.YwpnvBpuOs = 0;
+                    // With splitting off, a failure inside CreatePST is reported there and the
+                    // loops still run. With splitting on, an exception reaching this point ends
+                    // the run early.
+                    if (!this.fJYnsPWPnm.Checked)
+                    {
+                        this.CreatePST();
+                    }
+                    else
+                    {
+                        try
+                        {
+                            this.CreatePST();
+                        }
+                        catch (Exception m)
+                        {
+                            MessageBox.Show(m.Message); return;
+                        }
+                    }
+                }
+                // The folders are exported in three passes: the first list, then the system list,
+                // then the user list. Each pass checks the cancel flag before each folder, so a
+                // cancel takes effect between folders, not inside one.
+                for (num2 = 0; num2 < this.defolderlist.Count; num2++)
+                {
+                    if (this.tILnf6rT7b == 1) break;
+                    folder = this.defolderlist.Retrieve(num2);
+                    path = folder.folderpath;
+                    // Separators and colons are removed so the path matches the flattened keys
+                    // used by GetNodeFromPath. Only folders whose tree node is checked are
+                    // exported.
+                    path = path.Replace(@"\", "");
+                    path = path.Replace(@"/", "");
+                    path = path.Replace(@":", "");
+                    node = this.GetNodeFromPath(this.treeView.Nodes, path);
+                    if ((node != null) && node.Checked)
+                    {
+                        if (this.rPHnQUVy6V == "UCS")
+                        {
+                            try
+                            {
+                                if (this.fJYnsPWPnm.Checked && this.aDsnYIpVwY.Text != "")
+                                {
+                                    this.aDsnYIpVwY.Invoke(new MethodInvoker(this.kFenF4Xw3R));
+                                    // A new output file starts once the current one has reached
+                                    // the limit. The check happens before each folder, so one
+                                    // folder can push a file past the limit.
+                                    if (this.YwpnvBpuOs > 0)
+                                    {
+                                        info2 = new FileInfo(this.in9n3fR7yZ);
+                                        length = info2.Length;
+                                        if (length >= this.YwpnvBpuOs)
+                                        {
+                                            this.CreatePST();
+                                        }
+                                    }
+                                }
+                            }
+                            catch (Exception)
+                            {
+                            }
+
+                            // The target path is the output directory joined with the flattened
+                            // folder path. Colons are removed again so a drive-letter colon cannot
+                            // appear in the middle of the path.
+                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + path;
+                            this.aDxnteXPd1 = this.aDxnteXPd1.Replace(@":", "");
+                            this.Export_Data(folder.foldername );
+                        }
+                        else
+                        {
+                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + path;
+
+                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            this.Export_Data(folder.foldername);
+                        }
+                    }
+                }
+
+                for (num3 = 0; num3 < this.sysdefolderlist.Count; num3++)
+                {
+                    if (this.tILnf6rT7b == 1) break;
+                    list2 = this.sysdefolderlist.Retrieve(num3);
+                    text2 = list2.folderpath;
+                    text2 = text2.Replace(@"\", "");
+                    text2 = text2.Replace(@"/", "");
+                    text2 = text2.Replace(@":", "");
+                    
+                    // Folder paths with this marker have a part removed before the lookup, so they
+                    // match the name shown in the tree.
+                    if (text2.IndexOf("_DAMIE") != -1)
+                    {
+                        text2 = text2.Replace(SlwGlrVex.MOGp9tqr2(), "");
+                    }
+                    node = this.GetNodeFromPath(this.treeView.Nodes, text2);
+                    if ((node != null) && node.Checked)
+                    {
+                        if (this.rPHnQUVy6V == "UCS")
+                        {
+                            try
+                            {
+                                if (this.fJYnsPWPnm.Checked && this.aDsnYIpVwY.Text != "")
+                                {
+                                    this.aDsnYIpVwY.Invoke(new MethodInvoker(this.qUSnSfDJI5));
+                                    // The box holds megabytes. For example, 50 becomes 50 × 1024 ×
+                                    // 1024 = 52,428,800 bytes. Text that is not a number throws,
+                                    // the error is caught, and the folder goes into the current
+                                    // file. The product is an int, so any value above 2047 wraps
+                                    // and no longer counts as greater than zero.
+                                    this.YwpnvBpuOs = Convert.ToInt32(this.aDsnYIpVwY.Text) * 1024 * 1024;
+                                    if (this.YwpnvBpuOs > 0)
+                                    {
+                                        info3 = new FileInfo(this.in9n3fR7yZ);
+                                        length = info3.Length;
+                                        if (length >= this.YwpnvBpuOs)
+                                        {
+                                            this.CreatePST();
+                                        }
+                                    }
+                                }
+                            }
+                            catch (Exception)
+                            {
+                            }
+
+                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + text2;
+                            this.aDxnteXPd1 = this.aDxnteXPd1.Replace(@":", "");
+                            this.Export_Data(list2.foldername);
+                        }
+                        else
+                        {
+                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + text2;
+                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            this.Export_Data(list2.foldername);
+                        }
+                    }
+                }
+                for (num4 = 0; num4 < this.userdefolderlist.Count; num4++)
+                {
+                    if (this.tILnf6rT7b == 1) break;
+                    list3 = this.userdefolderlist.Retrieve(num4);
+                    t = list3.folderpath;
+
+                    t = t.Replace(@"\", "");
+                    t = t.Replace(@"/", "");
+                    t = t.Replace(@":", "");
+                    node = this.GetNodeFromPath(this.treeView.Nodes, t);
+                    if ((node != null) && node.Checked)
+                    {
+                        if (this.rPHnQUVy6V == "UCS")
+                        {
+                            try
+                            {
+                                if (this.fJYnsPWPnm.Checked && this.aDsnYIpVwY.Text != "")
+                                {
+                                    this.YwpnvBpuOs = Convert.ToInt32(this.aDsnYIpVwY.Text) * 1024 * 1024;
+                                    if (this.YwpnvBpuOs > 0)
+                                    {
+                                        info4 = new FileInfo(this.in9n3fR7yZ);
+                                        length = info4.Length;
+                                        if (length >= this.YwpnvBpuOs)
+                                        {
+                                            this.CreatePST();
+                                        }
+                                    }
+                                }
+                            }
+                            catch (Exception)
+                            {
+                            }
+                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + t;
+
+                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            this.Export_Data(list3.foldername);
+                        }
+                        else
+                        {
+                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + t;
+
+                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            this.Export_Data(list3.foldername);
+                        }
+                    }
+                }
+                if (this.rPHnQUVy6V == "UCS")
+                {
+                    // The last output file is released only after all three passes have run.
+                    this.bsWwTwyWxx();
+                }
+            }
+            catch (ThreadAbortException)
+            {
+            }
+            // On cancel, the state is reset and the form closes. On normal completion, the
+            // controls are re-enabled so another export can run.
+            if (this.tILnf6rT7b == 1)
+            {
+                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.SJbnm6sSKD));
+                this.jHQnixZlcj.Invoke(new MethodInvoker(this.y0RndjIAlR));
+                MessageBox.Show(SlwGlrVex.TmjpRykeL(), SlwGlrVex.SGptJsZLv());
+                this.Close();
+            }
+            else
+            {
+                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.KernZwcZ5n));
+                this.jHQnixZlcj.Invoke(new MethodInvoker(this.OTDn6PaKrf));
+                this.uwtnTNdKHu.Invoke(new MethodInvoker(this.qp6nEkXGZa));
+                MessageBox.Show(SlwGlrVex.b0apOied7(), SlwGlrVex.WThpt1XVh());
+                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.ml1nHN9KYD));
+                this.fJYnsPWPnm.Invoke(new MethodInvoker(this.VganIdLKT1));
+                this.aDsnYIpVwY.Invoke(new MethodInvoker(this.rpNnclch3E));
+                this.wQcnCr0MwK.Invoke(new MethodInvoker(this.YnUnMouxV6));
+                this.wRrnrRrEkZ.Invoke(new MethodInvoker(this.lyanOG49iK));
+                this.jHQnixZlcj.Invoke(new MethodInvoker(this.YpjnRIMU9Z));
+            }
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string AtBwyc2R58(string pstrFolderPath, string folder_type)
+        {
+            string str;
+            // Colons and separators are removed before the split, so the split always yields a
+            // single part.
+            string cleanedPath = pstrFolderPath.Replace(@":", "");
+            cleanedPath = cleanedPath.Replace(@"\", "");
+            cleanedPath = cleanedPath.Replace(@"/", "");
+            pstrFolderPath = cleanedPath;
+            string[] strArray1 = pstrFolderPath.Split(new char[] { Path.DirectorySeparatorChar });
+            // The folder kind may come as a name or as a numeric code, and both map to the same
+            // value.
+            if ((folder_type == "Inbox") || (folder_type == "3"))
+            {
+                folder_type = SlwGlrVex.UCS_INBOX_FILE_FIX();
+            }
+            else
+            {
+                if ((folder_type == "Drafts") || (folder_type == "4"))
+                {
+                    folder_type = SlwGlrVex.IyBpr8H5D();
+                }
+                else
+                {
+                    if ((folder_type == "Outbox") || (folder_type == "5"))
+                    {
+                        folder_type = SlwGlrVex.UCS_OUTBOX_FILE_FIX();
+                    }
+                    else
+                    {
+                        if ((folder_type == "Sent") || (folder_type == "19"))
+                        {
+                            folder_type = SlwGlrVex.QKOpeU84m();
+                        }
+                        else
+                        {
+                            if ((folder_type == "Trash") || (folder_type == "7"))
+                            {
+                                folder_type = SlwGlrVex.i7hpmVsUf();
+                            }
+                        }
+                    }
+                }
+            }
+
+            FolderInfo folerinfo = this.mPvnzXP1SQ.RootFolder;
+            foreach (string str2 in strArray1)
+            {
+                str = str2.Replace(@":", "");
+                str = str.Replace(@"\", "");
+                str = str.Replace(@"/", "");
+                if (this.mPvnzXP1SQ != null)
+                {
+                    try
+                    {
+                        bool x = false;
+                        
+                        // Every child is checked, so if several share the name, the last one found
+                        // is used.
+                        foreach (FolderInfo folderInfo in folerinfo.EnumerateFolders())
+                        {
+                            if (folderInfo.DisplayName == str2)
+                            {
+                                x = true;
+                                folerinfo =  folderInfo;
+                            }
+                        }
+                        
+                        if (!x)
+                        {
+                            // A folder kind is guessed from the name only when the caller gave
+                            // none and the folder does not exist yet.
+                            if (folder_type == "")
+                            {
+
+                                if (str2 == "Tasks")
+                                {
+                                    folder_type = SlwGlrVex.c2xpuXfZr();
+                                }
+                                else
+                                {
+                                    if (str2 == "Outbox")
+                                    {
+                                        folder_type = SlwGlrVex.i7hpmVsUf();
+                                    }
+                                    else
+                                    {
+                                        if (str2 == "Contacts")
+                                        {
+                                            folder_type = SlwGlrVex.UCS_INBOX_FILE_FIX();
+                                        }
+                                        else
+                                        {
+                                            if (str2 == "Drafts")
+                                            {
+                                                folder_type = SlwGlrVex.IyBpr8H5D();
+                                            }
+                                            else
+                                            {
+                                                if (str2 == "Calendar")
+                                                {
+                                                    folder_type = SlwGlrVex.QKOpeU84m();
+                                                }
+                                                else
+                                                {
+                                                    if (str2 == "Notes")
+                                                    {
+                                                        folder_type = SlwGlrVex.UCS_OUTBOX_FILE_FIX();
+                                                    }
+                                                    else
+                                                    {
+                                                        folder_type = SlwGlrVex.c2xpuXfZr();
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            folerinfo = folerinfo.AddSubFolder(str2, folder_type);
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        
+            // This returns the root path, not the path of the folder just created.
+            return mPvnzXP1SQ.RootFolder.RetrieveFullPath();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string bk4waCbOjP(string folderpath)
+        {
+            string str;
+            try
+            {
+                string[] strArray1 = folderpath.Split(new char[] { Path.DirectorySeparatorChar });
+
+                FolderInfo folerinfo = this.mPvnzXP1SQ.RootFolder;
+                foreach (string str2 in strArray1)
+                {
+                    
+                    str = str2.Replace(@":", "");
+                    str = str.Replace(@"\", "");
+                    str = str.Replace(@"/", "");
+
+                    if (this.mPvnzXP1SQ != null)
+                    {
+                        try
+                        {
+                            bool x = false;
+                            
+                            // Each path part is matched by its cleaned name and created when it is
+                            // missing, so existing folders are reused and not duplicated.
+                            foreach (FolderInfo folderInfo in folerinfo.EnumerateFolders())
+                            {
+                                if (folderInfo.DisplayName == str)
+                                {
+                                    x = true;
+                                    folerinfo = folderInfo;
+                                }
+                            }
+
+                            if (!x)
+                            {
+                                folerinfo = folerinfo.AddSubFolder(str);
+                            }
+                            
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                // The deepest folder is kept in this field. If an exception comes before this
+                // line, the path from the previous call is returned.
+                this.RLTne9naIt = folerinfo; 
+            }
+            catch { }
+            return this.RLTne9naIt.RetrieveFullPath();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Export_Data(string path)
+        {
+            string text2 = path;
+            this.qWU9KeglVK = new savingLogProgress();
+            qWU9KeglVK.mailbox_name = DestinationStoreName;
+            qWU9KeglVK.folder_path = path;
+            qWU9KeglVK.loaded_message_count = 0;
+            qWU9KeglVK.saved_message_count = 0;
+           
+                // In output-file mode the folder chain is built in the file. Otherwise a plain
+                // directory is created; if it already exists, that is not an error.
+                if (this.rPHnQUVy6V == "UCS")
+                { 
+                    this.AtBwyc2R58(path, string.Empty);
+                    this.bk4waCbOjP(path);
+                }
+                else
+                {
+                    Directory.CreateDirectory(this.aDxnteXPd1);
+                } 
+                // The checks run in order and the first match decides which exporter runs. A name
+                // that matches two markers goes to the earlier one, and any name that matches none
+                // goes to xOtw7ouygJ.
+                if (text2.IndexOf(SlwGlrVex.c2xpuXfZr()) != -1)
+                {
+                    this.ivSwhG1TYk(text2);
+                }
+                else
+                {
+                    if (text2.IndexOf(SlwGlrVex.QKOpeU84m()) != -1)
+                    {
+                        this.W4gwXKEdS7(text2);
+                    }
+                    else {
+                        if (text2 == SlwGlrVex.n484KqQum()) {
+                            this.W4gwXKEdS7(text2);
+                        }
+                        else
+                        {
+                            if (text2.IndexOf(SlwGlrVex.Uc0nA4Yxn()) != -1)
+                            {
+                                this.kpIw8bIXlC(text2);
+                            }
+                            else
+                            {
+                                if (text2.IndexOf(SlwGlrVex.MF7pJRrKE()) != -1)
+                                {
+                                    this.kpIw8bIXlC(text2);
+                                }
+                                else
+                                {
+                                    this.xOtw7ouygJ(text2);
+                                }
+                            }
+                        }
+                    } 
+               }
+        }
+    }
+}
