@@ -17,6 +17,16 @@ namespace qualeMex
 
         private Label PAm66PteJU;
 
+        private MenuStrip menuStrip1;
+
+        private ToolStripMenuItem fileToolStripMenuItem;
+
+        private ToolStripMenuItem addFolderToolStripMenuItem;
+
+        private ToolStripMenuItem convertToolStripMenuItem;
+
+        private ToolStripMenuItem exportEmlToolStripMenuItem;
+
         private string[] firstGroupFields2010;
 
         private string[] secondGroupFields2010;
@@ -43,7 +53,30 @@ namespace qualeMex
             this.fJj6Ig5Sqk = new ProgressBar();
             this.qmqZi9Nvc3 = new Label();
             this.PAm66PteJU = new Label();
+            this.menuStrip1 = new MenuStrip();
+            this.fileToolStripMenuItem = new ToolStripMenuItem();
+            this.addFolderToolStripMenuItem = new ToolStripMenuItem();
+            this.convertToolStripMenuItem = new ToolStripMenuItem();
+            this.exportEmlToolStripMenuItem = new ToolStripMenuItem();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.convertToolStripMenuItem });
+            this.menuStrip1.Location = new Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new Size(624, 24);
+            this.menuStrip1.TabIndex = 4;
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addFolderToolStripMenuItem });
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Text = "&File";
+            this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
+            this.addFolderToolStripMenuItem.Text = "Add &folder of message files...";
+            this.addFolderToolStripMenuItem.Click += this.addFolderToolStripMenuItem_Click;
+            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem });
+            this.convertToolStripMenuItem.Name = "convertToolStripMenuItem";
+            this.convertToolStripMenuItem.Text = "&Convert";
+            this.exportEmlToolStripMenuItem.Name = "exportEmlToolStripMenuItem";
+            this.exportEmlToolStripMenuItem.Text = "&EML files...";
+            this.exportEmlToolStripMenuItem.Click += this.exportEmlToolStripMenuItem_Click;
             this.imageListFolders.ColorDepth = ColorDepth.Depth32Bit;
             this.imageListFolders.ImageSize = new Size(16, 16);
             // Fourteen blank placeholder icons, one for each index GetFolderImageIndex returns.
@@ -85,9 +118,13 @@ namespace qualeMex
             base.Controls.Add(this.qmqZi9Nvc3);
             base.Controls.Add(this.fJj6Ig5Sqk);
             base.Controls.Add(this.A6ZZXEf4Gm);
+            base.Controls.Add(this.menuStrip1);
+            base.MainMenuStrip = this.menuStrip1;
             base.Name = "qualeMex";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "qualeMex";
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

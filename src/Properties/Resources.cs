@@ -1,0 +1,24 @@
+using System.Drawing;
+
+namespace qualeMex.Properties
+{
+    /// <summary>The images the forms show on their buttons. The program's own art is not part of
+    /// this repository: each is a blank placeholder.</summary>
+    internal static class Resources
+    {
+        private static Bitmap Blank()
+        {
+            return new Bitmap(16, 16);
+        }
+
+        internal static Bitmap R1w2ml0ajj()
+        {
+            return Blank();
+        }
+
+        internal static Bitmap mdr2FTjGji()
+        {
+            return Blank();
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace qualeMex
+{
+    /// <summary>The main window's menu: the sources it adds to the tree and the dialogs it opens.</summary>
+    public partial class qualeMex : Form
+    {
+        // The edition handed to the dialogs. This build is the demo edition, whose limits the
+        // dialogs keep.
+        private const string softwareAs = "Demo";
+
+        private readonly List<clsFolderList> T4uEweDf4p = new List<clsFolderList>();
+
+        private readonly Product pd = new Product { pd_title = "qualeMex" };
+
+        private string sourceFolderPath = "";
+
+        private void ClearSources()
+        {
+            this.A6ZZXEf4Gm.Nodes.Clear();
+            this.T4uEweDf4p.Clear();
+        }
+
+        private void addFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.AddFolder(dialog.SelectedPath);
+                }
+            }
+        }
+
+        /// <summary>Shows a folder of message files as a tree: a root node holding the folder's
+        /// full path, a ticked node per subfolder, each recorded in tree order.</summary>
+        internal void AddFolder(string folderPath)
+        {
+            this.ClearSources();
+            this.sourceFolderPath = folderPath;
+            this.AddFolderNode(this.A6ZZXEf4Gm.Nodes, folderPath, folderPath);
+            this.A6ZZXEf4Gm.ExpandAll();
+        }
+
+        private void AddFolderNode(TreeNodeCollection nodes, string text, string path)
+        {
+            TreeNode node = nodes.Add(text);
+            node.Checked = true;
+            this.T4uEweDf4p.Add(new clsFolderList { TreeNode = node });
+            foreach (string subfolder in Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase))
+            {
+                this.AddFolderNode(node.Nodes, Path.GetFileName(subfolder), subfolder);
+            }
+        }
+
+        internal ExportEMLData NewExportEMLData()
+        {
+            ExportEMLData dialog = new ExportEMLData();
+            dialog.FolderList = this.T4uEweDf4p;
+            dialog.SourceFolderPath = this.sourceFolderPath;
+            dialog.DestinationStoreName = Path.GetFileName(this.sourceFolderPath.TrimEnd(Path.DirectorySeparatorChar));
+            dialog.SoftwareAs = softwareAs;
+            dialog.pd = this.pd;
+            dialog.treeView = this.A6ZZXEf4Gm;
+            dialog.tempPath = Path.GetTempPath();
+            return dialog;
+        }
+
+        private void exportEmlToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (ExportEMLData dialog = this.NewExportEMLData())
+            {
+                dialog.ShowDialog(this);
+            }
+        }
+    }
+}

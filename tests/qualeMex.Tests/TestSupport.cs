@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+// The forms share one display and one drawing library, which are not safe to use from
+// several threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace qualeMex.Tests
+{
+    /// <summary>Drives the forms as the program joins them: fields the user sets through
+    /// dialogs, and the message boxes a run shows, answered as a user would.</summary>
+    internal static class Ui
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Members).GetValue(target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, Members).SetValue(target, value);
+        }
+
+        public static object Call(object target, string name, params object[] arguments)
+        {
+            return target.GetType().GetMethod(name, Members).Invoke(target, arguments);
+        }
+
+        /// <summary>Runs the action on this thread; every message box it opens is answered.</summary>
+        public static void Answering(DialogResult answer, Action action)
+        {
+            using (Timer timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (form.GetType().FullName.Contains("MessageBox"))
+                        {
+                            form.DialogResult = answer;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        public static void Run(Action action)
+        {
+            Answering(DialogResult.OK, action);
+        }
+    }
+
+    internal sealed class TempFolder : IDisposable
+    {
+        public TempFolder()
+        {
+            this.Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "qualeMex-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(this.Path);
+        }
+
+        public string Path { get; private set; }
+
+        public string Sub(params string[] parts)
+        {
+            string path = System.IO.Path.Combine(new[] { this.Path }.Concat(parts).ToArray());
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Directory.Delete(this.Path, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
+
+namespace qualeMex.Tests
+{
+    internal static class Mail
+    {
+        /// <summary>Writes one message file; with an attachment when a name is given.</summary>
+        public static void Write(string path, string from, string to, string subject, string body, string attachment = null)
+        {
+            MimeKit.MimeMessage message = new MimeKit.MimeMessage();
+            message.From.Add(MimeKit.MailboxAddress.Parse(from));
+            message.To.Add(MimeKit.MailboxAddress.Parse(to));
+            message.Subject = subject;
+            message.Date = new DateTimeOffset(2026, 3, 1, 9, 30, 0, TimeSpan.Zero);
+            MimeKit.BodyBuilder builder = new MimeKit.BodyBuilder { TextBody = body };
+            if (attachment != null)
+            {
+                builder.Attachments.Add(attachment, System.Text.Encoding.UTF8.GetBytes("content of " + attachment));
+            }
+            message.Body = builder.ToMessageBody();
+            message.WriteTo(path);
+        }
+    }
+}
