@@ -480,8 +480,8 @@ namespace qualeMex
 														// exception is swallowed, and the loop moves on to
 														// the next file.
 														this.currentFolder.AddMessage(mapiMessage);
-														this.lProgress.loaded_message_count = (long)(counti - 1);
-														this.lProgress.saved_message_count = (long)(counti - 1);
+														this.lProgress.loaded_message_count = (long)counti;
+														this.lProgress.saved_message_count = (long)counti;
 														if (this.progressBar.InvokeRequired)
 														{
 															ProgressBar obj4 = this.progressBar;
@@ -721,8 +721,8 @@ namespace qualeMex
 														// name that already exists at the target is handled
 														// by Save, not checked here.
 														mapiMessage2.Save(text4, SaveOptions.DefaultMsgUnicode);
-														this.lProgress.loaded_message_count = (long)(counti2 - 1);
-														this.lProgress.saved_message_count = (long)(counti2 - 1);
+														this.lProgress.loaded_message_count = (long)counti2;
+														this.lProgress.saved_message_count = (long)counti2;
 														if (this.progressBar.InvokeRequired)
 														{
 															ProgressBar obj8 = this.progressBar;
@@ -890,8 +890,8 @@ namespace qualeMex
 														streamWriter.WriteLine();
 														streamWriter.Write(value2);
 														streamWriter.WriteLine();
-														this.lProgress.loaded_message_count = (long)(counti3 - 1);
-														this.lProgress.saved_message_count = (long)(counti3 - 1);
+														this.lProgress.loaded_message_count = (long)counti3;
+														this.lProgress.saved_message_count = (long)counti3;
 														if (this.progressBar.InvokeRequired)
 														{
 															ProgressBar obj12 = this.progressBar;

@@ -260,11 +260,8 @@ namespace qualeMex
                                                         // Each message is added to the PST folder chosen by
                                                         // initFolder for this source folder.
                                                         PstFolderNew.AddMessage(msg1);
-                                                        // Both columns are set to counti minus one. After
-                                                        // the third message, for example, the grid shows 2
-                                                        // loaded and 2 saved.
-                                                        log1.loaded_message_count = counti-1;
-                                                        log1.saved_message_count = counti - 1;
+                                                        log1.loaded_message_count = counti;
+                                                        log1.saved_message_count = counti;
                                                         // RefreshObject only redraws the row. The counts
                                                         // were already written to log1 on the worker thread.
                                                         if (Progress1.InvokeRequired)
@@ -411,8 +408,8 @@ namespace qualeMex
                                                                 // written over.
                                                                 msg11.Save(mimepath, SaveOptions.DefaultEml);
                                                             
-                                                                log1.loaded_message_count = counti-1;
-                                                                log1.saved_message_count = counti - 1;
+                                                                log1.loaded_message_count = counti;
+                                                                log1.saved_message_count = counti;
                                                             if (Progress1.InvokeRequired)
                                                             {
                                                                 Progress1.Invoke((MethodInvoker)delegate
@@ -558,8 +555,8 @@ namespace qualeMex
                                                             catch
                                                             {
                                                             }
-                                                            log1.loaded_message_count = counti-1;
-                                                            log1.saved_message_count = counti - 1;
+                                                            log1.loaded_message_count = counti;
+                                                            log1.saved_message_count = counti;
                                                             if (Progress1.InvokeRequired)
                                                             {
                                                                 Progress1.Invoke((MethodInvoker)delegate
@@ -703,8 +700,8 @@ namespace qualeMex
                                                         catch
                                                         {
                                                         }
-                                                        log1.loaded_message_count = counti - 1;
-                                                        log1.saved_message_count = counti - 1;
+                                                        log1.loaded_message_count = counti;
+                                                        log1.saved_message_count = counti;
                                                         if (Progress1.InvokeRequired)
                                                         {
                                                             Progress1.Invoke((MethodInvoker)delegate
@@ -871,8 +868,8 @@ namespace qualeMex
                                                                 // folder.
                                                                 File.Delete(tempPath);
 
-                                                                log1.loaded_message_count = counti-1;
-                                                                log1.saved_message_count = counti - 1;
+                                                                log1.loaded_message_count = counti;
+                                                                log1.saved_message_count = counti;
                                                             if (Progress1.InvokeRequired)
                                                             {
                                                                 Progress1.Invoke((MethodInvoker)delegate
@@ -1256,7 +1253,7 @@ namespace qualeMex
         /// </summary>
         public string AddFolder(string folderPath, string FolderType)
 		{
-				string[] iFolderTypes = folderPath.Split(System.IO.Path.DirectorySeparatorChar);
+				string[] iFolderTypes = folderPath.Split(new[] { System.IO.Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
 
 				// Aliases are mapped to one type name. Example: "Addresses" becomes "Contact" and
 				// "Diary" becomes "Journal". LoadData always passes "", so none of these branches

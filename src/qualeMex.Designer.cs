@@ -27,6 +27,8 @@ namespace qualeMex
 
         private ToolStripMenuItem exportEmlToolStripMenuItem;
 
+        private ToolStripMenuItem exportMsgToolStripMenuItem;
+
         private string[] firstGroupFields2010;
 
         private string[] secondGroupFields2010;
@@ -58,6 +60,7 @@ namespace qualeMex
             this.addFolderToolStripMenuItem = new ToolStripMenuItem();
             this.convertToolStripMenuItem = new ToolStripMenuItem();
             this.exportEmlToolStripMenuItem = new ToolStripMenuItem();
+            this.exportMsgToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.convertToolStripMenuItem });
@@ -71,12 +74,15 @@ namespace qualeMex
             this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
             this.addFolderToolStripMenuItem.Text = "Add &folder of message files...";
             this.addFolderToolStripMenuItem.Click += this.addFolderToolStripMenuItem_Click;
-            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem });
+            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem });
             this.convertToolStripMenuItem.Name = "convertToolStripMenuItem";
             this.convertToolStripMenuItem.Text = "&Convert";
             this.exportEmlToolStripMenuItem.Name = "exportEmlToolStripMenuItem";
             this.exportEmlToolStripMenuItem.Text = "&EML files...";
             this.exportEmlToolStripMenuItem.Click += this.exportEmlToolStripMenuItem_Click;
+            this.exportMsgToolStripMenuItem.Name = "exportMsgToolStripMenuItem";
+            this.exportMsgToolStripMenuItem.Text = "&MSG files...";
+            this.exportMsgToolStripMenuItem.Click += this.exportMsgToolStripMenuItem_Click;
             this.imageListFolders.ColorDepth = ColorDepth.Depth32Bit;
             this.imageListFolders.ImageSize = new Size(16, 16);
             // Fourteen blank placeholder icons, one for each index GetFolderImageIndex returns.

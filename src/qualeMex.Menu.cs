@@ -57,9 +57,11 @@ namespace qualeMex
             }
         }
 
-        internal ExportEMLData NewExportEMLData()
+        /// <summary>A conversion dialog, handed what the main window holds: the tree, its folders,
+        /// the source and the edition.</summary>
+        internal T NewConversionDialog<T>() where T : Form, new()
         {
-            ExportEMLData dialog = new ExportEMLData();
+            dynamic dialog = new T();
             dialog.FolderList = this.T4uEweDf4p;
             dialog.SourceFolderPath = this.sourceFolderPath;
             dialog.DestinationStoreName = Path.GetFileName(this.sourceFolderPath.TrimEnd(Path.DirectorySeparatorChar));
@@ -67,15 +69,25 @@ namespace qualeMex
             dialog.pd = this.pd;
             dialog.treeView = this.A6ZZXEf4Gm;
             dialog.tempPath = Path.GetTempPath();
-            return dialog;
+            return (T)dialog;
+        }
+
+        private void ShowConversionDialog<T>() where T : Form, new()
+        {
+            using (T dialog = this.NewConversionDialog<T>())
+            {
+                dialog.ShowDialog(this);
+            }
         }
 
         private void exportEmlToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            using (ExportEMLData dialog = this.NewExportEMLData())
-            {
-                dialog.ShowDialog(this);
-            }
+            this.ShowConversionDialog<ExportEMLData>();
+        }
+
+        private void exportMsgToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ShowConversionDialog<ExportMSGOptions>();
         }
     }
 }

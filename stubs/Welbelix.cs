@@ -3,6 +3,7 @@
 // column shows the member of that object that its AspectName names. Only the members the
 // forms use are here; the designer-only settings are kept and have no further effect.
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -29,7 +30,7 @@ namespace Welbelix
         }
     }
 
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, ISupportInitialize
     {
         public enum ColumnSelectBehaviour
         {

@@ -20,5 +20,15 @@ namespace qualeMex.Properties
         {
             return Blank();
         }
+
+        internal static Bitmap convert
+        {
+            get { return Blank(); }
+        }
+
+        internal static Bitmap cancel
+        {
+            get { return Blank(); }
+        }
     }
 }

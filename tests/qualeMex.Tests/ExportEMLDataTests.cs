@@ -31,7 +31,7 @@ namespace qualeMex.Tests
         {
             form.AddFolder(source);
             Directory.CreateDirectory(destination);
-            ExportEMLData dialog = form.NewExportEMLData();
+            ExportEMLData dialog = form.NewConversionDialog<ExportEMLData>();
             Ui.Set(dialog, "selectedPath", destination);
             Ui.Get<ComboBox>(dialog, "cmbOption").SelectedIndex = format;
             return dialog;
@@ -57,7 +57,9 @@ namespace qualeMex.Tests
                     Assert.Equal("report.txt", report.Attachments.Single().LongFileName);
                     Assert.Equal("See attached.", report.Body.Trim());
                 }
-                Assert.Equal(3, Ui.Get<FastObjectListView>(dialog, "ovLoadList").GetItemCount());
+                var rows = Ui.Rows(Ui.Get<FastObjectListView>(dialog, "ovLoadList"));
+                Assert.Equal(3, rows.Count);
+                Assert.Equal(2, rows["Inbox"].saved_message_count);
             }
         }
 

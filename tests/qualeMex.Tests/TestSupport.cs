@@ -55,6 +55,12 @@ namespace qualeMex.Tests
         {
             Answering(DialogResult.OK, action);
         }
+
+        /// <summary>The rows of a progress grid, by folder path.</summary>
+        public static System.Collections.Generic.Dictionary<string, savingLogProgress> Rows(ListView grid)
+        {
+            return grid.Items.Cast<ListViewItem>().Select(item => (savingLogProgress)item.Tag).ToDictionary(row => System.IO.Path.GetFileName(row.folder_path));
+        }
     }
 
     internal sealed class TempFolder : IDisposable
@@ -106,6 +112,41 @@ namespace qualeMex.Tests
             }
             message.Body = builder.ToMessageBody();
             message.WriteTo(path);
+        }
+
+        /// <summary>Writes Outlook MSG files: a mail with an attachment, an appointment and a contact.</summary>
+        public static void WriteMsg(string path, string subject)
+        {
+            using (MsgKit.Email mail = new MsgKit.Email(new MsgKit.Sender("alice@example.com", "Alice"), subject, false, false))
+            {
+                mail.Recipients.AddTo("bob@example.com", "Bob");
+                mail.BodyText = "Budget attached.";
+                mail.Attachments.Add(new MemoryStream(new byte[] { 1, 2, 3 }), "budget.bin", -1, false, "");
+                mail.Save(path);
+            }
+        }
+
+        public static void WriteAppointment(string path)
+        {
+            using (MsgKit.Appointment appointment = new MsgKit.Appointment(new MsgKit.Sender("alice@example.com", "Alice"), "Team meeting", false))
+            {
+                appointment.Location = "Room 4";
+                appointment.MeetingStart = new DateTime(2026, 3, 10, 14, 0, 0, DateTimeKind.Utc);
+                appointment.MeetingEnd = new DateTime(2026, 3, 10, 15, 0, 0, DateTimeKind.Utc);
+                appointment.Save(path);
+            }
+        }
+
+        public static void WriteContact(string path)
+        {
+            using (MsgKit.Contact contact = new MsgKit.Contact(new MsgKit.Sender("alice@example.com", "Alice"), "Bob Builder", false, false))
+            {
+                contact.GivenName = "Bob";
+                contact.SurName = "Builder";
+                contact.Email1 = new MsgKit.Address("bob@example.com", "Bob Builder");
+                contact.MobileTelephoneNumber = "+1 555 0100";
+                contact.Save(path);
+            }
         }
     }
 }
