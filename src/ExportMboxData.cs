@@ -525,10 +525,7 @@ namespace qualeMex
                                                     currentFolder.AddMessage(msg);
                                                     #endregion IF1 : save source to .pst
 
-                                                    // The saved count is written after the add and lags
-                                                    // by one. After the third message is saved, the row
-                                                    // shows 2.
-                                                    savingProgress.saved_message_count = counti - 1;
+                                                    savingProgress.saved_message_count = counti;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -589,7 +586,6 @@ namespace qualeMex
                             {
                                 folderInfo.MBOXMessageHeaderList.Clear();
                                 folderInfo.MBOXMessageList.Clear();
-                                folderInfo.MessageList.Clear();
                             }
                             catch (Exception)
                             {
@@ -651,12 +647,9 @@ namespace qualeMex
 
                             sourceFolderName = "";
                             currentFolderName = "";
-                            // This branch tests MessageHeaderList and MessageList, while the loop
-                            // below iterates MBOXMessageList. Export happens only when both sides
-                            // are populated.
-                            if (folderInfo.MessageHeaderList != null)
+                            if (folderInfo.MBOXMessageHeaderList != null)
                             {
-                                if (folderInfo.MessageHeaderList.Count == 1)
+                                if (folderInfo.MBOXMessageHeaderList.Count == 1)
                                 {
                                     sourceFolderName = SourceFolderPath;
                                     currentFolderName = folderInfo.TreeNode.Parent.FullPath;
@@ -677,9 +670,9 @@ namespace qualeMex
 
                                 try
                                 {
-                                    if (folderInfo.MessageList.Count() > 0)
+                                    if (folderInfo.MBOXMessageList.Count() > 0)
                                     {
-                                        int countfile = folderInfo.MessageList.Count();
+                                        int countfile = folderInfo.MBOXMessageList.Count();
 
                                         #region progress control
                                         if (lblSubject.InvokeRequired)
@@ -818,7 +811,7 @@ namespace qualeMex
                                                     msg.Save(fileName);
                                                     #endregion IF1 : set message info.
 
-                                                    savingProgress.saved_message_count = counti - 1;
+                                                    savingProgress.saved_message_count = counti;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -871,7 +864,6 @@ namespace qualeMex
                             {
                                 folderInfo.MBOXMessageHeaderList.Clear();
                                 folderInfo.MBOXMessageList.Clear();
-                                folderInfo.MessageList.Clear();
                             }
                             catch (Exception)
                             {
@@ -933,9 +925,9 @@ namespace qualeMex
 
                             sourceFolderName = "";
                             currentFolderName = "";
-                            if (folderInfo.MessageHeaderList != null)
+                            if (folderInfo.MBOXMessageHeaderList != null)
                             {
-                                if (folderInfo.MessageHeaderList.Count == 1)
+                                if (folderInfo.MBOXMessageHeaderList.Count == 1)
                                 {
                                     sourceFolderName = SourceFolderPath;
                                     currentFolderName = folderInfo.TreeNode.Parent.FullPath;
@@ -951,9 +943,9 @@ namespace qualeMex
 
                                 try
                                 {
-                                    if (folderInfo.MessageList.Count() > 0)
+                                    if (folderInfo.MBOXMessageList.Count() > 0)
                                     {
-                                        int countfile = folderInfo.MessageList.Count();
+                                        int countfile = folderInfo.MBOXMessageList.Count();
 
                                         #region progress control
                                         if (lblSubject.InvokeRequired)
@@ -1085,7 +1077,7 @@ namespace qualeMex
                                                     msg.Save(fileName, Aspose.Email.SaveOptions.DefaultEml);
                                                     #endregion IF1 : set message info.
 
-                                                    savingProgress.saved_message_count = counti - 1;
+                                                    savingProgress.saved_message_count = counti;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -1138,7 +1130,6 @@ namespace qualeMex
                             {
                                 folderInfo.MBOXMessageHeaderList.Clear();
                                 folderInfo.MBOXMessageList.Clear();
-                                folderInfo.MessageList.Clear();
                             }
                             catch (Exception)
                             {
@@ -1201,9 +1192,9 @@ namespace qualeMex
 
                             sourceFolderName = "";
                             currentFolderName = "";
-                            if (folderInfo.MessageHeaderList != null)
+                            if (folderInfo.MBOXMessageHeaderList != null)
                             {
-                                if (folderInfo.MessageHeaderList.Count == 1)
+                                if (folderInfo.MBOXMessageHeaderList.Count == 1)
                                 {
                                     sourceFolderName = SourceFolderPath;
                                     currentFolderName = folderInfo.TreeNode.Parent.FullPath;
@@ -1219,9 +1210,9 @@ namespace qualeMex
 
                                 try
                                 {
-                                    if (folderInfo.MessageList.Count() > 0)
+                                    if (folderInfo.MBOXMessageList.Count() > 0)
                                     {
-                                        int countfile = folderInfo.MessageList.Count();
+                                        int countfile = folderInfo.MBOXMessageList.Count();
 
                                         #region progress control
                                         if (lblSubject.InvokeRequired)
@@ -1353,7 +1344,7 @@ namespace qualeMex
                                                     msg.Save(fileName, Aspose.Email.SaveOptions.DefaultHtml);
                                                     #endregion IF1 : set message info.
 
-                                                    savingProgress.saved_message_count = counti - 1;
+                                                    savingProgress.saved_message_count = counti;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -1406,7 +1397,6 @@ namespace qualeMex
                             {
                                 folderInfo.MBOXMessageHeaderList.Clear();
                                 folderInfo.MBOXMessageList.Clear();
-                                folderInfo.MessageList.Clear();
                             }
                             catch (Exception)
                             {
@@ -2756,10 +2746,7 @@ namespace qualeMex
                                     messageHeader.szFrom = strFrom;
                                     messageHeader.szSubject = subject;
                                     MBOXMessageHeaderList.Add(messageHeader);
-                                    // In mailbox mode the loaded count is set before the
-                                    // increment, so it shows one less than the number parsed. For
-                                    // example, it is 2 after the third message.
-                                    savingProgress.loaded_message_count = index;
+                                    savingProgress.loaded_message_count = index + 1;
 
                                     #region progress control
                                     if (lblSubject.InvokeRequired)
@@ -2783,7 +2770,7 @@ namespace qualeMex
                                     messageBuilder.Remove(0, messageBuilder.Length);
                                     index++;
                                 }
-                                else
+                                else if (!line.StartsWith(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(238154)))
                                 {
                                     messageBuilder.AppendLine(line);
                                 }

@@ -23,11 +23,15 @@ namespace qualeMex
 
         private ToolStripMenuItem addFolderToolStripMenuItem;
 
+        private ToolStripMenuItem addMboxFilesToolStripMenuItem;
+
         private ToolStripMenuItem convertToolStripMenuItem;
 
         private ToolStripMenuItem exportEmlToolStripMenuItem;
 
         private ToolStripMenuItem exportMsgToolStripMenuItem;
+
+        private ToolStripMenuItem exportMboxToolStripMenuItem;
 
         private string[] firstGroupFields2010;
 
@@ -58,9 +62,11 @@ namespace qualeMex
             this.menuStrip1 = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
             this.addFolderToolStripMenuItem = new ToolStripMenuItem();
+            this.addMboxFilesToolStripMenuItem = new ToolStripMenuItem();
             this.convertToolStripMenuItem = new ToolStripMenuItem();
             this.exportEmlToolStripMenuItem = new ToolStripMenuItem();
             this.exportMsgToolStripMenuItem = new ToolStripMenuItem();
+            this.exportMboxToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.convertToolStripMenuItem });
@@ -68,13 +74,16 @@ namespace qualeMex
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(624, 24);
             this.menuStrip1.TabIndex = 4;
-            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addFolderToolStripMenuItem });
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addFolderToolStripMenuItem, this.addMboxFilesToolStripMenuItem });
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "&File";
             this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
             this.addFolderToolStripMenuItem.Text = "Add &folder of message files...";
             this.addFolderToolStripMenuItem.Click += this.addFolderToolStripMenuItem_Click;
-            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem });
+            this.addMboxFilesToolStripMenuItem.Name = "addMboxFilesToolStripMenuItem";
+            this.addMboxFilesToolStripMenuItem.Text = "Add MBO&X files...";
+            this.addMboxFilesToolStripMenuItem.Click += this.addMboxFilesToolStripMenuItem_Click;
+            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem, this.exportMboxToolStripMenuItem });
             this.convertToolStripMenuItem.Name = "convertToolStripMenuItem";
             this.convertToolStripMenuItem.Text = "&Convert";
             this.exportEmlToolStripMenuItem.Name = "exportEmlToolStripMenuItem";
@@ -83,6 +92,9 @@ namespace qualeMex
             this.exportMsgToolStripMenuItem.Name = "exportMsgToolStripMenuItem";
             this.exportMsgToolStripMenuItem.Text = "&MSG files...";
             this.exportMsgToolStripMenuItem.Click += this.exportMsgToolStripMenuItem_Click;
+            this.exportMboxToolStripMenuItem.Name = "exportMboxToolStripMenuItem";
+            this.exportMboxToolStripMenuItem.Text = "M&BOX files or message folders...";
+            this.exportMboxToolStripMenuItem.Click += this.exportMboxToolStripMenuItem_Click;
             this.imageListFolders.ColorDepth = ColorDepth.Depth32Bit;
             this.imageListFolders.ImageSize = new Size(16, 16);
             // Fourteen blank placeholder icons, one for each index GetFolderImageIndex returns.

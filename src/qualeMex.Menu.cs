@@ -57,6 +57,34 @@ namespace qualeMex
             }
         }
 
+        private void addMboxFilesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Multiselect = true;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.AddMboxFiles(dialog.FileNames);
+                }
+            }
+        }
+
+        /// <summary>Shows mailbox files as a tree: a root node holding their folder's full path and
+        /// a ticked node per file, each recorded in order.</summary>
+        internal void AddMboxFiles(string[] files)
+        {
+            this.ClearSources();
+            this.sourceFolderPath = Path.GetDirectoryName(files[0]);
+            TreeNode root = this.A6ZZXEf4Gm.Nodes.Add(this.sourceFolderPath);
+            foreach (string file in files)
+            {
+                TreeNode node = root.Nodes.Add(Path.GetFileName(file));
+                node.Checked = true;
+                this.T4uEweDf4p.Add(new clsFolderList { TreeNode = node });
+            }
+            this.A6ZZXEf4Gm.ExpandAll();
+        }
+
         /// <summary>A conversion dialog, handed what the main window holds: the tree, its folders,
         /// the source and the edition.</summary>
         internal T NewConversionDialog<T>() where T : Form, new()
@@ -88,6 +116,11 @@ namespace qualeMex
         private void exportMsgToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.ShowConversionDialog<ExportMSGOptions>();
+        }
+
+        private void exportMboxToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.ShowConversionDialog<ExportMboxData>();
         }
     }
 }

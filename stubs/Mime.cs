@@ -44,6 +44,12 @@ namespace qualeMex
         public string EmailAddress { get; private set; }
 
         public string DisplayName { get; private set; }
+
+        /// <summary>The mailbox as a header writes it: "name &lt;address&gt;", or the bare address.</summary>
+        public string MailboxString
+        {
+            get { return this.DisplayName == "" ? this.EmailAddress : "\"" + this.DisplayName + "\" <" + this.EmailAddress + ">"; }
+        }
     }
 
     public class AddressList : List<MailboxAddress>
@@ -132,6 +138,9 @@ namespace qualeMex
 
         public string ContentDisposition_FileName { get; set; }
 
+        /// <summary>The name parameter of the content type.</summary>
+        public string ContentType_Name { get; set; }
+
         public MimeEntityCollection ChildEntities { get; private set; }
 
         /// <summary>The decoded content; null for a multipart entity.</summary>
@@ -182,6 +191,7 @@ namespace qualeMex
             MimeEntity entity = new MimeEntity();
             entity.mediaType = source.ContentType.MimeType.ToLowerInvariant();
             entity.charset = source.ContentType.Charset;
+            entity.ContentType_Name = source.ContentType.Name;
             if (source.ContentDisposition != null)
             {
                 entity.disposition = source.ContentDisposition.Disposition.ToLowerInvariant();

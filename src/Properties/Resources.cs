@@ -30,5 +30,15 @@ namespace qualeMex.Properties
         {
             get { return Blank(); }
         }
+
+        internal static Bitmap StartImage
+        {
+            get { return Blank(); }
+        }
+
+        internal static Bitmap CancelImage
+        {
+            get { return Blank(); }
+        }
     }
 }

@@ -56,6 +56,23 @@ namespace qualeMex.Tests
             Answering(DialogResult.OK, action);
         }
 
+        /// <summary>Shows the dialog, clicks its start button's handler as a user would, and pumps
+        /// the dialog's messages (answering its message boxes) until the run is done.</summary>
+        public static void Start(Form dialog, string handler, Func<bool> done)
+        {
+            dialog.Show();
+            Answering(DialogResult.OK, delegate
+            {
+                Call(dialog, handler, dialog, EventArgs.Empty);
+                DateTime until = DateTime.Now.AddSeconds(60);
+                while (!done() && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            });
+        }
+
         /// <summary>The rows of a progress grid, by folder path.</summary>
         public static System.Collections.Generic.Dictionary<string, savingLogProgress> Rows(ListView grid)
         {
