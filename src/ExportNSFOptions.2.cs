@@ -19,7 +19,7 @@ namespace qualeMex
     public partial class ExportNSFOptions : Form
     {
         /// <summary>
-        /// Field setup runs before YTywlpwsNR, so the export mode starts empty and the demo text
+        /// Field setup runs before InitializeComponent, so the export mode starts empty and the demo text
         /// and HTML are already set when it runs.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -28,7 +28,7 @@ namespace qualeMex
             this.rPHnQUVy6V = string.Empty;
             this.demoContenetText = SlwGlrVex.mMdpTS7i6();
             this.demoContenetHtml = SlwGlrVex.XEcpzYT8k();
-            this.YTywlpwsNR();
+            this.InitializeComponent();
         }
         
        
@@ -51,7 +51,7 @@ namespace qualeMex
                 tILnf6rT7b = 0;
                 // The export starts only when a mode is set and the button shows the expected
                 // caption. Otherwise the click just closes the form.
-                if ((this.rPHnQUVy6V != "") && (this.LbBnl5Urj8.Text == SlwGlrVex.SwapNOsM7()))
+                if ((this.rPHnQUVy6V != "") && (this.buploadbutton.Text == SlwGlrVex.SwapNOsM7()))
                 {
                     if (this.SoftwareAs != "Licensing")
                     {
@@ -61,17 +61,17 @@ namespace qualeMex
                     {
                         // A worker thread left from an earlier run is suspended and its delegate
                         // dropped before a new thread takes its place.
-                        if (opcnxjRth1 != null)
+                        if (exportThread != null)
                         {
-                            opcnxjRth1.Suspend();
-                            lSgnoyGY9a = null;
+                            exportThread.Suspend();
+                            exportThreadStart = null;
                         }
                         // The export runs on its own thread so the form stays responsive. Every
                         // control change made from that thread therefore goes through Invoke.
-                        lSgnoyGY9a = new ThreadStart(CallToChildThread);
-                        opcnxjRth1 = new Thread(lSgnoyGY9a);
+                        exportThreadStart = new ThreadStart(CallToChildThread);
+                        exportThread = new Thread(exportThreadStart);
 
-                        opcnxjRth1.Start();
+                        exportThread.Start();
 
                     }
                     catch (Exception)
@@ -96,7 +96,7 @@ namespace qualeMex
             {
                 // Any error while disposing is swallowed, so a storage that cannot be released
                 // does not stop the caller from opening the next one.
-                this.mPvnzXP1SQ.Dispose();
+                this.personalStorage.Dispose();
             }
             catch
             {
@@ -114,7 +114,7 @@ namespace qualeMex
                     // The file name is built from a prefix plus the current date and time. Colons
                     // and slashes are removed below so the result is a legal file name.
                     this.pvEnVOHwmp = SlwGlrVex.mqHpXiMca() + DateTime.Now.ToString();
-                    if (this.fJYnsPWPnm.Checked)
+                    if (this.cbproxy.Checked)
                     {
                         // In split mode a running counter is added to the name, and it grows by
                         // one per file. Two files made within the same second still get different
@@ -125,27 +125,27 @@ namespace qualeMex
                     this.pvEnVOHwmp = this.pvEnVOHwmp.Replace(":", "");
                     this.pvEnVOHwmp = this.pvEnVOHwmp.Replace("/", "");
 
-                    this.in9n3fR7yZ = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + this.pvEnVOHwmp + SlwGlrVex.VrUpR5x3L();
+                    this.pstPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + this.pvEnVOHwmp + SlwGlrVex.VrUpR5x3L();
 
                     // The current storage is released before it is replaced, so only one output
                     // file is held open at a time.
-                    if (this.mPvnzXP1SQ != null)
+                    if (this.personalStorage != null)
                     {
                         this.bsWwTwyWxx();
                     }
                     // A file with the same name is reopened and written into rather than
                     // overwritten.
-                    if (System.IO.File.Exists(this.in9n3fR7yZ) == false)
+                    if (System.IO.File.Exists(this.pstPath) == false)
                     {
-                        this.mPvnzXP1SQ = PersonalStorage.Create(this.in9n3fR7yZ, FileFormatVersion.Unicode);
+                        this.personalStorage = PersonalStorage.Create(this.pstPath, FileFormatVersion.Unicode);
                     }
                     else
                     {
-                        this.mPvnzXP1SQ = PersonalStorage.FromFile(this.in9n3fR7yZ, true);
+                        this.personalStorage = PersonalStorage.FromFile(this.pstPath, true);
                     }
                     if (this.pvEnVOHwmp != "")
                     {
-                        mPvnzXP1SQ.Store.ChangeDisplayName(this.pvEnVOHwmp);
+                        personalStorage.Store.ChangeDisplayName(this.pvEnVOHwmp);
                     }
                     // The standard folders are created in one block. If one of them fails, the
                     // rest are skipped and the error is ignored.
@@ -153,13 +153,13 @@ namespace qualeMex
                     {
                         try
                         {
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.z5sp48krK(), StandardIpmFolder.Appointments);
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.VqSpwu311(), StandardIpmFolder.Contacts);
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.Zc3praFtP(), StandardIpmFolder.Tasks);
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.wU1pAdVgF(), StandardIpmFolder.Inbox);
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.qg0pgaEzX(), StandardIpmFolder.Notes);
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.KmMp3CSvA(), StandardIpmFolder.Journal);
-                            mPvnzXP1SQ.CreatePredefinedFolder(SlwGlrVex.k7Ypb9kFO(), StandardIpmFolder.DeletedItems);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.z5sp48krK(), StandardIpmFolder.Appointments);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.VqSpwu311(), StandardIpmFolder.Contacts);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.Zc3praFtP(), StandardIpmFolder.Tasks);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.wU1pAdVgF(), StandardIpmFolder.Inbox);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.qg0pgaEzX(), StandardIpmFolder.Notes);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.KmMp3CSvA(), StandardIpmFolder.Journal);
+                            personalStorage.CreatePredefinedFolder(SlwGlrVex.k7Ypb9kFO(), StandardIpmFolder.DeletedItems);
                         }
                         catch
                         {
@@ -194,17 +194,17 @@ namespace qualeMex
             try
             {
                 // These controls are updated on the UI thread before any work starts.
-                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.i9pnwNjSJp));
-                this.fJYnsPWPnm.Invoke(new MethodInvoker(this.NmdnnTHoNF));
+                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_DisableControl));
+                this.cbproxy.Invoke(new MethodInvoker(this.EDBExportOption_EnableSplit));
 
-                this.aDsnYIpVwY.Invoke(new MethodInvoker(this.eA0n9SjbJW));
-                this.wQcnCr0MwK.Invoke(new MethodInvoker(this.FifnWj7YDh));
-                this.wRrnrRrEkZ.Invoke(new MethodInvoker(this.ebRnNofh1R));
-                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.ToNnkdqiXD));
+                this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_TxtSplitDisable));
+                this.userEMaiAd.Invoke(new MethodInvoker(this.EDBExportOption_txtSaveDisable));
+                this.btnbrowseproxy.Invoke(new MethodInvoker(this.EDBExportOption_btnSearchDisable));
+                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoTextChange));
 
                 // This log list is rebuilt on every run, so entries from an earlier run are
                 // dropped.
-                this.QUu9LWEd8p = new List<savingLogProgress>();
+                this.logProgressList = new List<savingLogProgress>();
 
                 this.pvEnVOHwmp = string.Empty;
                 if (this.rPHnQUVy6V == "UCS")
@@ -213,7 +213,7 @@ namespace qualeMex
                     // With splitting off, a failure inside CreatePST is reported there and the
                     // loops still run. With splitting on, an exception reaching this point ends
                     // the run early.
-                    if (!this.fJYnsPWPnm.Checked)
+                    if (!this.cbproxy.Checked)
                     {
                         this.CreatePST();
                     }
@@ -250,15 +250,15 @@ namespace qualeMex
                         {
                             try
                             {
-                                if (this.fJYnsPWPnm.Checked && this.aDsnYIpVwY.Text != "")
+                                if (this.cbproxy.Checked && this.tbpopport.Text != "")
                                 {
-                                    this.aDsnYIpVwY.Invoke(new MethodInvoker(this.kFenF4Xw3R));
+                                    this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_SliderValueChanged));
                                     // A new output file starts once the current one has reached
                                     // the limit. The check happens before each folder, so one
                                     // folder can push a file past the limit.
                                     if (this.YwpnvBpuOs > 0)
                                     {
-                                        info2 = new FileInfo(this.in9n3fR7yZ);
+                                        info2 = new FileInfo(this.pstPath);
                                         length = info2.Length;
                                         if (length >= this.YwpnvBpuOs)
                                         {
@@ -274,13 +274,13 @@ namespace qualeMex
                             // The target path is the output directory joined with the flattened
                             // folder path. Colons are removed again so a drive-letter colon cannot
                             // appear in the middle of the path.
-                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + path;
+                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + path;
                             this.aDxnteXPd1 = this.aDxnteXPd1.Replace(@":", "");
                             this.Export_Data(folder.foldername );
                         }
                         else
                         {
-                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + path;
+                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + path;
 
                             aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
                             this.Export_Data(folder.foldername);
@@ -310,18 +310,17 @@ namespace qualeMex
                         {
                             try
                             {
-                                if (this.fJYnsPWPnm.Checked && this.aDsnYIpVwY.Text != "")
+                                if (this.cbproxy.Checked && this.tbpopport.Text != "")
                                 {
-                                    this.aDsnYIpVwY.Invoke(new MethodInvoker(this.qUSnSfDJI5));
+                                    this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_SplitSize));
                                     // The box holds megabytes. For example, 50 becomes 50 × 1024 ×
                                     // 1024 = 52,428,800 bytes. Text that is not a number throws,
                                     // the error is caught, and the folder goes into the current
-                                    // file. The product is an int, so any value above 2047 wraps
-                                    // and no longer counts as greater than zero.
-                                    this.YwpnvBpuOs = Convert.ToInt32(this.aDsnYIpVwY.Text) * 1024 * 1024;
+                                    // file.
+                                    this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
                                     if (this.YwpnvBpuOs > 0)
                                     {
-                                        info3 = new FileInfo(this.in9n3fR7yZ);
+                                        info3 = new FileInfo(this.pstPath);
                                         length = info3.Length;
                                         if (length >= this.YwpnvBpuOs)
                                         {
@@ -334,13 +333,13 @@ namespace qualeMex
                             {
                             }
 
-                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + text2;
+                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + text2;
                             this.aDxnteXPd1 = this.aDxnteXPd1.Replace(@":", "");
                             this.Export_Data(list2.foldername);
                         }
                         else
                         {
-                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + text2;
+                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + text2;
                             aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
                             this.Export_Data(list2.foldername);
                         }
@@ -362,12 +361,12 @@ namespace qualeMex
                         {
                             try
                             {
-                                if (this.fJYnsPWPnm.Checked && this.aDsnYIpVwY.Text != "")
+                                if (this.cbproxy.Checked && this.tbpopport.Text != "")
                                 {
-                                    this.YwpnvBpuOs = Convert.ToInt32(this.aDsnYIpVwY.Text) * 1024 * 1024;
+                                    this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
                                     if (this.YwpnvBpuOs > 0)
                                     {
-                                        info4 = new FileInfo(this.in9n3fR7yZ);
+                                        info4 = new FileInfo(this.pstPath);
                                         length = info4.Length;
                                         if (length >= this.YwpnvBpuOs)
                                         {
@@ -379,14 +378,14 @@ namespace qualeMex
                             catch (Exception)
                             {
                             }
-                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + t;
+                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + t;
 
                             aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
                             this.Export_Data(list3.foldername);
                         }
                         else
                         {
-                            this.aDxnteXPd1 = this.G3anbZ8QEj + System.IO.Path.DirectorySeparatorChar + t;
+                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + t;
 
                             aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
                             this.Export_Data(list3.foldername);
@@ -406,23 +405,23 @@ namespace qualeMex
             // controls are re-enabled so another export can run.
             if (this.tILnf6rT7b == 1)
             {
-                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.SJbnm6sSKD));
-                this.jHQnixZlcj.Invoke(new MethodInvoker(this.y0RndjIAlR));
+                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoText));
+                this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_ResetProgress));
                 MessageBox.Show(SlwGlrVex.TmjpRykeL(), SlwGlrVex.SGptJsZLv());
                 this.Close();
             }
             else
             {
-                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.KernZwcZ5n));
-                this.jHQnixZlcj.Invoke(new MethodInvoker(this.OTDn6PaKrf));
-                this.uwtnTNdKHu.Invoke(new MethodInvoker(this.qp6nEkXGZa));
+                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoTextSet));
+                this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_progressReset));
+                this.lblStatus.Invoke(new MethodInvoker(this.EDBExportOption_SetLabelText));
                 MessageBox.Show(SlwGlrVex.b0apOied7(), SlwGlrVex.WThpt1XVh());
-                this.LbBnl5Urj8.Invoke(new MethodInvoker(this.ml1nHN9KYD));
-                this.fJYnsPWPnm.Invoke(new MethodInvoker(this.VganIdLKT1));
-                this.aDsnYIpVwY.Invoke(new MethodInvoker(this.rpNnclch3E));
-                this.wQcnCr0MwK.Invoke(new MethodInvoker(this.YnUnMouxV6));
-                this.wRrnrRrEkZ.Invoke(new MethodInvoker(this.lyanOG49iK));
-                this.jHQnixZlcj.Invoke(new MethodInvoker(this.YpjnRIMU9Z));
+                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_DisableControl2));
+                this.cbproxy.Invoke(new MethodInvoker(this.EDBExportOption_EnableSplit2));
+                this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_TxtSplitEnable));
+                this.userEMaiAd.Invoke(new MethodInvoker(this.EDBExportOption_txtSaveEnable));
+                this.btnbrowseproxy.Invoke(new MethodInvoker(this.EDBExportOption_btnSearchEnable));
+                this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_ResetProgress2));
             }
         }
 
@@ -473,13 +472,13 @@ namespace qualeMex
                 }
             }
 
-            FolderInfo folerinfo = this.mPvnzXP1SQ.RootFolder;
+            FolderInfo folerinfo = this.personalStorage.RootFolder;
             foreach (string str2 in strArray1)
             {
                 str = str2.Replace(@":", "");
                 str = str.Replace(@"\", "");
                 str = str.Replace(@"/", "");
-                if (this.mPvnzXP1SQ != null)
+                if (this.personalStorage != null)
                 {
                     try
                     {
@@ -557,7 +556,7 @@ namespace qualeMex
             }
         
             // This returns the root path, not the path of the folder just created.
-            return mPvnzXP1SQ.RootFolder.RetrieveFullPath();
+            return personalStorage.RootFolder.RetrieveFullPath();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -568,7 +567,7 @@ namespace qualeMex
             {
                 string[] strArray1 = folderpath.Split(new char[] { Path.DirectorySeparatorChar });
 
-                FolderInfo folerinfo = this.mPvnzXP1SQ.RootFolder;
+                FolderInfo folerinfo = this.personalStorage.RootFolder;
                 foreach (string str2 in strArray1)
                 {
                     
@@ -576,7 +575,7 @@ namespace qualeMex
                     str = str.Replace(@"\", "");
                     str = str.Replace(@"/", "");
 
-                    if (this.mPvnzXP1SQ != null)
+                    if (this.personalStorage != null)
                     {
                         try
                         {
@@ -606,10 +605,10 @@ namespace qualeMex
                 }
                 // The deepest folder is kept in this field. If an exception comes before this
                 // line, the path from the previous call is returned.
-                this.RLTne9naIt = folerinfo; 
+                this.folderInfo = folerinfo; 
             }
             catch { }
-            return this.RLTne9naIt.RetrieveFullPath();
+            return this.folderInfo.RetrieveFullPath();
         }
 
 
@@ -617,11 +616,11 @@ namespace qualeMex
         public void Export_Data(string path)
         {
             string text2 = path;
-            this.qWU9KeglVK = new savingLogProgress();
-            qWU9KeglVK.mailbox_name = DestinationStoreName;
-            qWU9KeglVK.folder_path = path;
-            qWU9KeglVK.loaded_message_count = 0;
-            qWU9KeglVK.saved_message_count = 0;
+            this.logProgress = new savingLogProgress();
+            logProgress.mailbox_name = DestinationStoreName;
+            logProgress.folder_path = path;
+            logProgress.loaded_message_count = 0;
+            logProgress.saved_message_count = 0;
            
                 // In output-file mode the folder chain is built in the file. Otherwise a plain
                 // directory is created; if it already exists, that is not an error.
@@ -636,36 +635,36 @@ namespace qualeMex
                 } 
                 // The checks run in order and the first match decides which exporter runs. A name
                 // that matches two markers goes to the earlier one, and any name that matches none
-                // goes to xOtw7ouygJ.
+                // goes to ExportViewDocuments.
                 if (text2.IndexOf(SlwGlrVex.c2xpuXfZr()) != -1)
                 {
-                    this.ivSwhG1TYk(text2);
+                    this.DisplayTasks(text2);
                 }
                 else
                 {
                     if (text2.IndexOf(SlwGlrVex.QKOpeU84m()) != -1)
                     {
-                        this.W4gwXKEdS7(text2);
+                        this.DisplayCalendar(text2);
                     }
                     else {
                         if (text2 == SlwGlrVex.n484KqQum()) {
-                            this.W4gwXKEdS7(text2);
+                            this.DisplayCalendar(text2);
                         }
                         else
                         {
                             if (text2.IndexOf(SlwGlrVex.Uc0nA4Yxn()) != -1)
                             {
-                                this.kpIw8bIXlC(text2);
+                                this.BackGroundProcess678(text2);
                             }
                             else
                             {
                                 if (text2.IndexOf(SlwGlrVex.MF7pJRrKE()) != -1)
                                 {
-                                    this.kpIw8bIXlC(text2);
+                                    this.BackGroundProcess678(text2);
                                 }
                                 else
                                 {
-                                    this.xOtw7ouygJ(text2);
+                                    this.ExportViewDocuments(text2);
                                 }
                             }
                         }

@@ -11,7 +11,7 @@ namespace qualeMex
     {
         /// <summary>
         /// Exports each entry of the named view as a MapiCalendar. rPHnQUVy6V picks the target:
-        /// "PST" adds the item through RLTne9naIt, and "MSG" writes one file per entry under
+        /// "PST" adds the item through folderInfo, and "MSG" writes one file per entry under
         /// aDxnteXPd1. Any other value exports nothing but still walks the rows.
         /// </summary>
         private void DisplayCalendar(string pGET_VIEW)
@@ -48,18 +48,18 @@ namespace qualeMex
                     {
                         totalRows = viewentryCollection.Count;
                     }
-                    // Off the owning thread this marshals to sHpn4ZXVCU. On the owning thread
-                    // qWU9KeglVK is added directly and the list is scrolled to its last row, whose
+                    // Off the owning thread this marshals to EDBExportOption_SetListView1. On the owning thread
+                    // logProgress is added directly and the list is scrolled to its last row, whose
                     // index is GetItemCount() - 1.
-                    if (this.jHQnixZlcj.InvokeRequired)
+                    if (this.pbar.InvokeRequired)
                     {
-                        this.jHQnixZlcj.Invoke(new MethodInvoker(sHpn4ZXVCU));
+                        this.pbar.Invoke(new MethodInvoker(EDBExportOption_SetListView1));
                     }
-                    else if (qWU9KeglVK != null)
+                    else if (logProgress != null)
                     {
-                        this.uPfnGX0CC5.AddObject(qWU9KeglVK);
-                        this.uPfnGX0CC5.RefreshObject(qWU9KeglVK);
-                        this.uPfnGX0CC5.EnsureVisible(this.uPfnGX0CC5.GetItemCount() - 1);
+                        this.listview.AddObject(logProgress);
+                        this.listview.RefreshObject(logProgress);
+                        this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
                     }
                     // Positions run from 1 to totalRows inclusive, matching the one-based indexing
                     // of GetNthEntry.
@@ -71,14 +71,14 @@ namespace qualeMex
                         APPT_REQUIRED_ATTENDEES = "";
                         NotesViewEntry viewEntry = viewentryCollection.GetNthEntry(rowCount);
                         NotesDocument doc = viewEntry.Document;
-                        Val = k9bwu8ukNy(doc.GetItemValue("Body"));
-                        k9bwu8ukNy(doc.GetItemValue("APPT_ATTENDEE_NAMES"));
-                        APPT_LOCATION = k9bwu8ukNy(doc.GetItemValue("APPT_LOCATION"));
-                        SUBJECT = k9bwu8ukNy(doc.GetItemValue("Subject"));
-                        APPT_START_DATE = k9bwu8ukNy(doc.GetItemValue("APPT_START_DATE"));
-                        APPT_END_DATE = k9bwu8ukNy(doc.GetItemValue("APPT_END_DATE"));
-                        k9bwu8ukNy(doc.GetItemValue("APPT_REQUIRED_ATTENDEES"));
-                        k9bwu8ukNy(doc.GetItemValue("APPT_REQUIRED_ROOM"));
+                        Val = FirstItemText(doc.GetItemValue("Body"));
+                        FirstItemText(doc.GetItemValue("APPT_ATTENDEE_NAMES"));
+                        APPT_LOCATION = FirstItemText(doc.GetItemValue("APPT_LOCATION"));
+                        SUBJECT = FirstItemText(doc.GetItemValue("Subject"));
+                        APPT_START_DATE = FirstItemText(doc.GetItemValue("APPT_START_DATE"));
+                        APPT_END_DATE = FirstItemText(doc.GetItemValue("APPT_END_DATE"));
+                        FirstItemText(doc.GetItemValue("APPT_REQUIRED_ATTENDEES"));
+                        FirstItemText(doc.GetItemValue("APPT_REQUIRED_ROOM"));
                         if (rPHnQUVy6V == "PST")
                         {
                             MapiCalendar calender = new MapiCalendar();
@@ -144,10 +144,10 @@ namespace qualeMex
                                 }
                                 // Reached only if nothing above threw. Any earlier error skips the
                                 // entry without a message.
-                                RLTne9naIt.AddMapiMessageItem(calender);
+                                folderInfo.AddMapiMessageItem(calender);
                             }
                             catch { }
-                            (uwtnTNdKHu as Control).Invoke(new MethodInvoker(delegate
+                            (lblStatus as Control).Invoke(new MethodInvoker(delegate
                             {
                             }));
                         }
@@ -223,14 +223,14 @@ namespace qualeMex
                             }
                             catch {
                             }
-                            uwtnTNdKHu.Invoke(new MethodInvoker(delegate
+                            lblStatus.Invoke(new MethodInvoker(delegate
                             {
                                 
                             }));
                         }
-                        if (this.jHQnixZlcj.InvokeRequired)
+                        if (this.pbar.InvokeRequired)
                         {
-                            this.jHQnixZlcj.Invoke(new MethodInvoker(delegate
+                            this.pbar.Invoke(new MethodInvoker(delegate
                             {
                                 
                             }));
@@ -239,10 +239,10 @@ namespace qualeMex
                         {
                             // rowCount never exceeds totalRows, so this value ends at the number
                             // of rows processed.
-                            this.jHQnixZlcj.Value = rowCount;
-                            if (qWU9KeglVK != null)
+                            this.pbar.Value = rowCount;
+                            if (logProgress != null)
                             {
-                                this.uPfnGX0CC5.RefreshObject(qWU9KeglVK);
+                                this.listview.RefreshObject(logProgress);
                             }
                         }
                         // The loop advances even when the entry failed, so one bad document never
@@ -297,17 +297,17 @@ namespace qualeMex
                     {
                         totalRows = viewentryCollection.Count;
                     }
-                    // Off the owning thread this marshals to bupnjAGro9. Otherwise qWU9KeglVK is
+                    // Off the owning thread this marshals to EDBExportOption_SetListView2. Otherwise logProgress is
                     // added and the list is scrolled to its last row.
-                    if (this.jHQnixZlcj.InvokeRequired)
+                    if (this.pbar.InvokeRequired)
                     {
-                        this.jHQnixZlcj.Invoke(new MethodInvoker(bupnjAGro9));
+                        this.pbar.Invoke(new MethodInvoker(EDBExportOption_SetListView2));
                     }
-                    else if (qWU9KeglVK != null)
+                    else if (logProgress != null)
                     {
-                        this.uPfnGX0CC5.AddObject(qWU9KeglVK);
-                        this.uPfnGX0CC5.RefreshObject(qWU9KeglVK);
-                        this.uPfnGX0CC5.EnsureVisible(this.uPfnGX0CC5.GetItemCount() - 1);
+                        this.listview.AddObject(logProgress);
+                        this.listview.RefreshObject(logProgress);
+                        this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
                     }
                     // One-based positions, matching GetNthEntry.
                     int rowCount = 1;
@@ -416,12 +416,12 @@ namespace qualeMex
                                     }
                                     // Reached only if nothing above threw. Errors drop the task
                                     // without a message.
-                                    RLTne9naIt.AddMapiMessageItem(contact);
+                                    folderInfo.AddMapiMessageItem(contact);
                                 }
                                 catch { }
                             }
 
-                            (uwtnTNdKHu as Control).Invoke(new MethodInvoker(delegate
+                            (lblStatus as Control).Invoke(new MethodInvoker(delegate
                             {
                             }));
                         }
@@ -494,15 +494,15 @@ namespace qualeMex
                                 }
                                 catch { }
                             }
-                            uwtnTNdKHu.Invoke(new MethodInvoker(delegate
+                            lblStatus.Invoke(new MethodInvoker(delegate
                             {
                                 
                             }));
                         }
 
-                        if (this.jHQnixZlcj.InvokeRequired)
+                        if (this.pbar.InvokeRequired)
                         {
-                            this.jHQnixZlcj.Invoke(new MethodInvoker(delegate
+                            this.pbar.Invoke(new MethodInvoker(delegate
                             {
                                 
                             }));
@@ -511,10 +511,10 @@ namespace qualeMex
                         {
                             // Set only on the owning thread. The value tracks the current row, at
                             // most totalRows.
-                            this.jHQnixZlcj.Value = rowCount;
-                            if (qWU9KeglVK != null)
+                            this.pbar.Value = rowCount;
+                            if (logProgress != null)
                             {
-                                this.uPfnGX0CC5.RefreshObject(qWU9KeglVK);
+                                this.listview.RefreshObject(logProgress);
                             }
                         }
                         // Advances regardless of the entry's outcome.

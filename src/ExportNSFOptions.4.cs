@@ -33,15 +33,15 @@ namespace qualeMex
 					// below that it keeps whatever Maximum it already had.
 					if (notesViewCollection.Count > 100)
 					{
-						lblProgressBar.Invoke((MethodInvoker)delegate
+						pbar.Invoke((MethodInvoker)delegate
 						{
-							lblProgressBar.Maximum = notesViewCollection.Count;
+							pbar.Maximum = notesViewCollection.Count;
 						});
 					}
-					// outputPath2 selects the format: "CSV", "PST", "MSG" or "VCF". Any other
+					// rPHnQUVy6V selects the format: "CSV", "PST", "MSG" or "VCF". Any other
 					// value writes nothing, but the loop still runs and the progress bar still
 					// advances.
-					if (outputPath2 == "CSV")
+					if (rPHnQUVy6V == "CSV")
 					{
 						streamwriter = new StreamWriter(text2);
 						// The header is written once, before any row. Rows are not built from this
@@ -69,17 +69,17 @@ namespace qualeMex
 						num = notesViewCollection.Count;
 					}
 					// When called off the UI thread, which is the normal case here, the bar is
-					// reset through Invoke. myResult1 is added to the list only when this already
+					// reset through Invoke. logProgress is added to the list only when this already
 					// runs on the UI thread.
-					if (lblProgressBar.InvokeRequired)
+					if (pbar.InvokeRequired)
 					{
-						lblProgressBar.Invoke(new MethodInvoker(ResetProgressBar));
+						pbar.Invoke(new MethodInvoker(EDBExportOption_SetListView3));
 					}
-					else if (myResult1 != null)
+					else if (logProgress != null)
 					{
-						olvList.AddObject(myResult1);
-						olvList.RefreshObject(myResult1);
-						olvList.EnsureVisible(olvList.GetItemCount() - 1);
+						listview.AddObject(logProgress);
+						listview.RefreshObject(logProgress);
+						listview.EnsureVisible(listview.GetItemCount() - 1);
 					}
 					// Positions are 1-based because GetNthEntry counts from 1, and i also serves
 					// directly as the progress value and as the per-contact suffix in file and
@@ -156,7 +156,7 @@ namespace qualeMex
 								// only; no message is shown.
 								try
 								{
-									body = GetString(document.GetItemValue("Body"));
+									body = FirstItemText(document.GetItemValue("Body"));
 									// Any edition other than exactly "Full" gets demoContenetText
 									// prefixed to the body. This uses a different test from the
 									// 30-entry cap, which checks for "Demo".
@@ -164,59 +164,59 @@ namespace qualeMex
 									{
 										body = demoContenetText + body;
 									}
-									nickName = GetString(document.GetItemValue("ConVerse"));
-									companyName = GetString(document.GetItemValue("DownLoadTime"));
-									jobTitle = GetString(document.GetItemValue("file"));
-									departmentName = GetString(document.GetItemValue("FileSize"));
-									physicalAddress = GetString(document.GetItemValue("FromWhom"));
-									bodyText = GetString(document.GetItemValue("Investment"));
-									kids = GetString(document.GetItemValue("Kids"));
-									ndaVerification = GetString(document.GetItemValue("NDAverification"));
-									spouseName = GetString(document.GetItemValue("OfficeTel"));
-									childrenNames = GetString(document.GetItemValue("OrgUnit2"));
-									businessPhone = GetString(document.GetItemValue("PersonalURL"));
-									businessFax = GetString(document.GetItemValue("Phone"));
-									carPhone = GetString(document.GetItemValue("PublicInformation"));
-									business2Phone = GetString(document.GetItemValue("RelationToDonar"));
-									homePhone = GetString(document.GetItemValue("Salutation"));
-									homeFax = GetString(document.GetItemValue("SalutationAddressee"));
-									personalHomePage = GetString(document.GetItemValue("SaveTime"));
-									workPostalCode = GetString(document.GetItemValue("Secretary"));
-									workCountry = GetString(document.GetItemValue("ShortName"));
-									homePostalCode = GetString(document.GetItemValue("Spouse"));
-									homeCountry = GetString(document.GetItemValue("Srch_PersReferences"));
-									birthday = GetString(document.GetItemValue("State"));
-									emailDisplayName = GetString(document.GetItemValue("Summary"));
-									emailAddress = GetString(document.GetItemValue("Title"));
-									FullName = GetString(document.GetItemValue("ValidID"));
-									wiProvisioning = GetString(document.GetItemValue("WI Provisioning"));
-									ttyTddPhone = GetString(document.GetItemValue("WorkCountry"));
-									workZip = GetString(document.GetItemValue("WorkZip"));
-									preComputedKey = GetString(document.GetItemValue("Pre_Computed_Key"));
-									pagerPhone = GetString(document.GetItemValue("OtherPhone"));
-									weddingAnniversary = GetString(document.GetItemValue("Profession"));
-									other = GetString(document.GetItemValue("Other"));
-									orgUnit4 = GetString(document.GetItemValue("OrgUnit4"));
-									orgUnit3 = GetString(document.GetItemValue("OrgUnit3"));
-									orgUnitName = GetString(document.GetItemValue("OrgunitName"));
-									initials = GetString(document.GetItemValue("OrgName"));
-									surname = GetString(document.GetItemValue("Notes"));
-									nickNameItem = GetString(document.GetItemValue("NickName"));
-									workStreet = GetString(document.GetItemValue("NamePrefix"));
-									workCity = GetString(document.GetItemValue("Name"));
-									workState = GetString(document.GetItemValue("NameSuffix"));
-									homeStreet = GetString(document.GetItemValue("MyCard"));
-									homeCity = GetString(document.GetItemValue("Members"));
-									homeState = GetString(document.GetItemValue("MiddleName"));
-									givenName = GetString(document.GetItemValue("Internet"));
-									initials2 = GetString(document.GetItemValue("AddrBook"));
-									surname2 = GetString(document.GetItemValue("AddressAndPhone"));
-									homeAddress = GetString(document.GetItemValue("AltOrgName"));
-									assistant = GetString(document.GetItemValue("Assistant"));
-									assistantPhone = GetString(document.GetItemValue("AssistantPhone"));
-									otherAddress = GetString(document.GetItemValue("AutoMail"));
-									workAddress = GetString(document.GetItemValue("BusinessCard"));
-									coWorkers = GetString(document.GetItemValue("CoWorkers"));
+									nickName = FirstItemText(document.GetItemValue("ConVerse"));
+									companyName = FirstItemText(document.GetItemValue("DownLoadTime"));
+									jobTitle = FirstItemText(document.GetItemValue("file"));
+									departmentName = FirstItemText(document.GetItemValue("FileSize"));
+									physicalAddress = FirstItemText(document.GetItemValue("FromWhom"));
+									bodyText = FirstItemText(document.GetItemValue("Investment"));
+									kids = FirstItemText(document.GetItemValue("Kids"));
+									ndaVerification = FirstItemText(document.GetItemValue("NDAverification"));
+									spouseName = FirstItemText(document.GetItemValue("OfficeTel"));
+									childrenNames = FirstItemText(document.GetItemValue("OrgUnit2"));
+									businessPhone = FirstItemText(document.GetItemValue("PersonalURL"));
+									businessFax = FirstItemText(document.GetItemValue("Phone"));
+									carPhone = FirstItemText(document.GetItemValue("PublicInformation"));
+									business2Phone = FirstItemText(document.GetItemValue("RelationToDonar"));
+									homePhone = FirstItemText(document.GetItemValue("Salutation"));
+									homeFax = FirstItemText(document.GetItemValue("SalutationAddressee"));
+									personalHomePage = FirstItemText(document.GetItemValue("SaveTime"));
+									workPostalCode = FirstItemText(document.GetItemValue("Secretary"));
+									workCountry = FirstItemText(document.GetItemValue("ShortName"));
+									homePostalCode = FirstItemText(document.GetItemValue("Spouse"));
+									homeCountry = FirstItemText(document.GetItemValue("Srch_PersReferences"));
+									birthday = FirstItemText(document.GetItemValue("State"));
+									emailDisplayName = FirstItemText(document.GetItemValue("Summary"));
+									emailAddress = FirstItemText(document.GetItemValue("Title"));
+									FullName = FirstItemText(document.GetItemValue("ValidID"));
+									wiProvisioning = FirstItemText(document.GetItemValue("WI Provisioning"));
+									ttyTddPhone = FirstItemText(document.GetItemValue("WorkCountry"));
+									workZip = FirstItemText(document.GetItemValue("WorkZip"));
+									preComputedKey = FirstItemText(document.GetItemValue("Pre_Computed_Key"));
+									pagerPhone = FirstItemText(document.GetItemValue("OtherPhone"));
+									weddingAnniversary = FirstItemText(document.GetItemValue("Profession"));
+									other = FirstItemText(document.GetItemValue("Other"));
+									orgUnit4 = FirstItemText(document.GetItemValue("OrgUnit4"));
+									orgUnit3 = FirstItemText(document.GetItemValue("OrgUnit3"));
+									orgUnitName = FirstItemText(document.GetItemValue("OrgunitName"));
+									initials = FirstItemText(document.GetItemValue("OrgName"));
+									surname = FirstItemText(document.GetItemValue("Notes"));
+									nickNameItem = FirstItemText(document.GetItemValue("NickName"));
+									workStreet = FirstItemText(document.GetItemValue("NamePrefix"));
+									workCity = FirstItemText(document.GetItemValue("Name"));
+									workState = FirstItemText(document.GetItemValue("NameSuffix"));
+									homeStreet = FirstItemText(document.GetItemValue("MyCard"));
+									homeCity = FirstItemText(document.GetItemValue("Members"));
+									homeState = FirstItemText(document.GetItemValue("MiddleName"));
+									givenName = FirstItemText(document.GetItemValue("Internet"));
+									initials2 = FirstItemText(document.GetItemValue("AddrBook"));
+									surname2 = FirstItemText(document.GetItemValue("AddressAndPhone"));
+									homeAddress = FirstItemText(document.GetItemValue("AltOrgName"));
+									assistant = FirstItemText(document.GetItemValue("Assistant"));
+									assistantPhone = FirstItemText(document.GetItemValue("AssistantPhone"));
+									otherAddress = FirstItemText(document.GetItemValue("AutoMail"));
+									workAddress = FirstItemText(document.GetItemValue("BusinessCard"));
+									coWorkers = FirstItemText(document.GetItemValue("CoWorkers"));
 								}
 								catch (Exception)
 								{
@@ -225,7 +225,7 @@ namespace qualeMex
 							// Each value is wrapped in double quotes and separated by a comma,
 							// with no comma after the last value. Quotes or line breaks inside a
 							// value are written unchanged.
-							if (outputPath2 == "CSV")
+							if (rPHnQUVy6V == "CSV")
 							{
 								text = "\"" + nickName + "\",\"";
 								text = text + companyName + "\",\"";
@@ -282,14 +282,14 @@ namespace qualeMex
 								text = text + coWorkers + "\"";
 								text += Environment.NewLine;
 								streamwriter.Write(text);
-								lblSaving.Invoke((MethodInvoker)delegate
+								lblStatus.Invoke((MethodInvoker)delegate
 								{
 									// The total shown is the whole view count, not the capped num.
 									// For example, a demo run over 120 entries ends at "[30/120]".
-									lblSaving.Text = "Saving File -> [" + i + "/" + notesViewCollection.Count + "]";
+									lblStatus.Text = "Saving File -> [" + i + "/" + notesViewCollection.Count + "]";
 								});
 							}
-							else if (outputPath2 == "PST")
+							else if (rPHnQUVy6V == "PST")
 							{
 								// A value is assigned only when non-empty, so empty fields keep
 								// the library's defaults.
@@ -504,15 +504,15 @@ namespace qualeMex
 										}
 									}
 								}
-								// contactFolder must already be an open PST contacts folder
-								// whenever outputPath2 is "PST".
-								contactFolder.AddMapiMessageItem(mapiContact);
-								lblSaving.Invoke((MethodInvoker)delegate
+								// folderInfo must already be an open PST contacts folder
+								// whenever rPHnQUVy6V is "PST".
+								folderInfo.AddMapiMessageItem(mapiContact);
+								lblStatus.Invoke((MethodInvoker)delegate
 								{
-									lblSaving.Text = "Saving File -> [" + i + "/" + notesViewCollection.Count + "]";
+									lblStatus.Text = "Saving File -> [" + i + "/" + notesViewCollection.Count + "]";
 								});
 							}
-							else if (outputPath2 == "MSG")
+							else if (rPHnQUVy6V == "MSG")
 							{
 								// The file name is taken from the ValidID item and falls back to
 								// the Internet item. The "_i" suffix keeps the names apart when
@@ -722,12 +722,12 @@ namespace qualeMex
 									}
 								}
 								mapiContact2.Save(msgpath, ContactSaveFormat.Msg);
-								lblSaving.Invoke((MethodInvoker)delegate
+								lblStatus.Invoke((MethodInvoker)delegate
 								{
-									lblSaving.Text = "Saving File -> " + msgpath;
+									lblStatus.Text = "Saving File -> " + msgpath;
 								});
 							}
-							else if (outputPath2 == "VCF")
+							else if (rPHnQUVy6V == "VCF")
 							{
 								// The naming and 250-character shortening rules are the same as in
 								// the MSG branch, with a .vcf extension.
@@ -934,32 +934,32 @@ namespace qualeMex
 								// format. Attachments are added before the save, the same way as
 								// for MSG.
 								mapiContact3.Save(vcfpath, ContactSaveFormat.VCard);
-								lblSaving.Invoke((MethodInvoker)delegate
+								lblStatus.Invoke((MethodInvoker)delegate
 								{
-									lblSaving.Text = "Saving File -> " + vcfpath;
+									lblStatus.Text = "Saving File -> " + vcfpath;
 								});
 							}
 							// The progress value is set to the 1-based position i, so after the
 							// last contact the bar shows num.
-							if (lblProgressBar.InvokeRequired)
+							if (pbar.InvokeRequired)
 							{
-								lblProgressBar.Invoke((MethodInvoker)delegate
+								pbar.Invoke((MethodInvoker)delegate
 								{
-									lblProgressBar.Value = i;
-									// Refreshing myResult1 redraws its row in the list so that it
+									pbar.Value = i;
+									// Refreshing logProgress redraws its row in the list so that it
 									// reflects the current state.
-									if (myResult1 != null)
+									if (logProgress != null)
 									{
-										olvList.RefreshObject(myResult1);
+										listview.RefreshObject(logProgress);
 									}
 								});
 							}
 							else
 							{
-								lblProgressBar.Value = i;
-								if (myResult1 != null)
+								pbar.Value = i;
+								if (logProgress != null)
 								{
-									olvList.RefreshObject(myResult1);
+									listview.RefreshObject(logProgress);
 								}
 							}
 						}
@@ -971,7 +971,7 @@ namespace qualeMex
 							MessageBox.Show(ex.Message.ToString());
 						}
 					}
-					if (outputPath2 == "CSV")
+					if (rPHnQUVy6V == "CSV")
 					{
 						// The CSV writer is closed only here, after the loop completes. Until then
 						// the rows may still be buffered and not yet on disk.

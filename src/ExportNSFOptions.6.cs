@@ -11,7 +11,7 @@ namespace qualeMex
     {
         /// <summary>
         /// Exports every mail document of the named view, one row at a time, in the format chosen
-        /// in extensions. Any exception outside the per-row handlers ends the whole export and only
+        /// in rPHnQUVy6V. Any exception outside the per-row handlers ends the whole export and only
         /// its message is shown.
         /// </summary>
         private void ExportViewDocuments(string e)
@@ -26,15 +26,15 @@ namespace qualeMex
                     int num1 = 0;
                     NotesView view = this.database.GetView(e);
                     List<AttachmentList> attachmentListList = new List<AttachmentList>();
-                    ExportNSFOptions.ViewClosure local1 = new ExportNSFOptions.ViewClosure();
-                    local1.owner = this;
+                    ExportNSFOptions.DocumentCollectionClosure local1 = new ExportNSFOptions.DocumentCollectionClosure();
+                    local1.form = this;
                     local1.notesViewCollection = view.AllEntries;
                     // The progress maximum is set through the closure only for views above 100
                     // entries. Smaller views keep the bar's existing maximum.
                     if (((IViewEntryCollection)local1.notesViewCollection).Count > 100)
                     {
-                        ProgressBar light2 = this.progressBar;
-                        light2.Invoke((Delegate)new MethodInvoker(local1.SetProgressMaximum));
+                        ProgressBar light2 = this.pbar;
+                        light2.Invoke((Delegate)new MethodInvoker(local1.SetMaximum));
                     }
                     // When SoftwareAs differs from the fixed value, at most 30 rows are exported.
                     // For example, a view of 120 entries exports rows 1 to 30 and a view of 12
@@ -50,40 +50,40 @@ namespace qualeMex
                         num1 = ((IViewEntryCollection)local1.notesViewCollection).Count;
                     // The loaded count is always the full view size, even when the loop stops
                     // early at num1.
-                    this.m_ClassValue.loaded_message_count = ((IViewEntryCollection)local1.notesViewCollection).Count;
+                    this.logProgress.loaded_message_count = ((IViewEntryCollection)local1.notesViewCollection).Count;
                     // When called off the UI thread, the list update is marshalled through the
                     // progress bar. Otherwise the row is added directly and scrolled into view.
-                    if (this.progressBar.InvokeRequired)
+                    if (this.pbar.InvokeRequired)
                     {
-                        ProgressBar light2 = this.progressBar;
-                        light2.Invoke((Delegate)new MethodInvoker(this.ShowClassValue));
+                        ProgressBar light2 = this.pbar;
+                        light2.Invoke((Delegate)new MethodInvoker(this.EDBExportOption_SetListView4));
                     }
-                    else if (this.m_ClassValue != null)
+                    else if (this.logProgress != null)
                     {
-                        this.listView.AddObject((object)this.m_ClassValue);
-                        this.listView.RefreshObject((object)this.m_ClassValue);
-                        ((ListView)this.listView).EnsureVisible(this.listView.GetItemCount() - 1);
+                        this.listview.AddObject((object)this.logProgress);
+                        this.listview.RefreshObject((object)this.logProgress);
+                        ((ListView)this.listview).EnsureVisible(this.listview.GetItemCount() - 1);
                     }
-                    if (this.extensions == "NSF/EML")
+                    if (this.rPHnQUVy6V == "NSF/EML")
                     {
                         // The combined log is named after the view, and one writer stays open for
                         // the whole loop. It is closed only after the loop ends, so an early
                         // return on cancel leaves it unclosed.
                         streamWriter = new StreamWriter(this.outputPath + "\\" + e + "_NSF.log");
                     }
-                    ExportNSFOptions.RowClosure local2 = new ExportNSFOptions.RowClosure();
-                    local2.viewClosure = local1;
+                    ExportNSFOptions.DocumentProgressClosure local2 = new ExportNSFOptions.DocumentProgressClosure();
+                    local2.collection = local1;
                     local2.rowCount = 1;
                     // View entries are 1-based for GetNthEntry, so the counter runs from 1 to num1
                     // inclusive. The same counter also numbers output files and temp folders.
                     for (; local2.rowCount <= num1; ++local2.rowCount)
                     {
-                        ExportNSFOptions.ItemClosure local3 = new ExportNSFOptions.ItemClosure();
-                        local3.rowClosure = local2;
-                        local3.viewClosure = local1;
+                        ExportNSFOptions.DocumentSubjectClosure local3 = new ExportNSFOptions.DocumentSubjectClosure();
+                        local3.progress = local2;
+                        local3.collection = local1;
                         // Cancel is checked once per row, so the row in progress always finishes
                         // before the export stops.
-                        if (this.m_intImportOptionCancelFlag == 1)
+                        if (this.tILnf6rT7b == 1)
                             return;
                         string str2 = "";
                         string str3 = "";
@@ -127,7 +127,7 @@ namespace qualeMex
                                                     if (((IMIMEEntity)light4).ContentSubType.ToString() == "html")
                                                     {
                                                         str3 = ((IMIMEEntity)light4).ContentAsText;
-                                                        str3 = this.base64Decode(str3);
+                                                        str3 = this.DecodeBase64(str3);
                                                         str3 = str3.Replace("\r", "<br>");
                                                         str3 = str3.Replace("<br>" + Environment.NewLine, "");
                                                         str5 += str3;
@@ -135,7 +135,7 @@ namespace qualeMex
                                                     else if (((IMIMEEntity)light4).ContentSubType.ToString() == "plain")
                                                     {
                                                         str3 = ((IMIMEEntity)light4).ContentAsText;
-                                                        str4 += this.base64Decode(str3);
+                                                        str4 += this.DecodeBase64(str3);
                                                     }
                                                 }
                                                 else if (((IMIMEEntity)light4).ContentSubType.ToString() == "html")
@@ -170,7 +170,7 @@ namespace qualeMex
                                                     if (((IMIMEEntity)notesMimeEntity).ContentSubType.ToString() == "html")
                                                     {
                                                         str3 = ((IMIMEEntity)notesMimeEntity).ContentAsText;
-                                                        str3 = this.base64Decode(str3);
+                                                        str3 = this.DecodeBase64(str3);
                                                         str3 = str3.Replace("\r", "<br>");
                                                         // The single-part HTML path strips "\n\r\n" instead
                                                         // of "<br>" plus newline, unlike the multipart path.
@@ -180,7 +180,7 @@ namespace qualeMex
                                                     else if (((IMIMEEntity)notesMimeEntity).ContentSubType.ToString() == "plain")
                                                     {
                                                         str3 = ((IMIMEEntity)notesMimeEntity).ContentAsText;
-                                                        str4 += this.base64Decode(str3);
+                                                        str4 += this.DecodeBase64(str3);
                                                     }
                                                 }
                                                 catch (Exception ex)
@@ -244,13 +244,13 @@ namespace qualeMex
                             try
                             {
                                 NotesDocument notesDocument = ((IViewEntry)nthEntry2).Document;
-                                local3.subject = this.GetItemValueString((object)((IDocument)notesDocument).GetItemValue("Subject"));
-                                str7 = this.GetItemValueString((object)((IDocument)notesDocument).GetItemValue("SenderAddress"));
+                                local3.subject = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("Subject"));
+                                str7 = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("SenderAddress"));
                                 // These two values are read but discarded.
-                                this.GetItemValueString((object)((IDocument)notesDocument).GetItemValue("InternetAddress"));
-                                this.GetItemValueString((object)((IDocument)notesDocument).GetItemValue("DisplayName"));
-                                str6 = this.GetItemValueString((object)((IDocument)notesDocument).GetItemValue("Recipients"));
-                                light4_1 = this.GetItemValueString((object)((IDocument)notesDocument).GetItemValue("CopyTo"));
+                                ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("InternetAddress"));
+                                ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("DisplayName"));
+                                str6 = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("Recipients"));
+                                light4_1 = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("CopyTo"));
                                 str8 = "";
                                 // The list is reset per row, but the attachments actually passed
                                 // on are the "|"-joined temp paths in str8.
@@ -322,13 +322,13 @@ namespace qualeMex
                         }
                         // Updated before writing, so the count includes a row even if its output
                         // fails.
-                        this.m_ClassValue.saved_message_count = local2.rowCount;
-                        if (this.extensions == "EML(html)")
+                        this.logProgress.saved_message_count = local2.rowCount;
+                        if (this.rPHnQUVy6V == "EML(html)")
                         {
-                            ExportNSFOptions.EmlClosure local4 = new ExportNSFOptions.EmlClosure();
-                            local4.itemClosure = local3;
-                            local4.rowClosure = local2;
-                            local4.viewClosure = local1;
+                            ExportNSFOptions.DocumentEmlPathClosure local4 = new ExportNSFOptions.DocumentEmlPathClosure();
+                            local4.document = local3;
+                            local4.progress = local2;
+                            local4.collection = local1;
                             string str9 = local3.subject;
                             string str10 = this.RemoveSpecialCharacters(str9);
                             // Output names are the cleaned subject plus the row number in
@@ -340,10 +340,10 @@ namespace qualeMex
                             // ends the export.
                             if (local4.emlpath.Length > 250)
                                 local4.emlpath = this.outputPath + "\\" + str10.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "].eml";
-                            this.CreateEmlFile(local4.emlpath, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
-                            this.label1.Invoke((Delegate)new MethodInvoker(local4.ShowSavedEml));
+                            this.WriteMimeFile(local4.emlpath, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
+                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local4.ShowPath));
                         }
-                        else if (this.extensions == "NSF/EML")
+                        else if (this.rPHnQUVy6V == "NSF/EML")
                         {
                             string tempFile = local3.subject;
                             string str9 = this.RemoveSpecialCharacters(tempFile);
@@ -353,7 +353,7 @@ namespace qualeMex
                             string str10 = this.tempPath + "\\" + str9 + ".[" + local2.rowCount.ToString() + "].eml";
                             if (str10.Length > 250)
                                 str10 = this.outputPath + "\\" + str9.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "].eml";
-                            this.CreateEmlFile(str10, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
+                            this.WriteMimeFile(str10, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str11 = "--------" + DateTime.Now.ToString();
                             StreamReader streamReader = new StreamReader(str10);
                             string end = streamReader.ReadToEnd();
@@ -364,26 +364,26 @@ namespace qualeMex
                             streamWriter.WriteLine();
                             if (File.Exists(str10))
                                 File.Delete(str10);
-                            this.label1.Invoke((Delegate)new MethodInvoker(local3.ShowSavedLogEntry));
+                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local3.ShowSubject));
                         }
-                        else if (this.extensions == "PST")
+                        else if (this.rPHnQUVy6V == "PST")
                         {
                             // PST, MSG and HTML modes all write the message to the same tempPath +
                             // ".pst" file and overwrite it on every row. AddMail must therefore
                             // consume it before the next row.
                             string str9 = this.tempPath + ".pst";
-                            this.CreateEmlFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
+                            this.WriteMimeFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             this.AddMail(str9);
-                            this.label1.Invoke((Delegate)new MethodInvoker(local3.ShowAddedMail));
+                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local3.RefreshSubject));
                         }
-                        else if (this.extensions == "MSG(Unicode)")
+                        else if (this.rPHnQUVy6V == "MSG(Unicode)")
                         {
-                            ExportNSFOptions.EmlxClosure local5 = new ExportNSFOptions.EmlxClosure();
-                            local5.itemClosure = local3;
-                            local5.rowClosure = local2;
-                            local5.viewClosure = local1;
+                            ExportNSFOptions.DocumentMsgPathClosure local5 = new ExportNSFOptions.DocumentMsgPathClosure();
+                            local5.document = local3;
+                            local5.progress = local2;
+                            local5.collection = local1;
                             string str9 = this.tempPath + ".pst";
-                            this.CreateEmlFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
+                            this.WriteMimeFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str10 = local3.subject;
                             string str11 = this.RemoveSpecialCharacters(str10);
                             // This branch builds a ".msg" path tagged "Unicode" but saves it in
@@ -459,7 +459,7 @@ namespace qualeMex
                                                     if (mimeEntity.Data != null)
                                                     {
                                                         byte[] data = mimeEntity.Data;
-                                                        mapiMessage1.SetBodyContent(this.GetBodyFromData(data), Aspose.Email.Mapi.BodyContentType.PlainText);
+                                                        mapiMessage1.SetBodyContent(ExportNSFOptions.ReadBytesAsText(data), Aspose.Email.Mapi.BodyContentType.PlainText);
                                                     }
                                                 }
                                             }
@@ -476,16 +476,16 @@ namespace qualeMex
                             catch
                             {
                             }
-                            this.label1.Invoke((Delegate)new MethodInvoker(local5.ShowSavedEmlx));
+                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local5.ShowPath));
                         }
-                        else if (this.extensions == "html")
+                        else if (this.rPHnQUVy6V == "html")
                         {
-                            ExportNSFOptions.HtmlClosure local4 = new ExportNSFOptions.HtmlClosure();
-                            local4.itemClosure = local3;
-                            local4.rowClosure = local2;
-                            local4.viewClosure = local1;
+                            ExportNSFOptions.SecondDocumentMsgPathClosure local4 = new ExportNSFOptions.SecondDocumentMsgPathClosure();
+                            local4.document = local3;
+                            local4.progress = local2;
+                            local4.collection = local1;
                             string str9 = this.tempPath + ".pst";
-                            this.CreateEmlFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
+                            this.WriteMimeFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str10 = local3.subject;
                             string str11 = this.RemoveSpecialCharacters(str10);
                             // The HTML branch also uses a ".msg" name while saving with the HTML
@@ -552,7 +552,7 @@ namespace qualeMex
                                                     if (mimeEntity.Data != null)
                                                     {
                                                         byte[] data = mimeEntity.Data;
-                                                        mapiMessage1.SetBodyContent(this.GetBodyFromData(data), Aspose.Email.Mapi.BodyContentType.PlainText);
+                                                        mapiMessage1.SetBodyContent(ExportNSFOptions.ReadBytesAsText(data), Aspose.Email.Mapi.BodyContentType.PlainText);
                                                     }
                                                 }
                                             }
@@ -567,16 +567,16 @@ namespace qualeMex
                             catch
                             {
                             }
-                            this.label1.Invoke((Delegate)new MethodInvoker(local4.ShowSavedHtml));
+                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local4.ShowPath));
                         }
-                        else if (this.extensions == "MSG(RTF)")
+                        else if (this.rPHnQUVy6V == "MSG(RTF)")
                         {
-                            ExportNSFOptions.MsgClosure local3_7 = new ExportNSFOptions.MsgClosure();
-                            local3_7.itemClosure = local3;
-                            local3_7.rowClosure = local2;
-                            local3_7.viewClosure = local1;
+                            ExportNSFOptions.ThirdDocumentMsgPathClosure local3_7 = new ExportNSFOptions.ThirdDocumentMsgPathClosure();
+                            local3_7.document = local3;
+                            local3_7.progress = local2;
+                            local3_7.collection = local1;
                             string tempFile = this.tempPath + ".pst";
-                            this.CreateEmlFile(tempFile, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
+                            this.WriteMimeFile(tempFile, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str9 = local3.subject;
                             string str10 = this.RemoveSpecialCharacters(str9);
                             local3_7.msgpath = this.outputPath + "\\" + str10 + ".[" + local2.rowCount.ToString() + "].msg";
@@ -641,7 +641,7 @@ namespace qualeMex
                                                     if (mimeEntity.Data != null)
                                                     {
                                                         byte[] data = mimeEntity.Data;
-                                                        mapiMessage1.SetBodyContent(this.GetBodyFromData(data), Aspose.Email.Mapi.BodyContentType.PlainText);
+                                                        mapiMessage1.SetBodyContent(ExportNSFOptions.ReadBytesAsText(data), Aspose.Email.Mapi.BodyContentType.PlainText);
                                                     }
                                                 }
                                             }
@@ -657,23 +657,23 @@ namespace qualeMex
                             catch
                             {
                             }
-                            this.label1.Invoke((Delegate)new MethodInvoker(local3_7.ShowSavedMsg));
+                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local3_7.ShowPath));
                         }
                         // Progress is set to the 1-based row number, so after row n the bar shows
                         // n.
-                        if (this.progressBar.InvokeRequired)
+                        if (this.pbar.InvokeRequired)
                         {
-                            this.progressBar.Invoke((Delegate)new MethodInvoker(local2.UpdateProgress));
+                            this.pbar.Invoke((Delegate)new MethodInvoker(local2.UpdateProgress));
                         }
                         else
                         {
-                            this.progressBar.Value = local2.rowCount;
-                            if (this.m_ClassValue != null)
-                                this.listView.RefreshObject((object)this.m_ClassValue);
+                            this.pbar.Value = local2.rowCount;
+                            if (this.logProgress != null)
+                                this.listview.RefreshObject((object)this.logProgress);
                         }
                     }
                     // Only the NSF/EML mode opened the writer, so only it closes it here.
-                    if (this.extensions == "NSF/EML")
+                    if (this.rPHnQUVy6V == "NSF/EML")
                         streamWriter.Close();
                     view = (NotesView)null;
                     local1.notesViewCollection = (NotesViewEntryCollection)null;

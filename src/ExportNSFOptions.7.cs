@@ -153,8 +153,8 @@ namespace qualeMex
 		}
 		public void AddMail(string emlPath)
 		{
-			// When RLTne9naIt is null the EML file is not parsed at all.
-			if (this.RLTne9naIt != null)
+			// When folderInfo is null the EML file is not parsed at all.
+			if (this.folderInfo != null)
 			{
 				Mime mime = Mime.Parse(emlPath);
 				MimeEntity[] mimeentities = mime.MimeEntities;
@@ -238,7 +238,7 @@ namespace qualeMex
 					}
 				}
 				// Reached even when mimeentities is null, in which case an empty message is added.
-				this.RLTne9naIt.AddMessage(msg);
+				this.folderInfo.AddMessage(msg);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -304,28 +304,28 @@ namespace qualeMex
 			{
 				// An empty box is accepted. A negative number or non-numeric text shows a message,
 				// resets the text and keeps focus on the box.
-				if (this.aDsnYIpVwY.Text != "" && Convert.ToInt32(this.aDsnYIpVwY.Text) < 0)
+				if (this.tbpopport.Text != "" && Convert.ToInt32(this.tbpopport.Text) < 0)
 				{
 					MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8466), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8526));
-					this.aDsnYIpVwY.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
-					this.aDsnYIpVwY.Focus();
+					this.tbpopport.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
+					this.tbpopport.Focus();
 				}
 			}
 			catch
 			{
 				MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8558), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8526));
-				this.aDsnYIpVwY.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
-				this.aDsnYIpVwY.Focus();
+				this.tbpopport.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
+				this.tbpopport.Focus();
 			}
 		}
 		private void btnSearch_Click(object sender, EventArgs e)
 		{
-			if (this.djMnyDq0RH.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			if (this.folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				this.G3anbZ8QEj = this.djMnyDq0RH.SelectedPath.ToString();
-				if (this.G3anbZ8QEj != "")
+				this.outputPath = this.folderBrowserDialog1.SelectedPath.ToString();
+				if (this.outputPath != "")
 				{
-					this.wQcnCr0MwK.Text = this.G3anbZ8QEj;
+					this.userEMaiAd.Text = this.outputPath;
 				}
 			}
 		}
@@ -355,10 +355,10 @@ namespace qualeMex
 				this.tILnf6rT7b = 1;
 				try
 				{
-					if (this.opcnxjRth1.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.opcnxjRth1 != null)
+					if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
 					{
-						this.opcnxjRth1.Suspend();
-						this.lSgnoyGY9a = null;
+						this.exportThread.Suspend();
+						this.exportThreadStart = null;
 					}
 				}
 				catch
@@ -371,10 +371,10 @@ namespace qualeMex
 		{
 			try
 			{
-				if (this.opcnxjRth1.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.opcnxjRth1 != null)
+				if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
 				{
-					this.opcnxjRth1.Suspend();
-					this.lSgnoyGY9a = null;
+					this.exportThread.Suspend();
+					this.exportThreadStart = null;
 				}
 			}
 			catch
@@ -412,7 +412,7 @@ namespace qualeMex
 			// matches, which clears the selection.
 			int index = this.u2Jn8oW28b.FindString(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664));
 			this.u2Jn8oW28b.SelectedIndex = index;
-			this.kPFnu6dCFa.Text = this.kPFnu6dCFa.Text + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728) + this.SoftwareAs + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2878);
+			this.kaimara.Text = this.kaimara.Text + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728) + this.SoftwareAs + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2878);
 		}
 		private void AssignLicense()
 		{
@@ -484,55 +484,55 @@ namespace qualeMex
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
-					this.aDsnYIpVwY.Visible = true;
-					this.fJYnsPWPnm.Visible = true;
+					this.tbpopport.Visible = true;
+					this.cbproxy.Visible = true;
 					return;
 				}
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2690))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
-					this.aDsnYIpVwY.Visible = false;
-					this.fJYnsPWPnm.Visible = false;
+					this.tbpopport.Visible = false;
+					this.cbproxy.Visible = false;
 					return;
 				}
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2754))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
-					this.aDsnYIpVwY.Visible = false;
-					this.fJYnsPWPnm.Visible = false;
+					this.tbpopport.Visible = false;
+					this.cbproxy.Visible = false;
 					return;
 				}
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2780))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(450);
-					this.aDsnYIpVwY.Visible = false;
-					this.fJYnsPWPnm.Visible = false;
+					this.tbpopport.Visible = false;
+					this.cbproxy.Visible = false;
 					return;
 				}
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2808))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2836);
-					this.aDsnYIpVwY.Visible = false;
-					this.fJYnsPWPnm.Visible = false;
+					this.tbpopport.Visible = false;
+					this.cbproxy.Visible = false;
 					return;
 				}
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2848))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(428);
-					this.aDsnYIpVwY.Visible = false;
-					this.fJYnsPWPnm.Visible = false;
+					this.tbpopport.Visible = false;
+					this.cbproxy.Visible = false;
 					return;
 				}
 				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(4234))
 				{
 					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
-					this.aDsnYIpVwY.Visible = false;
-					this.fJYnsPWPnm.Visible = false;
+					this.tbpopport.Visible = false;
+					this.cbproxy.Visible = false;
 					return;
 				}
 				this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
-				this.aDsnYIpVwY.Visible = true;
-				this.fJYnsPWPnm.Visible = true;
+				this.tbpopport.Visible = true;
+				this.cbproxy.Visible = true;
 			}
 		}
 		private void ExportNSFOptions_Shown(object sender, EventArgs e)
@@ -540,117 +540,116 @@ namespace qualeMex
 		}
 		private void EDBExportOption_DisableControl()
 		{
-			this.LbBnl5Urj8.Enabled = false;
+			this.buploadbutton.Enabled = false;
 		}
 		private void EDBExportOption_EnableSplit()
 		{
-			this.fJYnsPWPnm.Enabled = false;
+			this.cbproxy.Enabled = false;
 		}
 		private void EDBExportOption_TxtSplitDisable()
 		{
-			this.aDsnYIpVwY.Enabled = false;
+			this.tbpopport.Enabled = false;
 		}
 		private void EDBExportOption_txtSaveDisable()
 		{
-			this.wQcnCr0MwK.Enabled = false;
+			this.userEMaiAd.Enabled = false;
 		}
 		private void EDBExportOption_btnSearchDisable()
 		{
-			this.wRrnrRrEkZ.Enabled = false;
+			this.btnbrowseproxy.Enabled = false;
 		}
 		private void EDBExportOption_btnNoTextChange()
 		{
-			this.LbBnl5Urj8.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(14094);
+			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(14094);
 		}
 		private void EDBExportOption_SliderValueChanged()
 		{
 			// Converts the text box value from megabytes to bytes. For example, 5 becomes 5 *
-			// 1048576 = 5242880. The multiplication is int and unchecked, so 2048 or more wraps
-			// past Int32.MaxValue. Non-numeric text throws FormatException.
-			this.YwpnvBpuOs = Convert.ToInt32(this.aDsnYIpVwY.Text) * 1024 * 1024;
+			// 1048576 = 5242880. Non-numeric text throws FormatException.
+			this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
 		}
 		private void EDBExportOption_SplitSize()
 		{
-			this.YwpnvBpuOs = Convert.ToInt32(this.aDsnYIpVwY.Text) * 1024 * 1024;
+			this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
 		}
 		private void EDBExportOption_btnNoText()
 		{
-			this.LbBnl5Urj8.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
+			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
 		}
 		private void EDBExportOption_ResetProgress()
 		{
-			this.jHQnixZlcj.Value = 0;
+			this.pbar.Value = 0;
 		}
 		private void EDBExportOption_btnNoTextSet()
 		{
-			this.LbBnl5Urj8.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
+			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
 		}
 		private void EDBExportOption_progressReset()
 		{
-			this.jHQnixZlcj.Value = 0;
+			this.pbar.Value = 0;
 		}
 		private void EDBExportOption_SetLabelText()
 		{
-			this.uwtnTNdKHu.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(14118);
+			this.lblStatus.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(14118);
 		}
 		private void EDBExportOption_DisableControl2()
 		{
-            this.LbBnl5Urj8.Enabled = true;
+            this.buploadbutton.Enabled = true;
 		}
 		private void EDBExportOption_EnableSplit2()
 		{
-            this.fJYnsPWPnm.Enabled = true;
+            this.cbproxy.Enabled = true;
 		}
 		private void EDBExportOption_TxtSplitEnable()
 		{
-            this.aDsnYIpVwY.Enabled = true;
+            this.tbpopport.Enabled = true;
 		}
 		private void EDBExportOption_txtSaveEnable()
 		{
-            this.wQcnCr0MwK.Enabled = true;
+            this.userEMaiAd.Enabled = true;
 		}
 		private void EDBExportOption_btnSearchEnable()
 		{
-            this.wRrnrRrEkZ.Enabled = true;
+            this.btnbrowseproxy.Enabled = true;
 		}
 		private void EDBExportOption_ResetProgress2()
 		{
-			this.jHQnixZlcj.Value = 0;
+			this.pbar.Value = 0;
 		}
 		private void EDBExportOption_SetListView1()
 		{
-			if (this.qWU9KeglVK != null)
+			if (this.logProgress != null)
 			{
-				this.uPfnGX0CC5.AddObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.RefreshObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.EnsureVisible(this.uPfnGX0CC5.GetItemCount() - 1);
+				this.listview.AddObject(this.logProgress);
+				this.listview.RefreshObject(this.logProgress);
+				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
 		private void EDBExportOption_SetListView2()
 		{
-			if (this.qWU9KeglVK != null)
+			if (this.logProgress != null)
 			{
-				this.uPfnGX0CC5.AddObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.RefreshObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.EnsureVisible(this.uPfnGX0CC5.GetItemCount() - 1);
+				this.listview.AddObject(this.logProgress);
+				this.listview.RefreshObject(this.logProgress);
+				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
 		private void EDBExportOption_SetListView3()
 		{
-			if (this.qWU9KeglVK != null)
+			if (this.logProgress != null)
 			{
-				this.uPfnGX0CC5.AddObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.RefreshObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.EnsureVisible(this.uPfnGX0CC5.GetItemCount() - 1);
+				this.listview.AddObject(this.logProgress);
+				this.listview.RefreshObject(this.logProgress);
+				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
 		private void EDBExportOption_SetListView4()
 		{
-			if (this.qWU9KeglVK != null)
+			if (this.logProgress != null)
 			{
-				this.uPfnGX0CC5.AddObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.RefreshObject(this.qWU9KeglVK);
-				this.uPfnGX0CC5.EnsureVisible(this.uPfnGX0CC5.GetItemCount() - 1);
+				this.listview.AddObject(this.logProgress);
+				this.listview.RefreshObject(this.logProgress);
+				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
 		private sealed class SubjectCapture

@@ -1,5 +1,5 @@
 using Domino;
-using Paravit;
+using Welbelix;
 using qualeMex.Properties;
 using System.Windows.Forms;
 
@@ -14,7 +14,7 @@ namespace qualeMex
 		/// </summary>
 		private sealed class ItemProgressClosure
 		{
-			public ExportNSFOptions.ItemSubjectClosure item;
+			public ExportNSFOptions.SubjectCapture item;
 
 			public int rowCount;
 
@@ -33,18 +33,18 @@ namespace qualeMex
 				// The label joins strTotalNum, the count, strProcessingMessage and the subject.
 				// With rowCount 12 and subject "Budget" it reads strTotalNum + "12" +
 				// strProcessingMessage + "Budget".
-				this.form.label10.Text = Resources.strTotalNum + this.rowCount.ToString() + Resources.strProcessingMessage + this.item.subject;
+				this.form.lblStatus.Text = Resources.strTotalNum + this.rowCount.ToString() + Resources.strProcessingMessage + this.item.subject;
 			}
 
 			public void UpdateProgress()
 			{
 				// ToolStripProgressBar throws ArgumentOutOfRangeException when Value falls outside
 				// Minimum..Maximum, so rowCount must stay within the range already set on the bar.
-				this.form.toolStripProgressBar1.Value = this.rowCount;
+				this.form.pbar.Value = this.rowCount;
 				// With no row selected there is nothing to redraw, so the list refresh is skipped.
-				if (this.form.selectedItem != null)
+				if (this.form.logProgress != null)
 				{
-					((ObjectListView)this.form.objectListView1).RefreshObject((object)this.form.selectedItem);
+					((ObjectListView)this.form.listview).RefreshObject((object)this.form.logProgress);
 				}
 			}
 		}
@@ -57,7 +57,7 @@ namespace qualeMex
 		{
 			public ExportNSFOptions.ItemProgressClosure progress;
 
-			public ExportNSFOptions.ItemSubjectClosure item;
+			public ExportNSFOptions.SubjectCapture item;
 
 			public string msgpath;
 
@@ -67,7 +67,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.progress.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.progress.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 
@@ -94,15 +94,15 @@ namespace qualeMex
 
 			public void ShowSubject()
 			{
-				this.form.label10.Text = Resources.strTotalNum + this.rowCount.ToString() + Resources.strProcessingMessage + this.message.subject;
+				this.form.lblStatus.Text = Resources.strTotalNum + this.rowCount.ToString() + Resources.strProcessingMessage + this.message.subject;
 			}
 
 			public void UpdateProgress()
 			{
-				this.form.toolStripProgressBar1.Value = this.rowCount;
-				if (this.form.selectedItem != null)
+				this.form.pbar.Value = this.rowCount;
+				if (this.form.logProgress != null)
 				{
-					((ObjectListView)this.form.objectListView1).RefreshObject((object)this.form.selectedItem);
+					((ObjectListView)this.form.listview).RefreshObject((object)this.form.logProgress);
 				}
 			}
 		}
@@ -121,7 +121,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.progress.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.progress.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace qualeMex
 			{
 				// Maximum becomes the number of entries in the collection. An empty collection
 				// gives 0, and then 0 is the only valid Value.
-				this.form.toolStripProgressBar1.Maximum = ((IViewEntryCollection)this.notesViewCollection).Count;
+				this.form.pbar.Maximum = ((IViewEntryCollection)this.notesViewCollection).Count;
 			}
 		}
 
@@ -159,10 +159,10 @@ namespace qualeMex
 			public void UpdateProgress()
 			{
 				// Same range rule: rowCount must not exceed the Count that SetMaximum stored.
-				this.collection.form.toolStripProgressBar1.Value = this.rowCount;
-				if (this.collection.form.selectedItem != null)
+				this.collection.form.pbar.Value = this.rowCount;
+				if (this.collection.form.logProgress != null)
 				{
-					((ObjectListView)this.collection.form.objectListView1).RefreshObject((object)this.collection.form.selectedItem);
+					((ObjectListView)this.collection.form.listview).RefreshObject((object)this.collection.form.logProgress);
 				}
 			}
 		}
@@ -184,12 +184,12 @@ namespace qualeMex
 			/// </summary>
 			public void ShowFullName()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.FullName;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.FullName;
 			}
 
 			public void RefreshFullName()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.FullName;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.FullName;
 			}
 		}
 
@@ -209,7 +209,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 
@@ -229,7 +229,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace qualeMex
 			{
 				// As for views, Maximum becomes the collection's Count, which is 0 when the
 				// collection is empty.
-				this.form.toolStripProgressBar1.Maximum = ((IViewEntryCollection)this.notesViewCollection).Count;
+				this.form.pbar.Maximum = ((IViewEntryCollection)this.notesViewCollection).Count;
 			}
 		}
 
@@ -265,10 +265,10 @@ namespace qualeMex
 			{
 				// rowCount must stay within the Maximum set by
 				// DocumentCollectionClosure.SetMaximum, or the bar throws.
-				this.collection.form.toolStripProgressBar1.Value = this.rowCount;
-				if (this.collection.form.selectedItem != null)
+				this.collection.form.pbar.Value = this.rowCount;
+				if (this.collection.form.logProgress != null)
 				{
-					((ObjectListView)this.collection.form.objectListView1).RefreshObject((object)this.collection.form.selectedItem);
+					((ObjectListView)this.collection.form.listview).RefreshObject((object)this.collection.form.logProgress);
 				}
 			}
 		}
@@ -287,12 +287,12 @@ namespace qualeMex
 
 			public void ShowSubject()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.subject;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.subject;
 			}
 
 			public void RefreshSubject()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.subject;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.subject;
 			}
 		}
 
@@ -316,7 +316,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.emlpath;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.emlpath;
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 
@@ -356,7 +356,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 
@@ -376,7 +376,7 @@ namespace qualeMex
 
 			public void ShowPath()
 			{
-				this.collection.form.label10.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
+				this.collection.form.lblStatus.Text = Resources.strTotalNum + this.progress.rowCount.ToString() + Resources.strProcessingMessage + this.msgpath;
 			}
 		}
 	}

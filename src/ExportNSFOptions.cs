@@ -1,4 +1,4 @@
-using Paravit;
+using Welbelix;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -61,6 +61,7 @@ void  InitializeComponent()
             columnFrom  = new OLVColumn();
             columnSentDate  = new OLVColumn();
             kaimara  = new Label();
+            u2Jn8oW28b  = new ComboBox();
             gbProxy.SuspendLayout();
                         ((ISupportInitialize)(this.listview  )).BeginInit();
             this.SuspendLayout();
@@ -83,7 +84,7 @@ void  InitializeComponent()
             tbpopport.Size  = new Size(58, 20);
             tbpopport.TabIndex = (5
 ) ; 
-            tbpopport.TextChanged  += (tbpopport_TextChanged
+            tbpopport.TextChanged  += (txtSplitSize_Validating
 ) ; 
  
             
@@ -122,7 +123,7 @@ void  InitializeComponent()
             btnbrowseproxy.Text  = "Browse PST";
             btnbrowseproxy.TextImageRelation  = TextImageRelation.ImageBeforeText;
             btnbrowseproxy.UseVisualStyleBackColor  = true;
-            btnbrowseproxy.Click  += (btnbrowseproxy_Click
+            btnbrowseproxy.Click  += (btnSearch_Click
 ) ; 
             // 
             // lbproxy
@@ -177,7 +178,7 @@ void  InitializeComponent()
             btnexit.Text  = "Cancel";
             btnexit.TextImageRelation  = TextImageRelation.ImageBeforeText;
             btnexit.UseVisualStyleBackColor  = true;
-            btnexit.Click  += (btnexit_Click
+            btnexit.Click  += (btnNo_Click
 ) ; 
  
             // 
@@ -189,10 +190,10 @@ void  InitializeComponent()
             buploadbutton.Name  = "buploadbutton";
             buploadbutton.Size  = new Size(120, 40);
             buploadbutton.TabIndex  = 14;
-            buploadbutton.Text  = "Export";
+            buploadbutton.Text  = SlwGlrVex.SwapNOsM7();
             buploadbutton.TextImageRelation  = TextImageRelation.ImageBeforeText;
             buploadbutton.UseVisualStyleBackColor  = true;
-            buploadbutton.Click  += (buploadbutton_Click
+            buploadbutton.Click  += (b6awi2MmwB
 ) ; 
  
             // 
@@ -314,6 +315,25 @@ void  InitializeComponent()
             kaimara.TabIndex  = 30;
             kaimara.Text  = "Email Options";
             // 
+            // u2Jn8oW28b
+            // 
+            u2Jn8oW28b.DropDownStyle  = ComboBoxStyle.DropDownList;
+            u2Jn8oW28b.FormattingEnabled  = true;
+            u2Jn8oW28b.Items .AddRange  (new object[] {
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664),
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2690),
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2754),
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2780),
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2808),
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2848),
+            N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(4234)});
+            u2Jn8oW28b.Location  = new Point(250, 143);
+            u2Jn8oW28b.Name  = "u2Jn8oW28b";
+            u2Jn8oW28b.Size  = new Size(354, 21);
+            u2Jn8oW28b.TabIndex  = 31;
+            u2Jn8oW28b.SelectedIndexChanged  += (FileTypeList_SelectedIndexChanged
+) ; 
+            // 
             // ToPST
             // 
             AutoScaleDimensions  = new SizeF(6F, 13F);
@@ -321,6 +341,7 @@ void  InitializeComponent()
             BackColor  = Color.Lavender;
             BackgroundImage  = ((Image)(resources.GetObject("$this.BackgroundImage")));
             ClientSize  = new Size(622, 554);
+            this.Controls .Add  (u2Jn8oW28b    );
             this.Controls .Add  (kaimara    );
             this.Controls .Add  (lblpstsize    );
             this.Controls .Add  (listview    );
@@ -343,10 +364,10 @@ void  InitializeComponent()
             SizeGripStyle  = SizeGripStyle.Show;
             StartPosition  = FormStartPosition.CenterParent;
             Text  = "Lotus Notes NSF to PST";
-            Load  += (ToPST_Load
+            Load  += (ExportNSFOptions_Load
 ) ; 
  
-            FormClosing  += (ToPST_FormClosing
+            FormClosing  += (ExportNSFOptions_FormClosing
 ) ; 
  
             gbProxy.ResumeLayout  (false);
@@ -573,5 +594,29 @@ ListOfFolder systemFolderList  ;
 ListOfFolder userFolderList  ;
         private 
 string destinationStoreName ; 
+        private 
+ComboBox u2Jn8oW28b ;
+        private 
+string rPHnQUVy6V ;
+        private 
+string outputPath ;
+        private 
+string aDxnteXPd1 ;
+        private 
+string pvEnVOHwmp ;
+        private 
+long YwpnvBpuOs ;
+        private 
+int Dn6nD6E7KJ ;
+        private 
+int tILnf6rT7b ;
+        private 
+StreamWriter streamwriter ;
+
+        private 
+void comboBox_deFolder_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            defaultFolder = comboBox_deFolder.Text;
+        }
     }
 }

@@ -25,6 +25,8 @@ namespace qualeMex
 
         private ToolStripMenuItem addMboxFilesToolStripMenuItem;
 
+        private ToolStripMenuItem openNotesDatabaseToolStripMenuItem;
+
         private ToolStripMenuItem convertToolStripMenuItem;
 
         private ToolStripMenuItem exportEmlToolStripMenuItem;
@@ -32,6 +34,8 @@ namespace qualeMex
         private ToolStripMenuItem exportMsgToolStripMenuItem;
 
         private ToolStripMenuItem exportMboxToolStripMenuItem;
+
+        private ToolStripMenuItem exportNotesToolStripMenuItem;
 
         private string[] firstGroupFields2010;
 
@@ -63,10 +67,12 @@ namespace qualeMex
             this.fileToolStripMenuItem = new ToolStripMenuItem();
             this.addFolderToolStripMenuItem = new ToolStripMenuItem();
             this.addMboxFilesToolStripMenuItem = new ToolStripMenuItem();
+            this.openNotesDatabaseToolStripMenuItem = new ToolStripMenuItem();
             this.convertToolStripMenuItem = new ToolStripMenuItem();
             this.exportEmlToolStripMenuItem = new ToolStripMenuItem();
             this.exportMsgToolStripMenuItem = new ToolStripMenuItem();
             this.exportMboxToolStripMenuItem = new ToolStripMenuItem();
+            this.exportNotesToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.convertToolStripMenuItem });
@@ -74,7 +80,7 @@ namespace qualeMex
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(624, 24);
             this.menuStrip1.TabIndex = 4;
-            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addFolderToolStripMenuItem, this.addMboxFilesToolStripMenuItem });
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addFolderToolStripMenuItem, this.addMboxFilesToolStripMenuItem, this.openNotesDatabaseToolStripMenuItem });
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "&File";
             this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
@@ -83,7 +89,10 @@ namespace qualeMex
             this.addMboxFilesToolStripMenuItem.Name = "addMboxFilesToolStripMenuItem";
             this.addMboxFilesToolStripMenuItem.Text = "Add MBO&X files...";
             this.addMboxFilesToolStripMenuItem.Click += this.addMboxFilesToolStripMenuItem_Click;
-            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem, this.exportMboxToolStripMenuItem });
+            this.openNotesDatabaseToolStripMenuItem.Name = "openNotesDatabaseToolStripMenuItem";
+            this.openNotesDatabaseToolStripMenuItem.Text = "Open &Notes database...";
+            this.openNotesDatabaseToolStripMenuItem.Click += this.openNotesDatabaseToolStripMenuItem_Click;
+            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem, this.exportMboxToolStripMenuItem, this.exportNotesToolStripMenuItem });
             this.convertToolStripMenuItem.Name = "convertToolStripMenuItem";
             this.convertToolStripMenuItem.Text = "&Convert";
             this.exportEmlToolStripMenuItem.Name = "exportEmlToolStripMenuItem";
@@ -95,6 +104,9 @@ namespace qualeMex
             this.exportMboxToolStripMenuItem.Name = "exportMboxToolStripMenuItem";
             this.exportMboxToolStripMenuItem.Text = "M&BOX files or message folders...";
             this.exportMboxToolStripMenuItem.Click += this.exportMboxToolStripMenuItem_Click;
+            this.exportNotesToolStripMenuItem.Name = "exportNotesToolStripMenuItem";
+            this.exportNotesToolStripMenuItem.Text = "&Notes database...";
+            this.exportNotesToolStripMenuItem.Click += this.exportNotesToolStripMenuItem_Click;
             this.imageListFolders.ColorDepth = ColorDepth.Depth32Bit;
             this.imageListFolders.ImageSize = new Size(16, 16);
             // Fourteen blank placeholder icons, one for each index GetFolderImageIndex returns.

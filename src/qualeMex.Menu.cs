@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Domino;
 
 namespace qualeMex
 {
@@ -18,6 +19,22 @@ namespace qualeMex
         private readonly Product pd = new Product { pd_title = "qualeMex" };
 
         private string sourceFolderPath = "";
+
+        private NotesDatabase notesDatabase;
+
+        private ListOfFolder defaultFolders = new ListOfFolder();
+
+        private ListOfFolder systemFolders = new ListOfFolder();
+
+        private ListOfFolder userFolders = new ListOfFolder();
+
+        /// <summary>The dialogs' own temporary folder.</summary>
+        private static string TempFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "qualeMex") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(path);
+            return path;
+        }
 
         private void ClearSources()
         {
@@ -85,6 +102,69 @@ namespace qualeMex
             this.A6ZZXEf4Gm.ExpandAll();
         }
 
+        private void openNotesDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    try
+                    {
+                        this.OpenNotesDatabase(dialog.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, this.pd.pd_title);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Opens a Notes database and shows a ticked node per view, named by the view's
+        /// path without separators and colons, as the export looks it up. Views go into the
+        /// default list, folders whose name starts with "(" into the system list, and the other
+        /// folders into the user list.</summary>
+        internal void OpenNotesDatabase(string path)
+        {
+            NotesDatabase database = new NotesSession().GetDatabase("", path);
+            this.ClearSources();
+            this.notesDatabase = database;
+            this.sourceFolderPath = path;
+            this.defaultFolders = new ListOfFolder();
+            this.systemFolders = new ListOfFolder();
+            this.userFolders = new ListOfFolder();
+            foreach (NotesView view in database.Views)
+            {
+                ListOfFolder list = !view.IsFolder ? this.defaultFolders : view.Name.StartsWith("(") ? this.systemFolders : this.userFolders;
+                list.Add(new FolderList { folderpath = view.Name, foldername = view.Name });
+                TreeNode node = this.A6ZZXEf4Gm.Nodes.Add(view.Name.Replace("\\", "").Replace("/", "").Replace(":", ""));
+                node.Checked = true;
+            }
+        }
+
+        internal ExportNSFOptions NewExportNSFOptions()
+        {
+            ExportNSFOptions dialog = new ExportNSFOptions();
+            dialog.database = this.notesDatabase;
+            dialog.treeView = this.A6ZZXEf4Gm;
+            dialog.defolderlist = this.defaultFolders;
+            dialog.sysdefolderlist = this.systemFolders;
+            dialog.userdefolderlist = this.userFolders;
+            dialog.tempPath = TempFolder();
+            dialog.DestinationStoreName = Path.GetFileNameWithoutExtension(this.sourceFolderPath);
+            dialog.pd = this.pd;
+            dialog.SoftwareAs = softwareAs;
+            return dialog;
+        }
+
+        private void exportNotesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (ExportNSFOptions dialog = this.NewExportNSFOptions())
+            {
+                dialog.ShowDialog(this);
+            }
+        }
+
         /// <summary>A conversion dialog, handed what the main window holds: the tree, its folders,
         /// the source and the edition.</summary>
         internal T NewConversionDialog<T>() where T : Form, new()
@@ -96,7 +176,7 @@ namespace qualeMex
             dialog.SoftwareAs = softwareAs;
             dialog.pd = this.pd;
             dialog.treeView = this.A6ZZXEf4Gm;
-            dialog.tempPath = Path.GetTempPath();
+            dialog.tempPath = TempFolder();
             return (T)dialog;
         }
 

@@ -12,7 +12,8 @@ namespace Aspose.Email.Calendar
 {
     public enum AppointmentSaveFormat
     {
-        Ics
+        Ics,
+        Msg
     }
 }
 
@@ -20,7 +21,13 @@ namespace Aspose.Email.Mapi
 {
     public enum ContactSaveFormat
     {
-        VCard
+        VCard,
+        Msg
+    }
+
+    public enum TaskSaveFormat
+    {
+        Msg
     }
 
     public class MapiContactNamePropertySet
@@ -62,6 +69,12 @@ namespace Aspose.Email.Mapi
         public string Business2TelephoneNumber { get; set; }
 
         public string OtherTelephoneNumber { get; set; }
+
+        public string CarTelephoneNumber { get; set; }
+
+        public string PagerTelephoneNumber { get; set; }
+
+        public string TtyTddPhoneNumber { get; set; }
     }
 
     public class MapiContactElectronicAddress
@@ -69,6 +82,8 @@ namespace Aspose.Email.Mapi
         public string EmailAddress { get; set; }
 
         public string DisplayName { get; set; }
+
+        public string FaxNumber { get; set; }
     }
 
     public class MapiContactElectronicAddressPropertySet
@@ -80,6 +95,7 @@ namespace Aspose.Email.Mapi
             this.Email3 = new MapiContactElectronicAddress();
             this.PrimaryFax = new MapiContactElectronicAddress();
             this.BusinessFax = new MapiContactElectronicAddress();
+            this.HomeFax = new MapiContactElectronicAddress();
         }
 
         public MapiContactElectronicAddress Email1 { get; set; }
@@ -91,6 +107,8 @@ namespace Aspose.Email.Mapi
         public MapiContactElectronicAddress PrimaryFax { get; set; }
 
         public MapiContactElectronicAddress BusinessFax { get; set; }
+
+        public MapiContactElectronicAddress HomeFax { get; set; }
     }
 
     public class MapiContactPhysicalAddress
@@ -106,6 +124,8 @@ namespace Aspose.Email.Mapi
         public string PostalCode { get; set; }
 
         public string CountryCode { get; set; }
+
+        public string Country { get; set; }
     }
 
     public class MapiContactPhysicalAddressPropertySet
@@ -114,11 +134,14 @@ namespace Aspose.Email.Mapi
         {
             this.WorkAddress = new MapiContactPhysicalAddress();
             this.HomeAddress = new MapiContactPhysicalAddress();
+            this.OtherAddress = new MapiContactPhysicalAddress();
         }
 
         public MapiContactPhysicalAddress WorkAddress { get; set; }
 
         public MapiContactPhysicalAddress HomeAddress { get; set; }
+
+        public MapiContactPhysicalAddress OtherAddress { get; set; }
     }
 
     public class MapiContactPersonalInfoPropertySet
@@ -128,6 +151,17 @@ namespace Aspose.Email.Mapi
         public string BusinessHomePage { get; set; }
 
         public string Location { get; set; }
+
+        public string SpouseName { get; set; }
+
+        public string[] Children { get; set; }
+    }
+
+    public class MapiContactEventPropertySet
+    {
+        public DateTime Birthday { get; set; }
+
+        public DateTime WeddingAnniversary { get; set; }
     }
 
     /// <summary>A contact: names, work, telephones, e-mail addresses, postal addresses and notes.</summary>
@@ -141,6 +175,8 @@ namespace Aspose.Email.Mapi
             this.ElectronicAddresses = new MapiContactElectronicAddressPropertySet();
             this.PhysicalAddresses = new MapiContactPhysicalAddressPropertySet();
             this.PersonalInfo = new MapiContactPersonalInfoPropertySet();
+            this.Events = new MapiContactEventPropertySet();
+            this.Attachments = new MapiAttachmentCollection();
         }
 
         public MapiContactNamePropertySet NameInfo { get; set; }
@@ -155,7 +191,11 @@ namespace Aspose.Email.Mapi
 
         public MapiContactPersonalInfoPropertySet PersonalInfo { get; set; }
 
+        public MapiContactEventPropertySet Events { get; set; }
+
         public string Body { get; set; }
+
+        public MapiAttachmentCollection Attachments { get; private set; }
 
         internal static MapiContact From(MsgReader.Outlook.Storage.Message source)
         {
@@ -190,6 +230,11 @@ namespace Aspose.Email.Mapi
 
         public void Save(string fileName, ContactSaveFormat format)
         {
+            if (format == ContactSaveFormat.Msg)
+            {
+                this.SaveMsg(fileName);
+                return;
+            }
             StringBuilder card = new StringBuilder("BEGIN:VCARD\r\nVERSION:3.0\r\n");
             Action<string, string[]> line = (name, values) =>
             {
@@ -221,13 +266,109 @@ namespace Aspose.Email.Mapi
             foreach (var address in new[] { Tuple.Create("WORK", this.PhysicalAddresses.WorkAddress), Tuple.Create("HOME", this.PhysicalAddresses.HomeAddress) })
             {
                 MapiContactPhysicalAddress a = address.Item2;
-                line("ADR;TYPE=" + address.Item1, new[] { "", "", a.Street ?? a.Address, a.City, a.StateOrProvince, a.PostalCode, a.CountryCode });
+                line("ADR;TYPE=" + address.Item1, new[] { "", "", a.Street ?? a.Address, a.City, a.StateOrProvince, a.PostalCode, a.Country ?? a.CountryCode });
             }
             line("URL;TYPE=HOME", new[] { this.PersonalInfo.PersonalHomePage });
             line("URL;TYPE=WORK", new[] { this.PersonalInfo.BusinessHomePage });
             line("NOTE", new[] { this.Body });
             card.Append("END:VCARD\r\n");
             File.WriteAllText(fileName, card.ToString(), new UTF8Encoding(false));
+        }
+
+        private void SaveMsg(string fileName)
+        {
+            MapiContactNamePropertySet n = this.NameInfo;
+            using (MsgKit.Contact contact = new MsgKit.Contact(new MsgKit.Sender("", ""), n.DisplayName ?? n.GivenName ?? "", false, false))
+            {
+                contact.GivenName = n.GivenName;
+                contact.MiddleName = n.MiddleName;
+                contact.SurName = n.Surname;
+                contact.NickName = n.Nickname;
+                contact.Initials = n.Initials;
+                contact.Title = this.ProfessionalInfo.Title;
+                contact.Profession = this.ProfessionalInfo.Profession;
+                contact.DepartmentName = this.ProfessionalInfo.DepartmentName;
+                contact.CompanyMain = new MsgKit.ContactCompanyMain { Name = this.ProfessionalInfo.CompanyName };
+                contact.MobileTelephoneNumber = this.Telephones.MobileTelephoneNumber;
+                contact.CarTelePhoneNumber = this.Telephones.CarTelephoneNumber;
+                contact.PagerTelephoneNumber = this.Telephones.PagerTelephoneNumber;
+                contact.PersonalHomePage = this.PersonalInfo.PersonalHomePage;
+                contact.SpouseName = this.PersonalInfo.SpouseName;
+                MapiContactPhysicalAddress work = this.PhysicalAddresses.WorkAddress;
+                MapiContactPhysicalAddress home = this.PhysicalAddresses.HomeAddress;
+                contact.Business = new MsgKit.ContactBusiness { Address = work.Address, Street = work.Street, City = work.City, State = work.StateOrProvince, PostalCode = work.PostalCode, Country = work.Country ?? work.CountryCode, TelephoneNumber = this.Telephones.BusinessTelephoneNumber, FaxNumber = this.ElectronicAddresses.BusinessFax.FaxNumber ?? this.ElectronicAddresses.BusinessFax.EmailAddress, HomePage = this.PersonalInfo.BusinessHomePage };
+                contact.Home = new MsgKit.ContactHome { Address = home.Address, Street = home.Street, City = home.City, State = home.StateOrProvince, PostalCode = home.PostalCode, Country = home.Country ?? home.CountryCode, TelephoneNumber = this.Telephones.HomeTelephoneNumber, TelephoneNumber2 = this.Telephones.Home2TelephoneNumber, FaxNumber = this.ElectronicAddresses.HomeFax.FaxNumber };
+                MapiContactElectronicAddress[] emails = { this.ElectronicAddresses.Email1, this.ElectronicAddresses.Email2, this.ElectronicAddresses.Email3 };
+                if (!string.IsNullOrEmpty(emails[0].EmailAddress))
+                {
+                    contact.Email1 = new MsgKit.Address(emails[0].EmailAddress, emails[0].DisplayName ?? emails[0].EmailAddress);
+                }
+                if (!string.IsNullOrEmpty(emails[1].EmailAddress))
+                {
+                    contact.Email2 = new MsgKit.Address(emails[1].EmailAddress, emails[1].DisplayName ?? emails[1].EmailAddress);
+                }
+                if (!string.IsNullOrEmpty(emails[2].EmailAddress))
+                {
+                    contact.Email3 = new MsgKit.Address(emails[2].EmailAddress, emails[2].DisplayName ?? emails[2].EmailAddress);
+                }
+                contact.BodyText = this.Body;
+                MsgFile.AddAttachments(contact.Attachments, this.Attachments);
+                contact.Save(fileName);
+            }
+        }
+    }
+
+    /// <summary>Attachments as an MSG file holds them.</summary>
+    internal static class MsgFile
+    {
+        public static void AddAttachments(MsgKit.Attachments target, MapiAttachmentCollection attachments)
+        {
+            foreach (MapiAttachment attachment in attachments)
+            {
+                target.Add(new MemoryStream(attachment.BinaryData ?? new byte[0]), Path.GetFileName(attachment.LongFileName ?? "attachment"), -1, false, "");
+            }
+        }
+
+        public static DateTime Utc(DateTime time)
+        {
+            return time.Year > 1601 ? time.ToUniversalTime() : new DateTime(1601, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        }
+    }
+
+    /// <summary>A task: subject, start and due dates, notes and attachments.</summary>
+    public class MapiTask : IMapiMessageItem
+    {
+        public MapiTask()
+        {
+            this.Attachments = new MapiAttachmentCollection();
+        }
+
+        public string Subject { get; set; }
+
+        public DateTime StartDate { get; set; }
+
+        public DateTime DueDate { get; set; }
+
+        public string Body { get; set; }
+
+        public MapiAttachmentCollection Attachments { get; private set; }
+
+        public void Save(string fileName, TaskSaveFormat format)
+        {
+            using (MsgKit.Task task = new MsgKit.Task(new MsgKit.Sender("", ""), this.Subject ?? "", false))
+            {
+                if (this.StartDate.Year > 1601)
+                {
+                    task.StartDate = this.StartDate.ToUniversalTime();
+                }
+                if (this.DueDate.Year > 1601)
+                {
+                    task.DueDate = this.DueDate.ToUniversalTime();
+                }
+                task.BodyText = this.Body;
+                MsgFile.AddAttachments(task.Attachments, this.Attachments);
+                task.Save(fileName);
+            }
         }
     }
 
@@ -264,6 +405,19 @@ namespace Aspose.Email.Mapi
 
         public void Save(string fileName, AppointmentSaveFormat format)
         {
+            if (format == AppointmentSaveFormat.Msg)
+            {
+                using (MsgKit.Appointment appointment = new MsgKit.Appointment(new MsgKit.Sender("", ""), this.Subject ?? "", false))
+                {
+                    appointment.Location = this.Location;
+                    appointment.MeetingStart = MsgFile.Utc(this.StartDate);
+                    appointment.MeetingEnd = MsgFile.Utc(this.EndDate);
+                    appointment.BodyText = this.Body;
+                    MsgFile.AddAttachments(appointment.Attachments, this.Attachments);
+                    appointment.Save(fileName);
+                }
+                return;
+            }
             StringBuilder ics = new StringBuilder("BEGIN:VCALENDAR\r\nVERSION:2.0\r\nPRODID:-//qualeMex//EN\r\nBEGIN:VEVENT\r\n");
             ics.Append("UID:").Append(Guid.NewGuid().ToString()).Append("\r\n");
             ics.Append("DTSTAMP:").Append(ICalendarText.Time(DateTime.Now)).Append("\r\n");

@@ -31,14 +31,14 @@ namespace qualeMex
 
     public class MailboxAddress
     {
-        public MailboxAddress(string emailAddress) : this(emailAddress, "")
+        public MailboxAddress(string emailAddress) : this("", emailAddress)
         {
         }
 
-        public MailboxAddress(string emailAddress, string displayName)
+        public MailboxAddress(string displayName, string emailAddress)
         {
-            this.EmailAddress = emailAddress;
             this.DisplayName = displayName ?? "";
+            this.EmailAddress = emailAddress;
         }
 
         public string EmailAddress { get; private set; }
@@ -63,7 +63,7 @@ namespace qualeMex
             AddressList result = new AddressList();
             foreach (MimeKit.MailboxAddress mailbox in list.Mailboxes)
             {
-                result.Add(new MailboxAddress(mailbox.Address, mailbox.Name));
+                result.Add(new MailboxAddress(mailbox.Name, mailbox.Address));
             }
             return result;
         }

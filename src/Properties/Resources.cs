@@ -2,8 +2,8 @@ using System.Drawing;
 
 namespace qualeMex.Properties
 {
-    /// <summary>The images the forms show on their buttons. The program's own art is not part of
-    /// this repository: each is a blank placeholder.</summary>
+    /// <summary>The images the forms show on their buttons, and the texts of the export progress.
+    /// The program's own art is not part of this repository: each image is a blank placeholder.</summary>
     internal static class Resources
     {
         private static Bitmap Blank()
@@ -39,6 +39,21 @@ namespace qualeMex.Properties
         internal static Bitmap CancelImage
         {
             get { return Blank(); }
+        }
+
+        internal static Bitmap im
+        {
+            get { return Blank(); }
+        }
+
+        internal static string strTotalNum
+        {
+            get { return "Item "; }
+        }
+
+        internal static string strProcessingMessage
+        {
+            get { return ": "; }
         }
     }
 }
