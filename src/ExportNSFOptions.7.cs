@@ -382,7 +382,7 @@ namespace qualeMex
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string DecompressLicense(string str)
+		internal static string DecompressLicense(string str)
 		{
 			// Layout after Base64 decoding: the first 4 bytes hold the uncompressed length as a
 			// little-endian Int32, and the GZip data follows. For example, a prefix of 1200 gives
@@ -436,7 +436,7 @@ namespace qualeMex
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string DecryptLicense(string str)
+		internal static string DecryptLicense(string str)
 		{
 			string s = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8614);
 			str = str.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8670));

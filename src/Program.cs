@@ -206,7 +206,7 @@ mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227590)
                 // The embedded key is passed through both transforms before use, innermost first.
                 // Changing the order changes the bytes handed to SetLicense.
                 key =
-                    HcAF9icZ5g(RZYFWZndXQ(key));
+                    ExportNSFOptions.DecompressLicense(ExportNSFOptions.DecryptLicense(key));
 
                 Stream stream = new MemoryStream(Encoding.UTF8.GetBytes(key));
 

@@ -27,6 +27,10 @@ namespace qualeMex
 
         private ToolStripMenuItem openNotesDatabaseToolStripMenuItem;
 
+        private ToolStripMenuItem openPstToolStripMenuItem;
+
+        private ToolStripMenuItem openDatabaseToolStripMenuItem;
+
         private ToolStripMenuItem convertToolStripMenuItem;
 
         private ToolStripMenuItem exportEmlToolStripMenuItem;
@@ -68,6 +72,8 @@ namespace qualeMex
             this.addFolderToolStripMenuItem = new ToolStripMenuItem();
             this.addMboxFilesToolStripMenuItem = new ToolStripMenuItem();
             this.openNotesDatabaseToolStripMenuItem = new ToolStripMenuItem();
+            this.openPstToolStripMenuItem = new ToolStripMenuItem();
+            this.openDatabaseToolStripMenuItem = new ToolStripMenuItem();
             this.convertToolStripMenuItem = new ToolStripMenuItem();
             this.exportEmlToolStripMenuItem = new ToolStripMenuItem();
             this.exportMsgToolStripMenuItem = new ToolStripMenuItem();
@@ -80,7 +86,7 @@ namespace qualeMex
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(624, 24);
             this.menuStrip1.TabIndex = 4;
-            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.addFolderToolStripMenuItem, this.addMboxFilesToolStripMenuItem, this.openNotesDatabaseToolStripMenuItem });
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.openPstToolStripMenuItem, this.openDatabaseToolStripMenuItem, this.addFolderToolStripMenuItem, this.addMboxFilesToolStripMenuItem, this.openNotesDatabaseToolStripMenuItem });
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "&File";
             this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
@@ -89,6 +95,12 @@ namespace qualeMex
             this.addMboxFilesToolStripMenuItem.Name = "addMboxFilesToolStripMenuItem";
             this.addMboxFilesToolStripMenuItem.Text = "Add MBO&X files...";
             this.addMboxFilesToolStripMenuItem.Click += this.addMboxFilesToolStripMenuItem_Click;
+            this.openPstToolStripMenuItem.Name = "openPstToolStripMenuItem";
+            this.openPstToolStripMenuItem.Text = "Open &PST...";
+            this.openPstToolStripMenuItem.Click += this.openPstToolStripMenuItem_Click;
+            this.openDatabaseToolStripMenuItem.Name = "openDatabaseToolStripMenuItem";
+            this.openDatabaseToolStripMenuItem.Text = "Open &Exchange database...";
+            this.openDatabaseToolStripMenuItem.Click += this.openDatabaseToolStripMenuItem_Click;
             this.openNotesDatabaseToolStripMenuItem.Name = "openNotesDatabaseToolStripMenuItem";
             this.openNotesDatabaseToolStripMenuItem.Text = "Open &Notes database...";
             this.openNotesDatabaseToolStripMenuItem.Click += this.openNotesDatabaseToolStripMenuItem_Click;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Domino;
 
@@ -100,6 +101,48 @@ namespace qualeMex
                 this.T4uEweDf4p.Add(new clsFolderList { TreeNode = node });
             }
             this.A6ZZXEf4Gm.ExpandAll();
+        }
+
+        private void openPstToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.OpenPst(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>Lists a data file's folders in the tree; the reading runs off the UI thread.</summary>
+        internal Thread OpenPst(string path)
+        {
+            this.ClearSources();
+            Thread reader = new Thread(() => this.LoadPstFile(path)) { IsBackground = true };
+            reader.Start();
+            return reader;
+        }
+
+        private void openDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.OpenExchangeDatabase(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>Shows an Exchange database's mailboxes and folders in the tree; the reading runs
+        /// off the UI thread.</summary>
+        internal Thread OpenExchangeDatabase(string path)
+        {
+            this.ClearSources();
+            this.OPJEY50ias = path;
+            Thread reader = new Thread(this.OpenDatabase) { IsBackground = true };
+            reader.Start();
+            return reader;
         }
 
         private void openNotesDatabaseToolStripMenuItem_Click(object sender, EventArgs e)

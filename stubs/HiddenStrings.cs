@@ -16,6 +16,19 @@ namespace N8th7T5Eqvh9nMkNN8
     }
 }
 
+// Stand-in for obfuscated code outside the program's files, called once when a database is
+// opened; nothing reads its result. It hands the path back.
+namespace y1Nhm8dvDaLFrGQGpW
+{
+    public static class fihFcoUvwmp9IX1GPd
+    {
+        public static void uV8NNSqOGV(string path, out string result)
+        {
+            result = path;
+        }
+    }
+}
+
 namespace qualeMex
 {
     internal static class StringTable

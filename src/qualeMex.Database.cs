@@ -1,0 +1,238 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Aspose.Email.Storage.Pst;
+using Microsoft.Isam.Esent.Interop;
+using N8th7T5Eqvh9nMkNN8;
+
+namespace qualeMex
+{
+    /// <summary>The main window's reading of an Exchange database: the engine, the table names,
+    /// the mailbox and folder tables and the tree they make.</summary>
+    public partial class qualeMex : Form
+    {
+        // The columns of the folder table, by name.
+        private static readonly string[] FolderColumns = { "ID", "MailBoxID", "PARENT_ID", "FOLDER_NAME", "CLSTYPE" };
+
+        private PersonalStorage gIWE5hHhj2;
+
+        private string OPJEY50ias = "";
+
+        private int o31EhS3fd0;
+
+        private int L8sEPLNfU0;
+
+        private string HfWE0XdHIg;
+
+        private List<string> w3IEZdX7ia = new List<string>();
+
+        private bool OHnEc8NJ0i;
+
+        private bool LTCEBvGa4n;
+
+        private Hashtable pDkEv0QSNg = new Hashtable();
+
+        private bool Su7EUmbLY8;
+
+        private bool FGeE7lruYr;
+
+        private bool T7S6PypKdw;
+
+        private List<string[]> tdYE8TWCSn = new List<string[]>();
+
+        private string vpfEo2iQWJ = "";
+
+        private string[] DU3EkQTPkr;
+
+        private string[] t2FEFwfW8M;
+
+        private JET_INSTANCE instance;
+
+        private JET_SESID PWs64xG8Wy;
+
+        private JET_DBID Oc86AK3QwT;
+
+        internal List<ExMailBoxDetailsClass> AllMailBoxDetails = new List<ExMailBoxDetailsClass>();
+
+        internal List<ExMailBoxFolderTreeClass> AllMailboxFolderTreeList = new List<ExMailBoxFolderTreeClass>();
+
+        /// <summary>The page size of a database file, or 0 for a file that is not one.</summary>
+        private int GRUmTEWsOC(string path)
+        {
+            try
+            {
+                int pageSize;
+                Api.JetGetDatabaseFileInfo(path, out pageSize, JET_DbInfo.PageSize);
+                return pageSize;
+            }
+            catch
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>Starts the engine, opens the database and reads its table names, keyed in lower
+        /// case. The mailbox table's column sets and the folder table come with it.</summary>
+        private void kMVmCC8EVd()
+        {
+            this.pDkEv0QSNg = new Hashtable();
+            this.tdYE8TWCSn = new List<string[]>();
+            this.PWs64xG8Wy = default(JET_SESID);
+            this.Oc86AK3QwT = default(JET_DBID);
+            this.DU3EkQTPkr = this.GetVersionFieldNames(2007, StringTable.Get(229088), "");
+            this.t2FEFwfW8M = this.GetVersionFieldNames(2013, StringTable.Get(229088), "");
+            this.vpfEo2iQWJ = mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227644);
+            try
+            {
+                Api.JetCreateInstance(out this.instance, "qualeMex");
+                Api.JetInit(ref this.instance);
+                Api.JetBeginSession(this.instance, out this.PWs64xG8Wy, "", "");
+                Api.JetAttachDatabase(this.PWs64xG8Wy, this.OPJEY50ias, AttachDatabaseGrbit.ReadOnly);
+                Api.JetOpenDatabase(this.PWs64xG8Wy, this.OPJEY50ias, "", out this.Oc86AK3QwT, OpenDatabaseGrbit.ReadOnly);
+                foreach (string table in Api.GetTableNames(this.PWs64xG8Wy, this.Oc86AK3QwT))
+                {
+                    this.pDkEv0QSNg[table.ToLower()] = table;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>Builds a reader per requested column, each giving the column's value in the
+        /// current row as text (text as is, a Long through BytesToInt64String, binary through
+        /// BytesToHex; a column the table lacks reads as ""), and maps the table's column names to
+        /// their ids. The table is opened for this and left open only when keepOpen is set.</summary>
+        private void VduFGFBK0J(JET_SESID sesid, JET_DBID dbid, string tableName, string[] columns, ref List<Func<JET_SESID, JET_TABLEID, string>> readers, ref object tableData, ref Hashtable columnMap, bool keepOpen)
+        {
+            JET_TABLEID tableid;
+            Api.JetOpenTable(sesid, dbid, tableName, null, 0, OpenTableGrbit.ReadOnly, out tableid);
+            Dictionary<string, ColumnInfo> infos = new Dictionary<string, ColumnInfo>(StringComparer.OrdinalIgnoreCase);
+            foreach (ColumnInfo info in Api.GetTableColumns(sesid, tableid))
+            {
+                infos[info.Name] = info;
+                columnMap[info.Name] = info.Columnid;
+            }
+            foreach (string column in columns)
+            {
+                ColumnInfo info;
+                if (!infos.TryGetValue(column, out info))
+                {
+                    readers.Add((s, t) => "");
+                    continue;
+                }
+                readers.Add((s, t) =>
+                {
+                    byte[] bytes = Api.RetrieveColumn(s, t, info.Columnid);
+                    string value = info.Coltyp == JET_coltyp.Long ? BytesToInt64String(bytes) : info.Coltyp == JET_coltyp.Binary ? BytesToHex(bytes) : BytesToUnicodeString(bytes);
+                    return value ?? "";
+                });
+            }
+            if (keepOpen)
+            {
+                tableData = tableid;
+            }
+            else
+            {
+                Api.JetCloseTable(sesid, tableid);
+            }
+        }
+
+        /// <summary>Gathers every row of the table, as read by the readers, into tdYE8TWCSn.</summary>
+        private void P4MmO7vUin(JET_SESID sesid, JET_DBID dbid, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> readers)
+        {
+            this.tdYE8TWCSn = RowsOf(sesid, dbid, tableName, readers);
+        }
+
+        private static List<string[]> RowsOf(JET_SESID sesid, JET_DBID dbid, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> readers)
+        {
+            List<string[]> rows = new List<string[]>();
+            JET_TABLEID tableid;
+            Api.JetOpenTable(sesid, dbid, tableName, null, 0, OpenTableGrbit.ReadOnly, out tableid);
+            for (bool more = Api.TryMoveFirst(sesid, tableid); more; more = Api.TryMoveNext(sesid, tableid))
+            {
+                rows.Add(readers.Select(reader => reader(sesid, tableid)).ToArray());
+            }
+            Api.JetCloseTable(sesid, tableid);
+            return rows;
+        }
+
+        /// <summary>Every row of a table, with the given columns as text; none when the table
+        /// cannot be read.</summary>
+        internal List<string[]> ReadRows(JET_SESID sesid, JET_DBID dbid, string tableName, string[] columns)
+        {
+            try
+            {
+                List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
+                object tableData = null;
+                Hashtable columnMap = new Hashtable();
+                this.VduFGFBK0J(sesid, dbid, tableName, columns, ref readers, ref tableData, ref columnMap, false);
+                return RowsOf(sesid, dbid, tableName, readers);
+            }
+            catch
+            {
+                return new List<string[]>();
+            }
+        }
+
+        /// <summary>Loads the mailboxes and their folders. The mailboxes are the rows of the mailbox
+        /// table (id, name, short name first); without rows they come from the folders' mailbox ids,
+        /// or are the one mailbox given. Only that mailbox's folders are kept when an id is given.</summary>
+        private void Jh8mYLUMNU(string folderTable, string mailboxId, string mailboxName)
+        {
+            this.AllMailBoxDetails = this.tdYE8TWCSn.Select(row => new ExMailBoxDetailsClass { MailBoxID = row[0], MailBoxName = row[1], MailBoxShortName = row.Length > 2 ? row[2] : "" }).ToList();
+            this.AllMailboxFolderTreeList = this.ReadRows(this.PWs64xG8Wy, this.Oc86AK3QwT, folderTable, FolderColumns)
+                .Where(row => mailboxId == "" || row[1] == mailboxId)
+                .Select(row => new ExMailBoxFolderTreeClass { ID = row[0], MailBoxID = row[1], PARENT_ID = row[2], FOLDER_NAME = row[3], CLSTYPE = row[4] }).ToList();
+            if (this.AllMailBoxDetails.Count == 0)
+            {
+                foreach (string id in this.AllMailboxFolderTreeList.Select(f => f.MailBoxID).Distinct())
+                {
+                    this.AllMailBoxDetails.Add(new ExMailBoxDetailsClass { MailBoxID = id, MailBoxName = mailboxName != "" ? mailboxName : id, MailBoxShortName = "" });
+                }
+            }
+        }
+
+        /// <summary>Loads a 2010 database: the mailbox table's rows and the folder table.</summary>
+        private void eJqStXp3Kx(string folderTable)
+        {
+            this.Jh8mYLUMNU(folderTable, "", "");
+        }
+
+        /// <summary>Loads a 2013 database: the mailbox table's rows and the folder table.</summary>
+        private void GCnmRGZawg(string folderTable)
+        {
+            this.Jh8mYLUMNU(folderTable, "", "");
+        }
+
+        /// <summary>Shows the database as a ticked tree: the file, its mailboxes, and each
+        /// mailbox's folders under their parents.</summary>
+        private void MugmLabETS(TreeView tree, string path)
+        {
+            TreeNode root = tree.Nodes.Add(path);
+            root.Checked = true;
+            foreach (ExMailBoxDetailsClass mailbox in this.AllMailBoxDetails)
+            {
+                mailbox.MailBoxTreeNode = root.Nodes.Add(mailbox.MailBoxName);
+                mailbox.MailBoxTreeNode.Checked = true;
+                this.AddFolderNodes(mailbox, "", mailbox.MailBoxTreeNode.Nodes);
+            }
+            tree.ExpandAll();
+        }
+
+        private void AddFolderNodes(ExMailBoxDetailsClass mailbox, string parentId, TreeNodeCollection nodes)
+        {
+            foreach (ExMailBoxFolderTreeClass folder in this.AllMailboxFolderTreeList.Where(f => f.MailBoxID == mailbox.MailBoxID && f.PARENT_ID == parentId))
+            {
+                int image = this.GetFolderImageIndex(folder.FOLDER_NAME, folder.CLSTYPE);
+                folder.FolderTreeNode = nodes.Add(folder.ID, folder.FOLDER_NAME, image, image);
+                folder.FolderTreeNode.Checked = true;
+                folder.PATH = folder.FolderTreeNode.FullPath;
+                this.AddFolderNodes(mailbox, folder.ID, folder.FolderTreeNode.Nodes);
+            }
+        }
+    }
+}
