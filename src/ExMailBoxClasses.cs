@@ -80,3 +80,11 @@ namespace qualeMex
         public System.Collections.Hashtable TasksItems { get; set; }
     }
 }
+
+namespace qualeMex
+{
+    /// <summary>A table of an opened Exchange database, as the SaveMailbox dialog may be handed them.</summary>
+    public class ExMailBoxTableList
+    {
+    }
+}

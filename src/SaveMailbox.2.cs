@@ -2,8 +2,6 @@
 
 using Aspose.Email.Calendar;
 using Aspose.Email.Mapi;
-using MailEncoding;
-using MarkupConverter;
 using Microsoft.Win32;
 using System;
 using System.Collections;
@@ -16,7 +14,6 @@ using System.Linq;
 using System.Management;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using vCloudCOMMON;
 using qualeMex;
 
 #endregion
@@ -65,7 +62,7 @@ namespace qualeMex
                             selectedMailboxes.Add(mailbox);
                         }
 
-                        else if (CheckedSubfolders(mailbox.MailBoxTreeNode.Nodes) > 0)
+                        else if (CheckCheckedItems(mailbox.MailBoxTreeNode.Nodes) > 0)
                         {
                             selectedMailboxes.Add(mailbox);
                         }
@@ -104,7 +101,7 @@ namespace qualeMex
                 {
                     // The generated-size counter is reset for each new .pst file.
                     pstGenerationsize = 0;
-                    SavePSTFile(mailBoxPath, mailBoxName);
+                    CreatePSTFile(mailBoxPath, mailBoxName);
                 }
 
                 else
@@ -138,7 +135,7 @@ namespace qualeMex
                 // full list count again on every mailbox.
                 foldersaveCount = 0;
                 StreamWriter logFileWrite = null;
-                // Sorting by PATH puts a parent folder before its children. CreateMailBoxFolder
+                // Sorting by PATH puts a parent folder before its children. AddStrucuterPST
                 // and CreateExportFolder then meet the parent path before any subfolder path.
                 var sortedMailboxFolders = AllMailboxFolderTreeList.OrderBy(o => o.PATH).ToList();
 
@@ -225,7 +222,7 @@ namespace qualeMex
                     // ignored, so messages for that folder may fail to save later.
                     if (_filetype == "pst")
                     {
-                        CreateMailBoxFolder(text, folderclass);
+                        AddStrucuterPST(text, folderclass);
                     }
                     else
                     {
@@ -294,7 +291,7 @@ namespace qualeMex
                     {
                         if (_filetype == "pst")
                         {
-                            CreateEntryId(text);
+                            AddFolderPST(text);
                         }
 
                         MethodInvoker showLoaded = () =>
@@ -354,13 +351,13 @@ namespace qualeMex
                             if (id.Length > 16)
 
                                 id = id.Substring(3);
-                            MailBoxPropsTable = GetMailBoxPropsTableName(id, exchangeVersion, attachmentTableName);
+                            MailBoxPropsTable = GetReplaceTableName(id, exchangeVersion, attachmentTableName);
                         }
                         else if (exchangeVersion == 2013)
                         {
                             attachmentTableName = GetAttachmentTableName(exchangeVersion, "ATTACHMENTTableName");
                             mailbox = mailboxFolder.MailBoxID.ToLower();
-                            MailBoxPropsTable = GetMailBoxPropsTableName(mailbox, exchangeVersion, attachmentTableName);
+                            MailBoxPropsTable = GetReplaceTableName(mailbox, exchangeVersion, attachmentTableName);
                         }
 
 
@@ -687,7 +684,7 @@ namespace qualeMex
                                         try
                                         {
 
-                                            contact.Body = Mime.ConvertHtmlToText(email.MessageBody.MessageBody);
+                                            contact.Body = ExportMSGOptions.ConvertHtmlToText(email.MessageBody.MessageBody);
                                         }
                                         catch
                                         {
@@ -809,7 +806,7 @@ namespace qualeMex
                                         try
                                         {
 
-                                            calendar.Body = Mime.ConvertHtmlToText(email.MessageBody.MessageBody);
+                                            calendar.Body = ExportMSGOptions.ConvertHtmlToText(email.MessageBody.MessageBody);
                                         }
                                         catch
                                         {
@@ -914,7 +911,7 @@ namespace qualeMex
                                         try
                                         {
 
-                                            task.Body = Mime.ConvertHtmlToText(email.MessageBody.MessageBody);
+                                            task.Body = ExportMSGOptions.ConvertHtmlToText(email.MessageBody.MessageBody);
                                         }
                                         catch
                                         {
@@ -947,7 +944,7 @@ namespace qualeMex
                                 try
                                 {
 
-                                    mapiNote.Body = Mime.ConvertHtmlToText(email.MessageBody.MessageBody);
+                                    mapiNote.Body = ExportMSGOptions.ConvertHtmlToText(email.MessageBody.MessageBody);
                                 }
                                 catch
                                 {
@@ -1103,7 +1100,7 @@ namespace qualeMex
                 // mailbox opens its own file.
                 if (_filetype == "pst")
                 {
-                    ClosePSTFile();
+                    ClosePstFile();
                 }
 
                 MethodInvoker resetProgress = () =>

@@ -17,7 +17,6 @@ using System.Globalization;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email;
-using MarkupConverter;
 using System.Xml.Linq;
 namespace qualeMex
 {
@@ -104,8 +103,8 @@ namespace qualeMex
         #region "Functions"
         public SaveMailbox()
         {
-            this.jRvRJpDdDv = "";
-            rAWRsGs4mw = new List<ExMailHeaderClass>();
+            this.pstFolderPath = "";
+            messageHeaderCol = new List<ExMailHeaderClass>();
             MS1RPsYAKj = new string[] {
 	N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(25022),
 	N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(25050),
@@ -134,7 +133,7 @@ namespace qualeMex
         #region "Events"
         private void frmSavePSTLoad(object sender, System.EventArgs e)
         {
-            this.OiURhX3O2S = false;
+            this._isinterupt = false;
             int vIndex = this.XSdR2GC2lR.FindString(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664));
             this.XSdR2GC2lR.SelectedIndex = vIndex;
             this.SdpRAWGPcD.Text = this.SdpRAWGPcD.Text + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728) + this.SoftwareAs + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2878);
@@ -146,7 +145,7 @@ namespace qualeMex
             // action was requested.
             if (this.mC1RZ4Nf74.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3074))
             {
-                this.OiURhX3O2S = true;
+                this._isinterupt = true;
                 return;
             }
             this.Close();
@@ -269,11 +268,11 @@ namespace qualeMex
                         catch { }
                     }
                 }
-                smURC3iC0l = fd;
+                outlook = fd;
             }
             catch { }
 
-            return smURC3iC0l.RetrieveFullPath();
+            return outlook.RetrieveFullPath();
         }
 
         private string AddStrucuterPST(string Path, string Types)
@@ -356,10 +355,10 @@ namespace qualeMex
             lvResult = fbdialog.ShowDialog();
             if (lvResult == DialogResult.OK)
             {
-                this.jRvRJpDdDv = fbdialog.SelectedPath.ToString();
-                if (this.jRvRJpDdDv != "")
+                this.pstFolderPath = fbdialog.SelectedPath.ToString();
+                if (this.pstFolderPath != "")
                 {
-                    this.umSRnjVaZZ.Text = this.jRvRJpDdDv;
+                    this.umSRnjVaZZ.Text = this.pstFolderPath;
                 }
 
             }

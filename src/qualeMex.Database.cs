@@ -234,5 +234,75 @@ namespace qualeMex
                 this.AddFolderNodes(mailbox, folder.ID, folder.FolderTreeNode.Nodes);
             }
         }
+    
+        /// <summary>The folder for the files a mailbox export writes on its way.</summary>
+        internal string EDBTempPath
+        {
+            get { return TempFolder(); }
+        }
+
+        /// <summary>Reads a message's body and properties from the mailbox's property table (the
+        /// row with the message's seek key: BODY, and a column per property tag) and, when its
+        /// attachment state says it has attachments, its files from the attachment table
+        /// (FILENAME, DATA). The properties become the contact, appointment or task items by the
+        /// message's type.</summary>
+        internal void ExtractMessageData(string seekKey, string propsTable, string attachmentTable, string attachmentState, string mailboxId, ExMailHeaderClass email)
+        {
+            email.MessageBody = new ExMessageBodyClass { MessageBody = "", Attachments = new List<KeyValuePair<string, byte[]>>() };
+            try
+            {
+                List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
+                object tableData = null;
+                Hashtable columnMap = new Hashtable();
+                this.VduFGFBK0J(this.PWs64xG8Wy, this.Oc86AK3QwT, propsTable, new string[0], ref readers, ref tableData, ref columnMap, false);
+                string[] columns = columnMap.Keys.Cast<string>().ToArray();
+                string[] row = this.ReadRows(this.PWs64xG8Wy, this.Oc86AK3QwT, propsTable, columns).FirstOrDefault(r => r[Array.IndexOf(columns, "SEEKKEY")] == seekKey);
+                if (row != null)
+                {
+                    Hashtable properties = new Hashtable();
+                    for (int i = 0; i < columns.Length; i++)
+                    {
+                        if (columns[i] == "BODY")
+                        {
+                            email.MessageBody.MessageBody = row[i];
+                        }
+                        else if (columns[i].All(char.IsDigit) && row[i] != "")
+                        {
+                            properties[columns[i]] = row[i];
+                        }
+                    }
+                    string type = email.szTYPE.ToLower();
+                    if (type.Contains("contact"))
+                    {
+                        email.ContactItems = properties;
+                    }
+                    else if (type.Contains("appointment"))
+                    {
+                        email.CalendarItems = properties;
+                    }
+                    else if (type.Contains("task"))
+                    {
+                        email.TasksItems = properties;
+                    }
+                }
+                if (attachmentState != "" && attachmentState != "0")
+                {
+                    JET_TABLEID tableid;
+                    Api.JetOpenTable(this.PWs64xG8Wy, this.Oc86AK3QwT, attachmentTable, null, 0, OpenTableGrbit.ReadOnly, out tableid);
+                    Dictionary<string, JET_COLUMNID> ids = Api.GetTableColumns(this.PWs64xG8Wy, tableid).ToDictionary(c => c.Name, c => c.Columnid);
+                    for (bool more = Api.TryMoveFirst(this.PWs64xG8Wy, tableid); more; more = Api.TryMoveNext(this.PWs64xG8Wy, tableid))
+                    {
+                        if (BytesToUnicodeString(Api.RetrieveColumn(this.PWs64xG8Wy, tableid, ids["SEEKKEY"])) == seekKey)
+                        {
+                            email.MessageBody.Attachments.Add(new KeyValuePair<string, byte[]>(BytesToUnicodeString(Api.RetrieveColumn(this.PWs64xG8Wy, tableid, ids["FILENAME"])), Api.RetrieveColumn(this.PWs64xG8Wy, tableid, ids["DATA"])));
+                        }
+                    }
+                    Api.JetCloseTable(this.PWs64xG8Wy, tableid);
+                }
+            }
+            catch
+            {
+            }
+        }
     }
 }

@@ -41,6 +41,8 @@ namespace qualeMex
 
         private ToolStripMenuItem exportNotesToolStripMenuItem;
 
+        private ToolStripMenuItem saveMailboxToolStripMenuItem;
+
         private string[] firstGroupFields2010;
 
         private string[] secondGroupFields2010;
@@ -79,6 +81,7 @@ namespace qualeMex
             this.exportMsgToolStripMenuItem = new ToolStripMenuItem();
             this.exportMboxToolStripMenuItem = new ToolStripMenuItem();
             this.exportNotesToolStripMenuItem = new ToolStripMenuItem();
+            this.saveMailboxToolStripMenuItem = new ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.convertToolStripMenuItem });
@@ -104,7 +107,7 @@ namespace qualeMex
             this.openNotesDatabaseToolStripMenuItem.Name = "openNotesDatabaseToolStripMenuItem";
             this.openNotesDatabaseToolStripMenuItem.Text = "Open &Notes database...";
             this.openNotesDatabaseToolStripMenuItem.Click += this.openNotesDatabaseToolStripMenuItem_Click;
-            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem, this.exportMboxToolStripMenuItem, this.exportNotesToolStripMenuItem });
+            this.convertToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportEmlToolStripMenuItem, this.exportMsgToolStripMenuItem, this.exportMboxToolStripMenuItem, this.exportNotesToolStripMenuItem, this.saveMailboxToolStripMenuItem });
             this.convertToolStripMenuItem.Name = "convertToolStripMenuItem";
             this.convertToolStripMenuItem.Text = "&Convert";
             this.exportEmlToolStripMenuItem.Name = "exportEmlToolStripMenuItem";
@@ -119,6 +122,9 @@ namespace qualeMex
             this.exportNotesToolStripMenuItem.Name = "exportNotesToolStripMenuItem";
             this.exportNotesToolStripMenuItem.Text = "&Notes database...";
             this.exportNotesToolStripMenuItem.Click += this.exportNotesToolStripMenuItem_Click;
+            this.saveMailboxToolStripMenuItem.Name = "saveMailboxToolStripMenuItem";
+            this.saveMailboxToolStripMenuItem.Text = "Exchange &mailboxes...";
+            this.saveMailboxToolStripMenuItem.Click += this.saveMailboxToolStripMenuItem_Click;
             this.imageListFolders.ColorDepth = ColorDepth.Depth32Bit;
             this.imageListFolders.ImageSize = new Size(16, 16);
             // Fourteen blank placeholder icons, one for each index GetFolderImageIndex returns.

@@ -208,6 +208,40 @@ namespace qualeMex
             }
         }
 
+        /// <summary>The mailbox dialog, handed the opened database: its mailboxes, folders, tables,
+        /// session, version and path.</summary>
+        internal SaveMailbox NewSaveMailbox()
+        {
+            SaveMailbox dialog = new SaveMailbox();
+            dialog.MailBoxRecovery = this;
+            dialog.AllMailBoxDetails = this.AllMailBoxDetails;
+            dialog.AllMailboxFolderTreeList = this.AllMailboxFolderTreeList;
+            dialog.HashListOfTables = this.pDkEv0QSNg;
+            dialog.ExVeddbInstance = this.instance;
+            dialog.ExVeddbSessid = this.PWs64xG8Wy;
+            dialog.session = this.PWs64xG8Wy;
+            dialog.ExVeddbDbid = this.Oc86AK3QwT;
+            dialog.ExVedsAppData = this.EDBTempPath;
+            dialog.AttachmentTableName20032007 = "Attachment";
+            dialog.exchangeVersion = this.L8sEPLNfU0;
+            dialog.EDBFilePath = this.OPJEY50ias;
+            dialog.treeView = this.A6ZZXEf4Gm;
+            dialog.SoftwareAs = softwareAs;
+            dialog.pd = this.pd;
+            return dialog;
+        }
+
+        private void saveMailboxToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (this.OHnEc8NJ0i)
+            {
+                using (SaveMailbox dialog = this.NewSaveMailbox())
+                {
+                    dialog.ShowDialog(this);
+                }
+            }
+        }
+
         /// <summary>A conversion dialog, handed what the main window holds: the tree, its folders,
         /// the source and the edition.</summary>
         internal T NewConversionDialog<T>() where T : Form, new()

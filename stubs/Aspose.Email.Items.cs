@@ -30,6 +30,11 @@ namespace Aspose.Email.Mapi
         Msg
     }
 
+    public enum NoteSaveFormat
+    {
+        Msg
+    }
+
     public class MapiContactNamePropertySet
     {
         public string DisplayName { get; set; }
@@ -84,6 +89,12 @@ namespace Aspose.Email.Mapi
         public string DisplayName { get; set; }
 
         public string FaxNumber { get; set; }
+
+        /// <summary>An address given as text.</summary>
+        public static explicit operator MapiContactElectronicAddress(string address)
+        {
+            return new MapiContactElectronicAddress { EmailAddress = address };
+        }
     }
 
     public class MapiContactElectronicAddressPropertySet
@@ -368,6 +379,23 @@ namespace Aspose.Email.Mapi
                 task.BodyText = this.Body;
                 MsgFile.AddAttachments(task.Attachments, this.Attachments);
                 task.Save(fileName);
+            }
+        }
+    }
+
+    /// <summary>A note: subject and text, saved as an MSG message.</summary>
+    public class MapiNote : IMapiMessageItem
+    {
+        public string Subject { get; set; }
+
+        public string Body { get; set; }
+
+        public void Save(string fileName, NoteSaveFormat format)
+        {
+            using (MsgKit.Email note = new MsgKit.Email(new MsgKit.Sender("", ""), this.Subject ?? "", false, false))
+            {
+                note.BodyText = this.Body;
+                note.Save(fileName);
             }
         }
     }
