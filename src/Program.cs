@@ -323,9 +323,9 @@ mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227590)
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, this.pd.pd_title);
                 }
             }
 
@@ -678,8 +678,8 @@ mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227590)
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReadTable(string sTableName)
         {
-            // A failed read is swallowed. The caller then sees whatever tdYE8TWCSn holds, which
-            // may be empty, and treats that as an empty table.
+            // A failed read is shown to the user. The caller then sees whatever tdYE8TWCSn holds,
+            // which may be empty, and treats that as an empty table.
             try
             {
                 String[] columns;
@@ -716,9 +716,9 @@ mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227590)
 
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, this.pd.pd_title);
             }
 
 

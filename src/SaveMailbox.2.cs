@@ -527,12 +527,12 @@ namespace qualeMex
                                         if (contactDetails["12948911"] != null)
                                         {
                                             contactElement = contactDetails["12948911"].ToString();
-                                            contact.ElectronicAddresses.Email2.EmailAddress = contactElement;
+                                            contact.ElectronicAddresses.Email2 = (MapiContactElectronicAddress) contactElement;
                                         }
                                         if (contactDetails["12948927"] != null)
                                         {
                                             contactElement = contactDetails["12948927"].ToString();
-                                            contact.ElectronicAddresses.Email2.EmailAddress = contactElement;
+                                            contact.ElectronicAddresses.Email2 = (MapiContactElectronicAddress) contactElement;
                                         }
 
                                         if (contactDetails["12967947"] != null)
@@ -970,11 +970,11 @@ namespace qualeMex
                                     try
                                     {
                                         var message_path = "";
-                                        // In eml mode the message is written straight to its final
-                                        // file. Other formats go through a shared temporary .eml
-                                        // in the temp folder, which is converted and then
-                                        // overwritten by the next message.
-                                        if (_filetype == "eml")
+                                        // In eml and thunderbird mode the message is written
+                                        // straight to its final file. Other formats go through a
+                                        // shared temporary .eml in the temp folder, which is
+                                        // converted and then overwritten by the next message.
+                                        if (_filetype == "eml" || _filetype == "thunderbird")
                                         {
                                             message_path = emailClientRootPath;
                                         }

@@ -350,17 +350,18 @@ namespace qualeMex
         private void btnBrowseClick(object vSender, System.EventArgs vData)
         {
             DialogResult lvResult;
-            FolderBrowserDialog fbdialog;
-            fbdialog = new FolderBrowserDialog();
-            lvResult = fbdialog.ShowDialog();
-            if (lvResult == DialogResult.OK)
+            using (FolderBrowserDialog fbdialog = new FolderBrowserDialog())
             {
-                this.pstFolderPath = fbdialog.SelectedPath.ToString();
-                if (this.pstFolderPath != "")
+                lvResult = fbdialog.ShowDialog();
+                if (lvResult == DialogResult.OK)
                 {
-                    this.umSRnjVaZZ.Text = this.pstFolderPath;
-                }
+                    this.pstFolderPath = fbdialog.SelectedPath.ToString();
+                    if (this.pstFolderPath != "")
+                    {
+                        this.umSRnjVaZZ.Text = this.pstFolderPath;
+                    }
 
+                }
             }
         }
 
@@ -373,8 +374,8 @@ namespace qualeMex
                 SaveMailDynamically(exchangeVersion, procArgument, mailbox);
                 #endregion
             }
-            catch
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message, pd.pd_title); }
         }
 
         #endregion
@@ -482,6 +483,7 @@ namespace qualeMex
                     if (str.ToLower().Contains(folderpath.ToLower()) && folderid1.ToLower().Contains(AttachmentNewId.ToLower()))
                     {
                         string AttacmentFolderID2 = PrefixCode;
+                        string AttacmentFolderID3 = PrefixCode2;
                         // Four prefix variants are tried in this order: both codes as given, the
                         // first without leading zeros, the second without leading zeros, then both
                         // trimmed. The values set at k == 2 are used in the k == 3 pass.
@@ -491,13 +493,11 @@ namespace qualeMex
                             // other version reverses them. The fallback output below keeps the
                             // same ordering.
                             if (exchangeVersion == 2003)
-                            { browseTable = folderpath + AttacmentFolderID2 + PrefixCode2 + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(5272); }
+                            { browseTable = folderpath + AttacmentFolderID2 + AttacmentFolderID3 + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(5272); }
                             else
-                            { browseTable = folderpath + PrefixCode2 + AttacmentFolderID2 + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(5272); }
-                            // Substring throws when the stored name is shorter than the candidate;
-                            // the outer catch then returns the still-empty output, so the whole
-                            // lookup gives "".
-                            var str1 = str.Substring(0, browseTable.Length);
+                            { browseTable = folderpath + AttacmentFolderID3 + AttacmentFolderID2 + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(5272); }
+                            // A stored name shorter than the candidate does not match.
+                            var str1 = str.Length < browseTable.Length ? "" : str.Substring(0, browseTable.Length);
                             if (str1.ToLower() == browseTable.ToLower())
                             {
                                 int len1 = str.LastIndexOf(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(5272));
@@ -520,13 +520,13 @@ namespace qualeMex
                             }
                             else if (k == 1)
                             {
-                                PrefixCode2 = PrefixCode2.TrimStart('0');
+                                AttacmentFolderID3 = PrefixCode2.TrimStart('0');
                                 AttacmentFolderID2 = PrefixCode;
                             }
                             else if (k == 2)
                             {
                                 AttacmentFolderID2 = PrefixCode.TrimStart('0');
-                                PrefixCode2 = PrefixCode2.TrimStart('0');
+                                AttacmentFolderID3 = PrefixCode2.TrimStart('0');
                             }
                         }
                     }

@@ -136,6 +136,35 @@ namespace qualeMex.Tests
         }
 
         [Fact]
+        public void AMailboxTableThatCannotBeReadIsReported()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                string path = Database(temp, 32768, Columns2007, TwoMailboxes);
+                XElement database = XElement.Load(path);
+                database.Elements("Table").First().Remove();
+                database.Save(path);
+                List<string> shown = new List<string>();
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 })
+                {
+                    timer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox")).ToArray())
+                        {
+                            shown.Add(box.Text);
+                            box.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    timer.Start();
+                    Open(form, path);
+                }
+                Assert.Contains("qualeMex", shown);
+                Assert.Equal("M1(Inbox(Old)),M2(Contacts)", Tree(form));
+            }
+        }
+
+        [Fact]
         public void LoadPstFileListsTheFoldersTickedWithIconsAndCounts()
         {
             using (TempFolder temp = new TempFolder())

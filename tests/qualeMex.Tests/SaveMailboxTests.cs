@@ -143,13 +143,13 @@ namespace qualeMex.Tests
         }
 
         [Fact]
-        public void ThunderbirdFormatMakesTheFoldersAndWritesNoMail()
+        public void ThunderbirdFormatWritesAMessageFilePerMail()
         {
             using (TempFolder temp = new TempFolder())
             {
                 string alice = Export(temp, 7);
-                Assert.True(Directory.Exists(Path.Combine(alice, "Inbox", "Projects")));
-                Assert.Empty(Directory.GetFiles(temp.Path, "*", SearchOption.AllDirectories));
+                Assert.Equal("Budget", MimeKit.MimeMessage.Load(Path.Combine(alice, "Inbox", "0.thunderbird")).Subject);
+                Assert.True(File.Exists(Path.Combine(alice, "Inbox", "Projects", "0.thunderbird")));
             }
         }
 
@@ -194,6 +194,21 @@ namespace qualeMex.Tests
                 // the table's tail has to be part of the id.
                 Assert.Equal("P_0005.5272ab", name("000500005272ab", 2003, "P_"));
                 Assert.Equal("", name("1234", 2010, "P_"));
+            }
+        }
+
+        [Fact]
+        public void TheTableSearchGoesOnPastAShorterOrUnmatchedTable()
+        {
+            using (SaveMailbox dialog = new SaveMailbox())
+            {
+                // A shorter table and one matching no prefix variant; these keys are enumerated
+                // before the matching table's key.
+                foreach (string other in new[] { "P_05272ab", "P_0101.5272ab" })
+                {
+                    dialog.HashListOfTables = new Hashtable { { other.ToLower(), other }, { "p_0005.5272ab", "P_0005.5272ab" } };
+                    Assert.Equal("P_0005.5272ab", (string)Ui.Call(dialog, "GetReplaceTableName", "000500005272ab", 2003, "P_"));
+                }
             }
         }
 
