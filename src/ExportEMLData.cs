@@ -287,6 +287,7 @@ namespace qualeMex
 						
 						while (enumerator.MoveNext())
 						{
+							if (this.countTotalMessage == 1) return;
 							clsFolderList fol = enumerator.Current;
 							
 							if (fol.TreeNode.Checked)
@@ -369,6 +370,7 @@ namespace qualeMex
 											
 											foreach (FileInfo fileInfo in directoryInfo.GetFiles())
 											{
+												if (this.countTotalMessage == 1) return;
 												
 												string extension = fileInfo.Extension;
 												if (extension == Strings.oIp2h2Krio(408))
@@ -465,7 +467,7 @@ namespace qualeMex
 																			if (mimeEnt.Data != null)
 																			{
 																				byte[] data = mimeEnt.Data;
-																				mapiMessage.SetBodyContent(ExportEMLData.ByteToString2(data), BodyContentType.Rtf);
+																				mapiMessage.SetBodyContent(ExportEMLData.ByteToString2(data), BodyContentType.PlainText);
 																			}
 																		}
 																	}
@@ -481,7 +483,7 @@ namespace qualeMex
 														// the next file.
 														this.currentFolder.AddMessage(mapiMessage);
 														this.lProgress.loaded_message_count = (long)counti;
-														this.lProgress.saved_message_count = (long)counti;
+														this.lProgress.saved_message_count = this.lProgress.saved_message_count + 1L;
 														if (this.progressBar.InvokeRequired)
 														{
 															ProgressBar obj4 = this.progressBar;
@@ -555,6 +557,7 @@ namespace qualeMex
 					{
 						while (enumerator2.MoveNext())
 						{
+							if (this.countTotalMessage == 1) return;
 							clsFolderList fol2 = enumerator2.Current;
 							if (fol2.TreeNode.Checked)
 							{
@@ -618,6 +621,7 @@ namespace qualeMex
 											
 											foreach (FileInfo fileInfo2 in directoryInfo2.GetFiles())
 											{
+												if (this.countTotalMessage == 1) return;
 												
 												string extension2 = fileInfo2.Extension;
 												string text4 = text3;
@@ -637,11 +641,10 @@ namespace qualeMex
 														MethodInvoker methodInvoker4 = null;
 														// The target is the source file name placed under
 														// the mirrored output folder, with its extension
-														// swapped. Replace acts on the whole path string, so
-														// the extension text is replaced wherever it
-														// appears.
+														// swapped. Only the file's own extension changes,
+														// not text in the folder names.
 														text4 = text4 + Strings.oIp2h2Krio(402) + fileInfo2.Name;
-														text4 = text4.Replace(extension2, Strings.oIp2h2Krio(362));
+														text4 = Path.ChangeExtension(text4, Strings.oIp2h2Krio(362));
 														Mime messageConverter2 = Mime.Parse(fileInfo2.FullName);
 														MimeEntity[] mimeEntities2 = messageConverter2.MimeEntities;
 														MapiMessage mapiMessage2 = new MapiMessage();
@@ -722,7 +725,7 @@ namespace qualeMex
 														// by Save, not checked here.
 														mapiMessage2.Save(text4, SaveOptions.DefaultMsgUnicode);
 														this.lProgress.loaded_message_count = (long)counti2;
-														this.lProgress.saved_message_count = (long)counti2;
+														this.lProgress.saved_message_count = this.lProgress.saved_message_count + 1L;
 														if (this.progressBar.InvokeRequired)
 														{
 															ProgressBar obj8 = this.progressBar;
@@ -796,6 +799,7 @@ namespace qualeMex
 					{
 						while (enumerator3.MoveNext())
 						{
+							if (this.countTotalMessage == 1) return;
 							clsFolderList fol3 = enumerator3.Current;
 							if (fol3.TreeNode.Checked)
 							{
@@ -828,12 +832,13 @@ namespace qualeMex
 								string text5 = fullPath6.Replace(fullPath5, "");
 								string text6 = this.selectedPath + text5;
 								Directory.CreateDirectory(text6);
+								StreamWriter streamWriter = null;
 								try
 								{
 									// There is one output file per checked folder, named after the
 									// tree node's text and placed in the mirrored output folder.
 									string text7 = text6 + Strings.oIp2h2Krio(402) + fol3.TreeNode.Text + Strings.oIp2h2Krio(524);
-									StreamWriter streamWriter = new StreamWriter(text7);
+									streamWriter = new StreamWriter(text7);
 									DirectoryInfo directoryInfo3 = new DirectoryInfo(fol3.TreeNode.FullPath);
 									if (Enumerable.Count<FileInfo>(directoryInfo3.GetFiles()) > 0)
 									{
@@ -863,6 +868,7 @@ namespace qualeMex
 											int counti3 = 0;
 											foreach (FileInfo messageFileInfo in directoryInfo3.GetFiles())
 											{
+												if (this.countTotalMessage == 1) return;
 
 												string extension3 = messageFileInfo.Extension;
 												if (extension3 == Strings.oIp2h2Krio(408))
@@ -891,7 +897,7 @@ namespace qualeMex
 														streamWriter.Write(value2);
 														streamWriter.WriteLine();
 														this.lProgress.loaded_message_count = (long)counti3;
-														this.lProgress.saved_message_count = (long)counti3;
+														this.lProgress.saved_message_count = this.lProgress.saved_message_count + 1L;
 														if (this.progressBar.InvokeRequired)
 														{
 															ProgressBar obj12 = this.progressBar;
@@ -946,10 +952,17 @@ namespace qualeMex
 											}
 										}
 									}
-									streamWriter.Close();
 								}
 								catch
 								{
+								}
+								finally
+								{
+									// The file is closed also when reading the folder throws.
+									if (streamWriter != null)
+									{
+										streamWriter.Close();
+									}
 								}
 							}
 						}
@@ -982,13 +995,31 @@ namespace qualeMex
 					this.buttonStartSaving.Text = Strings.oIp2h2Krio(626);
 					MessageBox.Show(Strings.oIp2h2Krio(648), Strings.oIp2h2Krio(710));
 				}
-				// The store is disposed only after the completion dialog returns. When called
-				// through Invoke, the MessageBox blocks this worker thread until the user
-				// dismisses it.
-				this.ReleaseStore();
 			}
-			catch
+			catch (Exception ex)
 			{
+				// A run that stops on an error is not reported as completed. The button is enabled
+				// again so the user can correct the choice and start again.
+				if (this.buttonStartSaving.InvokeRequired)
+				{
+					this.buttonStartSaving.Invoke(new MethodInvoker(delegate
+					{
+						this.buttonStartSaving.Enabled = true;
+						MessageBox.Show(ex.Message);
+					}));
+				}
+				else
+				{
+					this.buttonStartSaving.Enabled = true;
+					MessageBox.Show(ex.Message);
+				}
+			}
+			finally
+			{
+				// The store is disposed only after the completion dialog returns, and also when
+				// the run stops on an error. When called through Invoke, the MessageBox blocks
+				// this worker thread until the user dismisses it.
+				this.ReleaseStore();
 			}
 		}
 
@@ -1384,7 +1415,7 @@ namespace qualeMex
 				Mime messageConverter = new Mime();
 				MimeEntity mainEntity = messageConverter.MainEntity;
 				mainEntity.To = new AddressList();
-				to.Trim();
+				to = to.Trim();
 				if (to != "")
 				{
 					try
@@ -1438,7 +1469,7 @@ namespace qualeMex
 					try
 					{
 						mainEntity.From = new AddressList();
-						from.Trim();
+						from = from.Trim();
 						string[] array3 = Regex.Split(from, Strings.oIp2h2Krio(1274));
 						for (int j = 0; j < array3.Length; j++)
 						{
@@ -1484,7 +1515,7 @@ namespace qualeMex
 					try
 					{
 						mainEntity.Cc = new AddressList();
-						cc.Trim();
+						cc = cc.Trim();
 						string[] array5 = Regex.Split(cc, Strings.oIp2h2Krio(1274));
 						for (int k = 0; k < array5.Length; k++)
 						{
@@ -1530,7 +1561,7 @@ namespace qualeMex
 					try
 					{
 						mainEntity.Bcc = new AddressList();
-						bcc.Trim();
+						bcc = bcc.Trim();
 						string[] array7 = Regex.Split(bcc, Strings.oIp2h2Krio(1274));
 						for (int l = 0; l < array7.Length; l++)
 						{
@@ -1838,6 +1869,7 @@ namespace qualeMex
 			DialogResult dialogResult = MessageBox.Show(Strings.oIp2h2Krio(2588), Strings.oIp2h2Krio(2636), MessageBoxButtons.YesNo);
 			if (dialogResult == DialogResult.Yes)
 			{
+				// LoadData reads this flag before each folder and each file and ends the run there.
 				this.countTotalMessage = 1;
 				try
 				{
@@ -1860,6 +1892,8 @@ namespace qualeMex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void PromotionForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// Closing the window during an export ends the run as the exit button does.
+			this.countTotalMessage = 1;
 			try
 			{
 				if (this.mythread_AccountSetup.ThreadState.ToString() == ThreadState.Running.ToString())

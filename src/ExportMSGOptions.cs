@@ -152,6 +152,7 @@ namespace qualeMex
                         
 						foreach (clsFolderList fol in FolderList)
 						{
+                            if (StopProcess == 1) return;
                             if (fol.TreeNode.Checked == true)
                             {
                                 // log1 is a field, not a local. Each ticked folder replaces it
@@ -234,6 +235,7 @@ namespace qualeMex
                                             int counti = 0;
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
+                                                if (StopProcess == 1) return;
                                                 string tempmimtype = fi.Extension;
 
                                                 // The extension check is case-sensitive. A file
@@ -258,10 +260,11 @@ namespace qualeMex
                                                         MapiMessage msg1 = MapiMessage.FromFile(fi.FullName);
                                                         subject_temp = msg1.Subject;
                                                         // Each message is added to the PST folder chosen by
-                                                        // initFolder for this source folder.
+                                                        // initFolder for this source folder. Only a message
+                                                        // that is added counts as saved.
                                                         PstFolderNew.AddMessage(msg1);
                                                         log1.loaded_message_count = counti;
-                                                        log1.saved_message_count = counti;
+                                                        log1.saved_message_count = log1.saved_message_count + 1;
                                                         // RefreshObject only redraws the row. The counts
                                                         // were already written to log1 on the worker thread.
                                                         if (Progress1.InvokeRequired)
@@ -314,6 +317,7 @@ namespace qualeMex
 					{
                     foreach (clsFolderList fol in FolderList)
                     {
+                        if (StopProcess == 1) return;
                         if (fol.TreeNode.Checked == true)
                         {
                             log1 = new savingLogProgress();
@@ -378,6 +382,7 @@ namespace qualeMex
                                             int counti = 0;
                                                 foreach (FileInfo fi in sourcedir.GetFiles())
                                                 {
+                                                if (StopProcess == 1) return;
                                                 	string tempmimtype = fi.Extension;
                                                 // mimepath is reset to the folder path for every
                                                 // file, because the file name is appended to it
@@ -398,10 +403,9 @@ namespace qualeMex
                                                     {
                                                         string subject_temp;
                                                         mimepath = mimepath + "\\" + fi.Name;
-                                                    	// Replace swaps every ".msg" in the whole path,
-                                                    	// directory names included. Example:
-                                                    	// "D:\Out\a.msg\b.msg" becomes "D:\Out\a.eml\b.eml".
-                                                    	mimepath = mimepath.Replace(tempmimtype, ".eml");
+                                                    	// Only the file's own extension is swapped. Example:
+                                                    	// "D:\Out\a.msg\b.msg" becomes "D:\Out\a.msg\b.eml".
+                                                    	mimepath = Path.ChangeExtension(mimepath, ".eml");
                                                         MapiMessage msg11 = MapiMessage.FromFile(fi.FullName);
                                                         subject_temp = msg11.Subject;
                                                                 // An existing .eml file with the same name is
@@ -409,7 +413,7 @@ namespace qualeMex
                                                                 msg11.Save(mimepath, SaveOptions.DefaultEml);
                                                             
                                                                 log1.loaded_message_count = counti;
-                                                                log1.saved_message_count = counti;
+                                                                log1.saved_message_count = log1.saved_message_count + 1;
                                                             if (Progress1.InvokeRequired)
                                                             {
                                                                 Progress1.Invoke((MethodInvoker)delegate
@@ -458,6 +462,7 @@ namespace qualeMex
 					{
 					foreach (clsFolderList fol in FolderList)
                     {
+                        if (StopProcess == 1) return;
                         if (fol.TreeNode.Checked == true)
                         {
                             log1 = new savingLogProgress();
@@ -519,6 +524,7 @@ namespace qualeMex
                                             int counti = 0;
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
+                                                if (StopProcess == 1) return;
                                                 string tempmimtype = fi.Extension;
                                                 String mimepath = SaveDestPath;
 
@@ -538,7 +544,7 @@ namespace qualeMex
                                                         mimepath = mimepath + "\\" + fi.Name;
                                                     	// Each message gets its own .vcf file, named after
                                                     	// the source file as in the EML branch.
-                                                    	mimepath = mimepath.Replace(tempmimtype, ".vcf");
+                                                    	mimepath = Path.ChangeExtension(mimepath, ".vcf");
                                                         MapiMessage msg1 = MapiMessage.FromFile(fi.FullName);
                                                         subject_temp = msg1.Subject;
                                                         try
@@ -556,7 +562,7 @@ namespace qualeMex
                                                             {
                                                             }
                                                             log1.loaded_message_count = counti;
-                                                            log1.saved_message_count = counti;
+                                                            log1.saved_message_count = log1.saved_message_count + 1;
                                                             if (Progress1.InvokeRequired)
                                                             {
                                                                 Progress1.Invoke((MethodInvoker)delegate
@@ -605,6 +611,7 @@ namespace qualeMex
 					{
 					foreach (clsFolderList fol in FolderList)
                     {
+                        if (StopProcess == 1) return;
                         if (fol.TreeNode.Checked == true)
                         {
                             log1 = new savingLogProgress();
@@ -666,6 +673,7 @@ namespace qualeMex
                                             int counti = 0;
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
+                                                if (StopProcess == 1) return;
                                                 string tempmimtype = fi.Extension;
                                                 String mimepath = SaveDestPath;
 
@@ -685,7 +693,7 @@ namespace qualeMex
                                                         mimepath = mimepath + "\\" + fi.Name;
                                                         // Each message gets its own .ics file, named after
                                                         // the source file.
-                                                        mimepath = mimepath.Replace(tempmimtype, ".ics");
+                                                        mimepath = Path.ChangeExtension(mimepath, ".ics");
                                                         MapiMessage msg1 = MapiMessage.FromFile(fi.FullName);
                                                         subject_temp = msg1.Subject;
                                                         try
@@ -701,7 +709,7 @@ namespace qualeMex
                                                         {
                                                         }
                                                         log1.loaded_message_count = counti;
-                                                        log1.saved_message_count = counti;
+                                                        log1.saved_message_count = log1.saved_message_count + 1;
                                                         if (Progress1.InvokeRequired)
                                                         {
                                                             Progress1.Invoke((MethodInvoker)delegate
@@ -749,6 +757,7 @@ namespace qualeMex
 					{
 						foreach (clsFolderList fol in FolderList)
                     {
+                        if (StopProcess == 1) return;
                         if (fol.TreeNode.Checked == true)
                         {
                             log1 = new savingLogProgress();
@@ -785,6 +794,9 @@ namespace qualeMex
                             string SaveDestPath = @DestinationFolderPath + msgfinalpath;
                             System.IO.Directory.CreateDirectory(SaveDestPath);
 
+                                // This local hides the sWriter field. Only the local is
+                                // written and closed in this branch.
+                                System.IO.StreamWriter sWriter = null;
                                 try
                                 {
                                     // One .tdb file per source folder, named after the tree node's
@@ -793,9 +805,7 @@ namespace qualeMex
                                     // even when the folder has no .msg files.
                                     String mimepath = SaveDestPath + "\\" + fol.TreeNode.Text + ".tdb";
                                     
-                                    // This local hides the sWriter field. Only the local is
-                                    // written and closed in this branch.
-                                    System.IO.StreamWriter sWriter = new StreamWriter(mimepath);
+                                    sWriter = new StreamWriter(mimepath);
 
                                     DirectoryInfo sourcedir = new DirectoryInfo(fol.TreeNode.FullPath);
                                     if (sourcedir.GetFiles().Count() > 0)
@@ -820,6 +830,7 @@ namespace qualeMex
                                             int counti = 0;
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
+                                                if (StopProcess == 1) return;
                                                 string tempmimtype = fi.Extension;
                                                 // tempPath is a local that hides the tempPath
                                                 // property, and it is reset for every file. The same
@@ -841,7 +852,7 @@ namespace qualeMex
                                                     {
                                                         string subject_temp;
                                                         tempPath = tempPath + "\\" + fi.Name;
-                                                        tempPath = tempPath.Replace(tempmimtype, ".eml");
+                                                        tempPath = Path.ChangeExtension(tempPath, ".eml");
                                                         
                                                         MapiMessage msg1 = MapiMessage.FromFile(fi.FullName);
                                                         subject_temp = msg1.Subject;
@@ -869,7 +880,7 @@ namespace qualeMex
                                                                 File.Delete(tempPath);
 
                                                                 log1.loaded_message_count = counti;
-                                                                log1.saved_message_count = counti;
+                                                                log1.saved_message_count = log1.saved_message_count + 1;
                                                             if (Progress1.InvokeRequired)
                                                             {
                                                                 Progress1.Invoke((MethodInvoker)delegate
@@ -907,16 +918,27 @@ namespace qualeMex
                                             }
                                         }
                                     }
-                                    // The bundle is closed only after all files in the folder have
-                                    // been processed. If the folder listing throws first, this
-                                    // line is skipped.
-                                    sWriter.Close();
                                 }
                                 catch (Exception ex)
                                 { }
+                                finally
+                                {
+                                    // The bundle is closed after all files in the folder have
+                                    // been processed, and also when the folder listing throws.
+                                    if (sWriter != null)
+                                    {
+                                        sWriter.Close();
+                                    }
+                                }
                         }
 							}
 						}
+					else
+					{
+						// No branch above writes this format. The catch below tells the user, so
+						// the run is not reported as a success.
+						throw new NotSupportedException("This export format is not supported.");
+					}
 
 				// The completion message is shown whenever the branches finish, including when
 				// individual messages failed, because those failures are swallowed above.
@@ -937,12 +959,31 @@ namespace qualeMex
 					btnClose.Text = "Close";
 					MessageBox.Show("Export completed successfully.", "Export");
 				}
-				// ReleaseStore runs for every format. For formats other than PST, PSTStore was
-				// never set, and ReleaseStore's own catch absorbs the resulting exception.
-				ReleaseStore();
 				}
 				catch (Exception exerr)
 				{
+					// A run that stops on an error is not reported as completed. The button is
+					// enabled again so the user can correct the choice and convert again.
+					if (btnClose.InvokeRequired)
+					{
+						btnClose.Invoke((MethodInvoker)delegate
+						{
+							btnClose.Enabled = true;
+							MessageBox.Show(exerr.Message);
+						});
+					}
+					else
+					{
+						btnClose.Enabled = true;
+						MessageBox.Show(exerr.Message);
+					}
+				}
+				finally
+				{
+					// ReleaseStore runs for every format, also after an error. For formats other
+					// than PST, PSTStore was never set, and ReleaseStore's own catch absorbs the
+					// resulting exception.
+					ReleaseStore();
 				}
 		}
 
@@ -1357,7 +1398,7 @@ namespace qualeMex
                 MimeEntity mainEntity = Mime.MainEntity;
 
                 mainEntity.To = new AddressList();
-                maildetail.Trim();
+                maildetail = maildetail.Trim();
                 if( maildetail!="")
                 { 
                     try
@@ -1409,7 +1450,7 @@ namespace qualeMex
                     try
                     {
                         mainEntity.From = new AddressList();
-                        SenderAddress.Trim();
+                        SenderAddress = SenderAddress.Trim();
                         String[] tomaillist = Regex.Split(SenderAddress, ";");
                         foreach (string Mailid in tomaillist)
                         {
@@ -1455,7 +1496,7 @@ namespace qualeMex
                     try
                     {
                         mainEntity.Cc= new AddressList();
-                        cc.Trim();
+                        cc = cc.Trim();
                         String[] tomaillist = Regex.Split(cc, ";");
                         foreach (string Mailid in tomaillist)
                         {
@@ -1501,7 +1542,7 @@ namespace qualeMex
                     try
                     {
                         mainEntity.Bcc = new AddressList();
-                        bcc.Trim();
+                        bcc = bcc.Trim();
                         String[] tomaillist = Regex.Split(bcc, ";");
                         foreach (string Mailid in tomaillist)
                         {
@@ -1822,7 +1863,8 @@ namespace qualeMex
             	
             	if (result == DialogResult.Yes)
             	{
-                        // Sets StopProcess to 1 before the form is closed.
+                        // Sets StopProcess to 1 before the form is closed. LoadData reads it before
+                        // each folder and each file and ends the run there.
                         StopProcess = 1;
                         try
                         {
@@ -1844,6 +1886,8 @@ namespace qualeMex
 
 	private void ExportMSGOptions_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
+            // Closing the window during an export ends the run as Cancel does.
+            StopProcess = 1;
             try
             {
                 if (thdFileIO.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())

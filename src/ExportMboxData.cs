@@ -295,6 +295,8 @@ namespace qualeMex
                     // skipped without adding a row to the progress grid.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
+                        if (ReadCount == 1)
+                            break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
                             #region FOLDER FOR EACH
@@ -407,6 +409,8 @@ namespace qualeMex
                                                 // edition.
                                                 counti += 1;
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
+                                                    break;
+                                                if (ReadCount == 1)
                                                     break;
                                                 try
                                                 {
@@ -525,7 +529,7 @@ namespace qualeMex
                                                     currentFolder.AddMessage(msg);
                                                     #endregion IF1 : save source to .pst
 
-                                                    savingProgress.saved_message_count = counti;
+                                                    savingProgress.saved_message_count += 1;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -608,6 +612,8 @@ namespace qualeMex
                     // tree that mirrors the source folders under MBOXFilePath.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
+                        if (ReadCount == 1)
+                            break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
                             #region FOLDER FOR EACH
@@ -704,6 +710,8 @@ namespace qualeMex
 
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
+                                                if (ReadCount == 1)
+                                                    break;
 
                                                 try
                                                 {
@@ -790,28 +798,27 @@ namespace qualeMex
                                                         #endregion set body
                                                     }
 
-                                                    // Four characters in the subject are replaced one by
-                                                    // one, so the subject can be used as a file name.
-                                                    string subject_tmp = msg.Subject;
+                                                    // The subject is cleaned (a missing one counts as
+                                                    // empty), and four characters are replaced one by one,
+                                                    // so the subject can be used as a file name.
+                                                    string subject_tmp = RemoveSpecialCharacters(msg.Subject ?? "");
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(374), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2582), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2246), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
 
-                                                    // The file name comes only from the subject. Two
-                                                    // messages with the same cleaned subject map to the
-                                                    // same path, and the later Save overwrites the
-                                                    // earlier file.
+                                                    // The file name comes from the subject. When that file
+                                                    // already exists, the message number is added, so a
+                                                    // later message with the same subject does not
+                                                    // overwrite the earlier file.
                                                     var fileName = folderName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + subject_tmp + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(362);
+                                                    if (File.Exists(fileName))
+                                                        fileName = folderName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + subject_tmp + "_" + counti + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(362);
 
-                                                    // A message that has no subject makes msg.Subject
-                                                    // null or empty. A Replace on null throws, and the
-                                                    // empty catch then skips that message without saving
-                                                    // it.
                                                     msg.Save(fileName);
                                                     #endregion IF1 : set message info.
 
-                                                    savingProgress.saved_message_count = counti;
+                                                    savingProgress.saved_message_count += 1;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -886,6 +893,8 @@ namespace qualeMex
                     // with the default EML save options and a different extension.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
+                        if (ReadCount == 1)
+                            break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
                             #region FOLDER FOR EACH
@@ -977,6 +986,8 @@ namespace qualeMex
 
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
+                                                if (ReadCount == 1)
+                                                    break;
 
                                                 try
                                                 {
@@ -1063,13 +1074,15 @@ namespace qualeMex
                                                         #endregion set body
                                                     }
 
-                                                    string subject_tmp = msg.Subject;
+                                                    string subject_tmp = RemoveSpecialCharacters(msg.Subject ?? "");
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(374), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2582), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2246), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
 
                                                     var fileName = folderName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + subject_tmp + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(408);
+                                                    if (File.Exists(fileName))
+                                                        fileName = folderName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + subject_tmp + "_" + counti + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(408);
 
                                                     // DefaultEml writes the message as MIME text rather
                                                     // than in the MAPI storage format used by the plain
@@ -1077,7 +1090,7 @@ namespace qualeMex
                                                     msg.Save(fileName, Aspose.Email.SaveOptions.DefaultEml);
                                                     #endregion IF1 : set message info.
 
-                                                    savingProgress.saved_message_count = counti;
+                                                    savingProgress.saved_message_count += 1;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -1153,6 +1166,8 @@ namespace qualeMex
                     // the default HTML save options.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
+                        if (ReadCount == 1)
+                            break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
                             #region FOLDER FOR EACH
@@ -1244,6 +1259,8 @@ namespace qualeMex
 
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
+                                                if (ReadCount == 1)
+                                                    break;
 
                                                 try
                                                 {
@@ -1330,13 +1347,15 @@ namespace qualeMex
                                                         #endregion set body
                                                     }
 
-                                                    string subject_tmp = msg.Subject;
+                                                    string subject_tmp = RemoveSpecialCharacters(msg.Subject ?? "");
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(374), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2582), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
                                                     subject_tmp = subject_tmp.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2246), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728));
 
                                                     var fileName = folderName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + subject_tmp + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8452);
+                                                    if (File.Exists(fileName))
+                                                        fileName = folderName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + subject_tmp + "_" + counti + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8452);
 
                                                     // DefaultHtml output keeps the body, but attachments
                                                     // added above are not embedded as separate files by
@@ -1344,7 +1363,7 @@ namespace qualeMex
                                                     msg.Save(fileName, Aspose.Email.SaveOptions.DefaultHtml);
                                                     #endregion IF1 : set message info.
 
-                                                    savingProgress.saved_message_count = counti;
+                                                    savingProgress.saved_message_count += 1;
 
                                                     #region progress control
                                                     if (progressBar1.InvokeRequired)
@@ -1429,15 +1448,23 @@ namespace qualeMex
                     MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(648), pd.pd_title);
                 }
                 #endregion progress control
-
+            }
+            catch (Exception ex)
+            {
+                // A run that stops on an error is not reported as done: Start is enabled again
+                // and the error is shown.
+                btnStart.Invoke(new MethodInvoker(delegate
+                {
+                    this.btnStart.Enabled = true;
+                    MessageBox.Show(ex.Message, pd.pd_title);
+                }));
+            }
+            finally
+            {
                 // The store is disposed after the completion message, on the worker thread. For
                 // the disk modes newPST was never created in this run, so Dispose throws and the
                 // catch inside ReleaseStore absorbs it.
                 ReleaseStore();
-            }
-            catch
-            {
-
             }
         }
 
@@ -1633,10 +1660,12 @@ namespace qualeMex
         {
             try
             {
-                FileStream _FileStream =
-                   new FileStream(_FileName, FileMode.Create, FileAccess.Write);
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
-                _FileStream.Close();
+                using (FileStream _FileStream =
+                   new FileStream(_FileName, FileMode.Create, FileAccess.Write))
+                {
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                    _FileStream.Close();
+                }
 
                 return true;
             }
@@ -1821,7 +1850,7 @@ namespace qualeMex
 
                 //Initialize mailbox address collection containing all recipients
                 me.To = new AddressList();
-                chkTo.Trim();
+                chkTo = chkTo.Trim();
                 if (chkTo != "")
                 {
                     try
@@ -1891,7 +1920,7 @@ namespace qualeMex
                     {
                         //Initialize mailbox address collection containing all senders
                         me.From = new AddressList();
-                        chkFrom.Trim();
+                        chkFrom = chkFrom.Trim();
 
                         string[] chkFromsplit = Regex.Split(chkFrom, N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1274));
 
@@ -1951,7 +1980,7 @@ namespace qualeMex
                     {
                         //Initialize mailbox address collection containing all "Cc:" recipients
                         me.Cc = new AddressList();
-                        chkCC.Trim();
+                        chkCC = chkCC.Trim();
 
                         string[] chkCCsplit = Regex.Split(chkCC, N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1274));
 
@@ -2011,7 +2040,7 @@ namespace qualeMex
                     {
                         //Initialize mailbox address collection containing all "Bcc:" recipients
                         me.Bcc = new AddressList();
-                        chkBCC.Trim();
+                        chkBCC = chkBCC.Trim();
 
                         string[] chkBCCsplit = Regex.Split(chkBCC, N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1274));
 
@@ -2168,19 +2197,23 @@ namespace qualeMex
 
             chkContent = new System.IO.StreamReader(content, Encoding.UTF8, true);
 
-            do
+            try
             {
-                key = (char)chkContent.Read();
-
-                if (Convert.ToInt32(key) != 0)
+                while (chkContent.EndOfStream == false)
                 {
-                    contentReplace = contentReplace + key;
+                    key = (char)chkContent.Read();
+
+                    if (Convert.ToInt32(key) != 0)
+                    {
+                        contentReplace = contentReplace + key;
+                    }
                 }
             }
-            while (chkContent.EndOfStream == false);
-
-            chkContent.Close();
-            chkContent.Dispose();
+            finally
+            {
+                chkContent.Close();
+                chkContent.Dispose();
+            }
 
             return contentReplace;
         }
@@ -2379,9 +2412,9 @@ namespace qualeMex
                 ReadCount = 1;
                 try
                 {
-                    // Thread.Suspend is deprecated. When th was never assigned, the ThreadState
-                    // access throws before the null test runs, and the catch absorbs it.
-                    if (th.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && th != null)
+                    // Thread.Suspend is deprecated, and th is never set: the worker is a pool
+                    // thread, stopped by ReadCount, which it reads before each folder and message.
+                    if (th != null && th.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())
                     {
                         th.Suspend();
                         exportFunctionThreadStart = null;
@@ -2398,7 +2431,7 @@ namespace qualeMex
         {
             try
             {
-                if (th.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && th != null)
+                if (th != null && th.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())
                 {
                     th.Suspend();
                     exportFunctionThreadStart = null;

@@ -99,6 +99,29 @@ namespace qualeMex.Tests
         }
 
         [Fact]
+        public void UnreadableFilesAndFailedRunsAreNotCountedAsDone()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                string source = Source(temp);
+                for (int i = 0; i < 4; i++)
+                {
+                    File.WriteAllText(Path.Combine(source, "Inbox", "empty" + i + ".408"), "");
+                }
+                ExportEMLData dialog = Open(form, source, Path.Combine(temp.Path, "out"), 0);
+                Ui.Run(() => dialog.LoadData(null, null));
+                Assert.Equal(2, Ui.Rows(Ui.Get<FastObjectListView>(dialog, "ovLoadList"))["Inbox"].saved_message_count);
+
+                // Without a destination the run fails; the button is enabled again.
+                Ui.Set(dialog, "selectedPath", null);
+                Ui.Get<ComboBox>(dialog, "cmbOption").SelectedIndex = 2;
+                Ui.Run(() => dialog.LoadData(null, null));
+                Assert.True(Ui.Get<Button>(dialog, "buttonStartSaving").Enabled);
+            }
+        }
+
+        [Fact]
         public void TheDemoEditionTakesThirtyFilesAFolder()
         {
             using (TempFolder temp = new TempFolder())

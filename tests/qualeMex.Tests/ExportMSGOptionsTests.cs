@@ -121,7 +121,71 @@ namespace qualeMex.Tests
             {
                 ExportMSGOptions dialog = Run(form, temp, ".Outlook App Format");
                 Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(temp.Path, "out")));
-                Assert.Equal("Close", Ui.Get<Button>(dialog, "btnClose").Text);
+                // Not reported as done: the button still converts, and it is enabled again.
+                Assert.Equal("Convert", Ui.Get<Button>(dialog, "btnClose").Text);
+                Assert.True(Ui.Get<Button>(dialog, "btnClose").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ConvertWithoutADestinationEnablesTheButtonAgain()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                ExportMSGOptions dialog = Run(form, temp, ".EML Format");
+                Ui.Set(dialog, "DestinationFolderPath", null);
+                Ui.Run(() => dialog.LoadData(null, null));
+                Assert.True(Ui.Get<Button>(dialog, "btnClose").Enabled);
+            }
+        }
+
+        [Fact]
+        public void PstFormatCountsOnlyTheMessagesItAdded()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    File.WriteAllText(Path.Combine(temp.Sub("msgs", "Inbox"), "broken" + i + ".msg"), "not a message");
+                }
+                ExportMSGOptions dialog = Run(form, temp, ".PST Format");
+                Assert.Equal(2, Ui.Rows(Ui.Get<FastObjectListView>(dialog, "grdResult"))["Inbox"].saved_message_count);
+            }
+        }
+
+        [Fact]
+        public void CancelStopsTheExportBeforeTheNextFile()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                form.AddFolder(Source(temp));
+                ExportMSGOptions dialog = form.NewConversionDialog<ExportMSGOptions>();
+                Ui.Set(dialog, "DestinationFolderPath", temp.Sub("out"));
+                dialog.Show();
+                Ui.Get<ComboBox>(dialog, "cmbExportType").SelectedItem = ".EML Format";
+                // The user cancels as soon as the first folder starts loading.
+                Ui.Get<Label>(dialog, "Label2").TextChanged += delegate
+                {
+                    if (!dialog.IsDisposed)
+                    {
+                        Ui.Call(dialog, "CancelExportOptions_Click", dialog, System.EventArgs.Empty);
+                    }
+                };
+                Ui.Answering(DialogResult.Yes, delegate
+                {
+                    Ui.Call(dialog, "btnClose_Click", dialog, System.EventArgs.Empty);
+                    System.DateTime until = System.DateTime.Now.AddSeconds(3);
+                    while (System.DateTime.Now < until)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                });
+                Assert.True(dialog.IsDisposed);
+                Assert.Empty(Directory.GetFiles(Path.Combine(temp.Path, "out"), "*.eml", SearchOption.AllDirectories));
             }
         }
 

@@ -127,6 +127,88 @@ namespace qualeMex.Tests
         }
 
         [Fact]
+        public void DiskModesKeepMessagesWithTheSameSubjectOrNoneAndCountOnlyThoseSaved()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                // The first subject is too long for a file name, so that message cannot be saved.
+                string same = Path.Combine(temp.Sub("mbox"), "same.mbox");
+                File.WriteAllText(same, string.Join("\n", new[] { Separator, Message(new string('x', 300), null), Separator, Message("Plan", null), Separator, Message("Plan", null), Separator, "From: alice@example.com\n\nNo subject\n" }));
+                form.AddMboxFiles(new[] { same });
+                foreach (var mode in new[] { Tuple.Create(1, ".408"), Tuple.Create(2, ".362"), Tuple.Create(3, ".8452") })
+                {
+                    string output = Path.Combine(temp.Path, "out" + mode.Item1);
+                    using (ExportMboxData dialog = Run(form, output, mode.Item1))
+                    {
+                        var row = Ui.Rows(Ui.Get<FastObjectListView>(dialog, "dataGridView"))["same.mbox"];
+                        Assert.Equal(4, row.loaded_message_count);
+                        Assert.Equal(3, row.saved_message_count);
+                    }
+                    string[] written = Directory.GetFiles(output + ".402").Select(Path.GetFileName).OrderBy(n => n).ToArray();
+                    Assert.Equal(new[] { "same.mbox.402" + mode.Item2, "same.mbox.402Plan" + mode.Item2, "same.mbox.402Plan_3" + mode.Item2 }, written);
+                }
+            }
+        }
+
+        [Fact]
+        public void CancelDuringAnExportStopsItsWorker()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                form.AddMboxFiles(Mailboxes(temp));
+                string output = Path.Combine(temp.Path, "out");
+                ExportMboxData dialog = form.NewConversionDialog<ExportMboxData>();
+                dialog.Show();
+                Ui.Set(dialog, "MBOXFilePath", output);
+                Ui.Get<ComboBox>(dialog, "comboBox1").SelectedIndex = 2;
+                // The user confirms Cancel as soon as the first message is saved.
+                Label label = Ui.Get<Label>(dialog, "lblSubject");
+                label.TextChanged += delegate
+                {
+                    if (label.Text.StartsWith(".3914") && !dialog.IsDisposed)
+                    {
+                        Ui.Call(dialog, "btnCancel_Click", dialog, EventArgs.Empty);
+                    }
+                };
+                Ui.Answering(DialogResult.Yes, delegate
+                {
+                    Ui.Call(dialog, "btnStart_Click", dialog, EventArgs.Empty);
+                    DateTime until = DateTime.Now.AddSeconds(2);
+                    while (DateTime.Now < until && (!Directory.Exists(output + ".402") || Directory.GetFiles(output + ".402").Length < 5))
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                });
+                Assert.True(dialog.IsDisposed);
+                Assert.Single(Directory.GetFiles(output + ".402"));
+            }
+        }
+
+        [Fact]
+        public void AStoreThatCannotBeCreatedIsReportedAndStartCanBeClickedAgain()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                form.AddMboxFiles(Mailboxes(temp));
+                ExportMboxData dialog = form.NewConversionDialog<ExportMboxData>();
+                dialog.Show();
+                Ui.Set(dialog, "MBOXFilePath", Path.Combine(temp.Path, "missing", "out"));
+                Button start = Ui.Get<Button>(dialog, "btnStart");
+                bool disabled = false;
+                // A message box disables the whole dialog; the run itself disables only the button.
+                start.EnabledChanged += delegate { disabled |= !start.Enabled && dialog.Enabled; };
+                Ui.Start(dialog, "btnStart_Click", () => disabled && start.Enabled);
+                Assert.True(start.Enabled);
+                Assert.Equal(".178", start.Text);
+                dialog.Dispose();
+            }
+        }
+
+        [Fact]
         public void LoadMBOXsSplitsAtSeparatorsKeepsTheLastMessageAndFallsBackForAMissingDate()
         {
             using (TempFolder temp = new TempFolder())
