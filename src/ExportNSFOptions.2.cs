@@ -59,9 +59,9 @@ namespace qualeMex
                     }
                     try
                     {
-                        // A worker thread left from an earlier run is suspended and its delegate
-                        // dropped before a new thread takes its place.
-                        if (exportThread != null)
+                        // A worker thread still running from an earlier run is suspended and its
+                        // delegate dropped before a new thread takes its place.
+                        if (exportThread != null && exportThread.IsAlive)
                         {
                             exportThread.Suspend();
                             exportThreadStart = null;
@@ -101,6 +101,7 @@ namespace qualeMex
             catch
             {
             }
+            this.personalStorage = null;
         }
 
 
@@ -408,7 +409,7 @@ namespace qualeMex
                 this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoText));
                 this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_ResetProgress));
                 MessageBox.Show(SlwGlrVex.TmjpRykeL(), SlwGlrVex.SGptJsZLv());
-                this.Close();
+                this.Invoke(new MethodInvoker(this.Close));
             }
             else
             {
@@ -472,7 +473,7 @@ namespace qualeMex
                 }
             }
 
-            FolderInfo folerinfo = this.personalStorage.RootFolder;
+            FolderInfo folerinfo = this.personalStorage?.RootFolder;
             foreach (string str2 in strArray1)
             {
                 str = str2.Replace(@":", "");
@@ -555,8 +556,9 @@ namespace qualeMex
                 }
             }
         
-            // This returns the root path, not the path of the folder just created.
-            return personalStorage.RootFolder.RetrieveFullPath();
+            // This returns the root path, not the path of the folder just created (null when
+            // no output file is open).
+            return personalStorage?.RootFolder.RetrieveFullPath();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -604,11 +606,11 @@ namespace qualeMex
                     }
                 }
                 // The deepest folder is kept in this field. If an exception comes before this
-                // line, the path from the previous call is returned.
+                // line, the path from the previous call (null if there was none) is returned.
                 this.folderInfo = folerinfo; 
             }
             catch { }
-            return this.folderInfo.RetrieveFullPath();
+            return this.folderInfo?.RetrieveFullPath();
         }
 
 
@@ -626,7 +628,7 @@ namespace qualeMex
                 // directory is created; if it already exists, that is not an error.
                 if (this.rPHnQUVy6V == "UCS")
                 { 
-                    this.AtBwyc2R58(path, string.Empty);
+                    this.AtBwyc2R58(path.Split(Path.DirectorySeparatorChar)[0], string.Empty);
                     this.bk4waCbOjP(path);
                 }
                 else

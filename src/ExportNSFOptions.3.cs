@@ -136,7 +136,7 @@ namespace qualeMex
                                             {
                                                 // A read or add failure here drops only this
                                                 // attachment; the entry is still exported.
-                                                calender.Attachments.Add(srcFile, System.IO.File.ReadAllBytes(srcFile));
+                                                calender.Attachments.Add(Path.GetFileName(srcFile), System.IO.File.ReadAllBytes(srcFile));
                                             }
                                             catch { }
                                         }
@@ -167,10 +167,10 @@ namespace qualeMex
                             SAVE_AS = RemoveSpecialCharacters(SAVE_AS);
                             msgpath = aDxnteXPd1 + "/" + SAVE_AS + "_" + rowCount + ".msg";
                             // If the full path exceeds 250 characters, the subject part is cut to
-                            // its first 50 characters. The row suffix keeps the names unique.
+                            // at most its first 50 characters. The row suffix keeps the names unique.
                             if (msgpath.Length > 250)
                             {
-                                msgpath = aDxnteXPd1 + "/" + SAVE_AS.Substring(0, 50) + "_" + rowCount + ".msg";
+                                msgpath = aDxnteXPd1 + "/" + (SAVE_AS.Length > 50 ? SAVE_AS.Substring(0, 50) : SAVE_AS) + "_" + rowCount + ".msg";
                             }
 
                             MapiCalendar calender = new MapiCalendar();
@@ -178,6 +178,7 @@ namespace qualeMex
                             {
                                 calender.Subject = SUBJECT;
                                 calender.Location = APPT_LOCATION;
+                                calender.Body = Val;
                                 try
                                 {
                                     if (APPT_START_DATE != "")
@@ -211,7 +212,7 @@ namespace qualeMex
                                             embdObj.ExtractFile(@srcFile);
                                             try
                                             {
-                                                calender.Attachments.Add(srcFile, System.IO.File.ReadAllBytes(srcFile));
+                                                calender.Attachments.Add(Path.GetFileName(srcFile), System.IO.File.ReadAllBytes(srcFile));
                                             }
                                             catch { }
                                         }
@@ -280,6 +281,7 @@ namespace qualeMex
                     string APPT_START_DATE = "";
                     string SUBJECT = "";
                     string DUE_DATE = "";
+                    string BODY = "";
                     string APPT_REQUIRED_ATTENDEES = "";
                     // Same cap as the calendar export: 30 rows unless SoftwareAs is "FILTER".
                     if (this.SoftwareAs != "FILTER")
@@ -314,6 +316,10 @@ namespace qualeMex
                     while (rowCount <= totalRows)
                     {
                         APPT_REQUIRED_ATTENDEES = "";
+                        SUBJECT = "";
+                        APPT_START_DATE = "";
+                        DUE_DATE = "";
+                        BODY = "";
                         NotesViewEntry viewEntry = viewentryCollection.GetNthEntry(rowCount);
                         NotesDocument doc = viewEntry.Document;
                         var Items = doc.Items;
@@ -356,7 +362,7 @@ namespace qualeMex
                             }
                             if (item.Name == "Body")
                             {
-                                string val = item.Text;
+                                BODY = item.Text;
                             }
                         }
                         if (rPHnQUVy6V == "PST")
@@ -367,6 +373,7 @@ namespace qualeMex
                                 try
                                 {
                                     contact.Subject = SUBJECT;
+                                    contact.Body = BODY;
                                     try
                                     {
                                         // Empty dates are skipped. Text that cannot be parsed is
@@ -408,7 +415,7 @@ namespace qualeMex
                                                 embdObj.ExtractFile(@srcFile);
                                                 try
                                                 {
-                                                    contact.Attachments.Add(srcFile, System.IO.File.ReadAllBytes(srcFile));
+                                                    contact.Attachments.Add(Path.GetFileName(srcFile), System.IO.File.ReadAllBytes(srcFile));
                                                 }
                                                 catch { }
                                             }
@@ -437,11 +444,11 @@ namespace qualeMex
                             }
                             SAVE_AS = RemoveSpecialCharacters(SAVE_AS);
                             msgpath = aDxnteXPd1 + "/" + SAVE_AS + "_" + rowCount + ".msg";
-                            // Over 250 characters, the subject part is cut to 50 characters and
-                            // the row suffix is kept.
+                            // Over 250 characters, the subject part is cut to at most 50 characters
+                            // and the row suffix is kept.
                             if (msgpath.Length > 250)
                             {
-                                msgpath = aDxnteXPd1 + "/" + SAVE_AS.Substring(0, 50) + "_" + rowCount + ".msg";
+                                msgpath = aDxnteXPd1 + "/" + (SAVE_AS.Length > 50 ? SAVE_AS.Substring(0, 50) : SAVE_AS) + "_" + rowCount + ".msg";
                             }
                             MapiTask contact = new MapiTask();
                             if (contact != null)
@@ -449,6 +456,7 @@ namespace qualeMex
                                 try
                                 {
                                     contact.Subject = SUBJECT;
+                                    contact.Body = BODY;
                                     try
                                     {
                                         if (APPT_START_DATE != "")
@@ -482,7 +490,7 @@ namespace qualeMex
                                                 embdObj.ExtractFile(@srcFile);
                                                 try
                                                 {
-                                                    contact.Attachments.Add(srcFile, System.IO.File.ReadAllBytes(srcFile));
+                                                    contact.Attachments.Add(Path.GetFileName(srcFile), System.IO.File.ReadAllBytes(srcFile));
                                                 }
                                                 catch { }
                                             }

@@ -44,10 +44,10 @@ namespace qualeMex
 					if (rPHnQUVy6V == "CSV")
 					{
 						streamwriter = new StreamWriter(text2);
-						// The header is written once, before any row. Rows are not built from this
-						// list; each row is the fixed sequence of values assembled in the CSV
-						// branch below.
-						text = "FullName,EmailAddress,Mobile,WorkPhone,WorkPhone2,HomePhone,HomePhone2,HomePhone3,HomePhone4,HomePhone5,OtherEmailAddress,OtherEmailAddress2,OtherEmailAddress3,OtherEmailAddress4,OtherEmailAddress5,OtherEmailAddress6,OtherEmailAddress7,OtherEmailAddress8,OtherEmailAddress9,FirstName,LastName,NickName,WorkFax,FirstName,LastName,NickName,NDAverification,Phone,FromWhom,RelationToDonar,ValidID,AclRecordCount,AddrBook,AddressAndPhone,AltOrgName,Assistant,AssistantPhone,AutoMail,Birthday,BusinessCard,Categories,Cell,City,Comments,Company,ConVerse,Country,CoWorkers,DateCalled,Deny_Access,Department,DownLoadTime,EMail,Fax,FaxModel,file,FileSize,Fired,GroupType,HomeAddress,HomeCity,HomeCountry,HomePage,HomeState,HomeZIP,Internet,Investment,Job,Kids,MailAddress,MailCity,MailCountry,MailState,MailZIP,Manager,Members,MiddleName,MyCard,Name,NamePrefix,NameSuffix,Notes,OfficeLocation,OfficeTel,OrgName,Orgunit1,OrgUnit2,OrgUnit3,OrgUnit4,Other,OtherPhone,PersonalTitle,PersonalURL,Pre_Computed_Key,Profession,PublicInformation,RFC822 Name,Salutation,SalutationAddressee,SaveTime,Secretary,ShortName,Spouse,Srch_PersReferences,State,Summary,Title,UUID,WI Provisioning,WorkCountry,WorkZip";
+						// The header is written once, before any row. It names the item behind each
+						// value of the fixed sequence that the CSV branch below assembles per row,
+						// in that order.
+						text = "ConVerse,DownLoadTime,file,FileSize,FromWhom,Investment,Kids,NDAverification,OfficeTel,OrgUnit2,PersonalURL,Phone,PublicInformation,RelationToDonar,Salutation,SalutationAddressee,SaveTime,Secretary,ShortName,Spouse,Srch_PersReferences,Birthday,Summary,EMail,ValidID,WI Provisioning,WorkCountry,WorkZip,Pre_Computed_Key,OtherPhone,Profession,Other,OrgUnit4,OrgUnit3,OrgunitName,OrgName,Notes,NickName,NamePrefix,Name,NameSuffix,MyCard,Members,MiddleName,Internet,AddrBook,AddressAndPhone,AltOrgName,Assistant,AssistantPhone,AutoMail,BusinessCard,CoWorkers";
 						text += Environment.NewLine;
 						streamwriter.Write(text);
 					}
@@ -185,9 +185,9 @@ namespace qualeMex
 									workCountry = FirstItemText(document.GetItemValue("ShortName"));
 									homePostalCode = FirstItemText(document.GetItemValue("Spouse"));
 									homeCountry = FirstItemText(document.GetItemValue("Srch_PersReferences"));
-									birthday = FirstItemText(document.GetItemValue("State"));
+									birthday = FirstItemText(document.GetItemValue("Birthday"));
 									emailDisplayName = FirstItemText(document.GetItemValue("Summary"));
-									emailAddress = FirstItemText(document.GetItemValue("Title"));
+									emailAddress = FirstItemText(document.GetItemValue("EMail"));
 									FullName = FirstItemText(document.GetItemValue("ValidID"));
 									wiProvisioning = FirstItemText(document.GetItemValue("WI Provisioning"));
 									ttyTddPhone = FirstItemText(document.GetItemValue("WorkCountry"));
@@ -223,63 +223,63 @@ namespace qualeMex
 								}
 							}
 							// Each value is wrapped in double quotes and separated by a comma,
-							// with no comma after the last value. Quotes or line breaks inside a
-							// value are written unchanged.
+							// with no comma after the last value. Quotes inside a value are
+							// doubled, so quotes and line breaks stay inside their field.
 							if (rPHnQUVy6V == "CSV")
 							{
-								text = "\"" + nickName + "\",\"";
-								text = text + companyName + "\",\"";
-								text = text + jobTitle + "\",\"";
-								text = text + departmentName + "\",\"";
-								text = text + physicalAddress + "\",\"";
-								text = text + bodyText + "\",\"";
-								text = text + kids + "\",\"";
-								text = text + ndaVerification + "\",\"";
-								text = text + spouseName + "\",\"";
-								text = text + childrenNames + "\",\"";
-								text = text + businessPhone + "\",\"";
-								text = text + businessFax + "\",\"";
-								text = text + carPhone + "\",\"";
-								text = text + business2Phone + "\",\"";
-								text = text + homePhone + "\",\"";
-								text = text + homeFax + "\",\"";
-								text = text + personalHomePage + "\",\"";
-								text = text + workPostalCode + "\",\"";
-								text = text + workCountry + "\",\"";
-								text = text + homePostalCode + "\",\"";
-								text = text + homeCountry + "\",\"";
-								text = text + birthday + "\",\"";
-								text = text + emailDisplayName + "\",\"";
-								text = text + emailAddress + "\",\"";
-								text = text + FullName + "\",\"";
-								text = text + wiProvisioning + "\",\"";
-								text = text + ttyTddPhone + "\",\"";
-								text = text + workZip + "\",\"";
-								text = text + preComputedKey + "\",\"";
-								text = text + pagerPhone + "\",\"";
-								text = text + weddingAnniversary + "\",\"";
-								text = text + other + "\",\"";
-								text = text + orgUnit4 + "\",\"";
-								text = text + orgUnit3 + "\",\"";
-								text = text + orgUnitName + "\",\"";
-								text = text + initials + "\",\"";
-								text = text + surname + "\",\"";
-								text = text + nickNameItem + "\",\"";
-								text = text + workStreet + "\",\"";
-								text = text + workCity + "\",\"";
-								text = text + workState + "\",\"";
-								text = text + homeStreet + "\",\"";
-								text = text + homeCity + "\",\"";
-								text = text + homeState + "\",\"";
-								text = text + givenName + "\",\"";
-								text = text + initials2 + "\",\"";
-								text = text + surname2 + "\",\"";
-								text = text + homeAddress + "\",\"";
-								text = text + assistant + "\",\"";
-								text = text + assistantPhone + "\",\"";
-								text = text + otherAddress + "\",\"";
-								text = text + workAddress + "\",\"";
-								text = text + coWorkers + "\"";
+								text = "\"" + nickName.Replace("\"", "\"\"") + "\",\"";
+								text = text + companyName.Replace("\"", "\"\"") + "\",\"";
+								text = text + jobTitle.Replace("\"", "\"\"") + "\",\"";
+								text = text + departmentName.Replace("\"", "\"\"") + "\",\"";
+								text = text + physicalAddress.Replace("\"", "\"\"") + "\",\"";
+								text = text + bodyText.Replace("\"", "\"\"") + "\",\"";
+								text = text + kids.Replace("\"", "\"\"") + "\",\"";
+								text = text + ndaVerification.Replace("\"", "\"\"") + "\",\"";
+								text = text + spouseName.Replace("\"", "\"\"") + "\",\"";
+								text = text + childrenNames.Replace("\"", "\"\"") + "\",\"";
+								text = text + businessPhone.Replace("\"", "\"\"") + "\",\"";
+								text = text + businessFax.Replace("\"", "\"\"") + "\",\"";
+								text = text + carPhone.Replace("\"", "\"\"") + "\",\"";
+								text = text + business2Phone.Replace("\"", "\"\"") + "\",\"";
+								text = text + homePhone.Replace("\"", "\"\"") + "\",\"";
+								text = text + homeFax.Replace("\"", "\"\"") + "\",\"";
+								text = text + personalHomePage.Replace("\"", "\"\"") + "\",\"";
+								text = text + workPostalCode.Replace("\"", "\"\"") + "\",\"";
+								text = text + workCountry.Replace("\"", "\"\"") + "\",\"";
+								text = text + homePostalCode.Replace("\"", "\"\"") + "\",\"";
+								text = text + homeCountry.Replace("\"", "\"\"") + "\",\"";
+								text = text + birthday.Replace("\"", "\"\"") + "\",\"";
+								text = text + emailDisplayName.Replace("\"", "\"\"") + "\",\"";
+								text = text + emailAddress.Replace("\"", "\"\"") + "\",\"";
+								text = text + FullName.Replace("\"", "\"\"") + "\",\"";
+								text = text + wiProvisioning.Replace("\"", "\"\"") + "\",\"";
+								text = text + ttyTddPhone.Replace("\"", "\"\"") + "\",\"";
+								text = text + workZip.Replace("\"", "\"\"") + "\",\"";
+								text = text + preComputedKey.Replace("\"", "\"\"") + "\",\"";
+								text = text + pagerPhone.Replace("\"", "\"\"") + "\",\"";
+								text = text + weddingAnniversary.Replace("\"", "\"\"") + "\",\"";
+								text = text + other.Replace("\"", "\"\"") + "\",\"";
+								text = text + orgUnit4.Replace("\"", "\"\"") + "\",\"";
+								text = text + orgUnit3.Replace("\"", "\"\"") + "\",\"";
+								text = text + orgUnitName.Replace("\"", "\"\"") + "\",\"";
+								text = text + initials.Replace("\"", "\"\"") + "\",\"";
+								text = text + surname.Replace("\"", "\"\"") + "\",\"";
+								text = text + nickNameItem.Replace("\"", "\"\"") + "\",\"";
+								text = text + workStreet.Replace("\"", "\"\"") + "\",\"";
+								text = text + workCity.Replace("\"", "\"\"") + "\",\"";
+								text = text + workState.Replace("\"", "\"\"") + "\",\"";
+								text = text + homeStreet.Replace("\"", "\"\"") + "\",\"";
+								text = text + homeCity.Replace("\"", "\"\"") + "\",\"";
+								text = text + homeState.Replace("\"", "\"\"") + "\",\"";
+								text = text + givenName.Replace("\"", "\"\"") + "\",\"";
+								text = text + initials2.Replace("\"", "\"\"") + "\",\"";
+								text = text + surname2.Replace("\"", "\"\"") + "\",\"";
+								text = text + homeAddress.Replace("\"", "\"\"") + "\",\"";
+								text = text + assistant.Replace("\"", "\"\"") + "\",\"";
+								text = text + assistantPhone.Replace("\"", "\"\"") + "\",\"";
+								text = text + otherAddress.Replace("\"", "\"\"") + "\",\"";
+								text = text + workAddress.Replace("\"", "\"\"") + "\",\"";
+								text = text + coWorkers.Replace("\"", "\"\"") + "\"";
 								text += Environment.NewLine;
 								streamwriter.Write(text);
 								lblStatus.Invoke((MethodInvoker)delegate
@@ -407,7 +407,7 @@ namespace qualeMex
 								}
 								if (weddingAnniversary != "")
 								{
-									mapiContact.Events.WeddingAnniversary = DateTime.Parse(weddingAnniversary);
+									mapiContact.ProfessionalInfo.Profession = weddingAnniversary;
 								}
 								if (initials != "")
 								{
@@ -496,7 +496,7 @@ namespace qualeMex
 											// the outer catch.
 											try
 											{
-												mapiContact.Attachments.Add(path, File.ReadAllBytes(path));
+												mapiContact.Attachments.Add(Path.GetFileName(values[0].ToString()), File.ReadAllBytes(path));
 											}
 											catch
 											{
@@ -638,7 +638,7 @@ namespace qualeMex
 								}
 								if (weddingAnniversary != "")
 								{
-									mapiContact2.Events.WeddingAnniversary = DateTime.Parse(weddingAnniversary);
+									mapiContact2.ProfessionalInfo.Profession = weddingAnniversary;
 								}
 								if (initials != "")
 								{
@@ -713,7 +713,7 @@ namespace qualeMex
 											document.GetAttachment(values2[0].ToString()).ExtractFile(path2);
 											try
 											{
-												mapiContact2.Attachments.Add(path2, File.ReadAllBytes(path2));
+												mapiContact2.Attachments.Add(Path.GetFileName(values2[0].ToString()), File.ReadAllBytes(path2));
 											}
 											catch
 											{
@@ -847,7 +847,7 @@ namespace qualeMex
 								}
 								if (weddingAnniversary != "")
 								{
-									mapiContact3.Events.WeddingAnniversary = DateTime.Parse(weddingAnniversary);
+									mapiContact3.ProfessionalInfo.Profession = weddingAnniversary;
 								}
 								if (initials != "")
 								{
@@ -922,7 +922,7 @@ namespace qualeMex
 											document.GetAttachment(values3[0].ToString()).ExtractFile(path3);
 											try
 											{
-												mapiContact3.Attachments.Add(path3, File.ReadAllBytes(path3));
+												mapiContact3.Attachments.Add(Path.GetFileName(values3[0].ToString()), File.ReadAllBytes(path3));
 											}
 											catch
 											{

@@ -146,5 +146,129 @@ namespace qualeMex.Tests
                 Assert.Equal(3000L * 1024 * 1024, Ui.Get<long>(dialog, "YwpnvBpuOs"));
             }
         }
+
+        // ---- Issue 13: the Notes run, calendar, tasks and contacts ----
+
+        /// <summary>Writes a Notes database of the stand-in's format with the given views.</summary>
+        private static string WriteNotesDatabase(string folder, string views)
+        {
+            string path = Path.Combine(folder, "test.nsf");
+            File.WriteAllText(path, "<NotesDatabase>" + views + "</NotesDatabase>");
+            return path;
+        }
+
+        /// <summary>A document whose items are given as name, value, name, value, ...</summary>
+        private static string NotesDoc(params string[] items)
+        {
+            string xml = "";
+            for (int i = 0; i < items.Length; i += 2)
+            {
+                xml += "<Item Name=\"" + items[i] + "\"><Value>" + System.Security.SecurityElement.Escape(items[i + 1]) + "</Value></Item>";
+            }
+            return "<Document>" + xml + "</Document>";
+        }
+
+        /// <summary>Opens the database, opens the dialog as the menu does, picks the output folder
+        /// and the export mode, and clicks start.</summary>
+        private static ExportNSFOptions RunWithMode(global::qualeMex.qualeMex form, string database, string output, string mode)
+        {
+            form.OpenNotesDatabase(database);
+            ExportNSFOptions dialog = form.NewExportNSFOptions();
+            dialog.Show();
+            Ui.Set(dialog, "outputPath", output);
+            Ui.Set(dialog, "rPHnQUVy6V", mode);
+            Ui.Start(dialog, "b6awi2MmwB", delegate
+            {
+                Thread worker = Ui.Get<Thread>(dialog, "exportThread");
+                return worker != null && !worker.IsAlive;
+            });
+            return dialog;
+        }
+
+        [Fact]
+        public void ASecondStartAfterAFinishedRunExportsAgain()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            using (ExportNSFOptions dialog = Run(form, temp.Path))
+            {
+                Directory.Delete(Path.Combine(temp.Path, "($Inbox)"), true);
+                // The button shows its start caption again, as before the first run.
+                Ui.Get<Button>(dialog, "buploadbutton").Text = SlwGlrVex.SwapNOsM7();
+                Ui.Start(dialog, "b6awi2MmwB", delegate
+                {
+                    Thread worker = Ui.Get<Thread>(dialog, "exportThread");
+                    return !worker.IsAlive;
+                });
+                Assert.True(Directory.Exists(Path.Combine(temp.Path, "($Inbox)")));
+            }
+        }
+
+        [Fact]
+        public void AnOutputFileThatCannotBeMadeEndsTheRunWithoutACrash()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                form.OpenNotesDatabase(Sample);
+                using (ExportNSFOptions dialog = form.NewExportNSFOptions())
+                {
+                    dialog.Show();
+                    Ui.Set(dialog, "rPHnQUVy6V", "UCS");
+                    Ui.Set(dialog, "outputPath", Path.Combine(temp.Path, "missing"));
+                    Ui.Run(() => dialog.CallToChildThread());
+                    Assert.Equal(".626", Ui.Get<Button>(dialog, "buploadbutton").Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void CalendarAndTaskMsgFilesUnderALongFolderKeepTheirOwnSubjectAndText()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                string database = WriteNotesDatabase(temp.Path,
+                    "<View Name=\".QKOpeU84m\">" + NotesDoc("Subject", "Team meeting", "APPT_START_DATE", "2026-03-10 14:00", "Body", "Weekly sync.") + "</View>" +
+                    "<View Name=\".c2xpuXfZr\">" + NotesDoc("Subject", "Send the report", "DueDate", "2026-03-13 17:00", "Body", "Quarterly numbers.") + NotesDoc("Body", "Call Ann.") + "</View>");
+                // Long enough that each file's full path passes 250 characters.
+                string output = Path.Combine(temp.Path, new string('a', 120), new string('b', 120));
+                using (RunWithMode(form, database, output, "MSG"))
+                {
+                    Assert.Equal("Weekly sync.", Aspose.Email.Mapi.MapiMessage.FromFile(Path.Combine(output, ".QKOpeU84m", "Team meeting_1.msg")).Body.Trim());
+                    string tasks = Path.Combine(output, ".c2xpuXfZr");
+                    Assert.Equal("Quarterly numbers.", Aspose.Email.Mapi.MapiMessage.FromFile(Path.Combine(tasks, "Send the report_1.msg")).Body.Trim());
+                    // The second task has no subject of its own.
+                    Assert.Equal("Call Ann.", Aspose.Email.Mapi.MapiMessage.FromFile(Path.Combine(tasks, "_2.msg")).Body.Trim());
+                }
+            }
+        }
+
+        [Fact]
+        public void AContactKeepsItsFieldsAsAVCardAndAsACsvRow()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            {
+                string database = WriteNotesDatabase(temp.Path, "<View Name=\".Uc0nA4Yxn\">" + NotesDoc("ValidID", "Bob Builder", "Title", "Manager", "EMail", "bob@example.com",
+                    "State", "Ohio", "Profession", "Engineer", "Summary", "Bob \"The Builder\"") + "</View>");
+                using (RunWithMode(form, database, temp.Sub("vcf"), "VCF"))
+                {
+                    string card = File.ReadAllText(Directory.GetFiles(temp.Path, "*.vcf", SearchOption.AllDirectories).Single());
+                    Assert.Contains("ROLE:Engineer\r\n", card);
+                    Assert.Contains("EMAIL;TYPE=INTERNET:bob@example.com\r\n", card);
+                }
+                using (RunWithMode(form, database, temp.Sub("csv"), "CSV"))
+                {
+                    string[] lines = File.ReadAllLines(Directory.GetFiles(temp.Path, "*Contacts.csv", SearchOption.AllDirectories).Single());
+                    string[] header = lines[0].Split(',');
+                    string[] row = System.Text.RegularExpressions.Regex.Matches(lines[1], "\"((?:[^\"]|\"\")*)\"").Cast<System.Text.RegularExpressions.Match>()
+                        .Select(m => m.Groups[1].Value.Replace("\"\"", "\"")).ToArray();
+                    Assert.Equal(header.Length, row.Length);
+                    Assert.Equal("bob@example.com", row[Array.IndexOf(header, "EMail")]);
+                    Assert.Equal("Bob \"The Builder\"", row[Array.IndexOf(header, "Summary")]);
+                }
+            }
+        }
     }
 }
