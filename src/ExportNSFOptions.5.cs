@@ -14,10 +14,9 @@ namespace qualeMex
     public partial class ExportNSFOptions : Form
     {
         /// <summary>
-        /// Builds a MIME message from delimited strings and writes it to filePath. The path is
-        /// returned whether or not the write succeeded, because every failure is caught and
-        /// dropped. A recipient list that fails partway keeps the addresses added before the
-        /// failure.
+        /// Builds a MIME message from delimited strings and writes it to filePath, and returns the
+        /// path. When the file cannot be written, the error is shown and null is returned. A
+        /// recipient list that fails partway keeps the addresses added before the failure.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string WriteMimeFile(string filePath, string unusedValue, string body, string bodyFormat, string attachments, string from, string to, string date, string subject)
@@ -168,10 +167,16 @@ namespace qualeMex
                                 attachmentEntity.ContentDisposition = ContentDisposition_enum.Attachment;
                                 attachmentEntity.ContentTransferEncoding = ContentTransferEncoding_enum.Base64;
                                 attachmentEntity.ContentDisposition_FileName = fileName;
-                                // If one attachment file cannot be read, the exception ends the
-                                // loop, and the attachments after it are not added. The ones
-                                // already added stay in the message.
-                                attachmentEntity.DataFromFile(attachmentPath);
+                                // If one attachment file cannot be read, the error is shown and
+                                // the attachments after it are still added.
+                                try
+                                {
+                                    attachmentEntity.DataFromFile(attachmentPath);
+                                }
+                                catch (Exception ex)
+                                {
+                                    MessageBox.Show(ex.Message);
+                                }
                             }
                         }
                     }
@@ -208,8 +213,10 @@ namespace qualeMex
                 // place.
                 mime.ToFile(filePath);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                return null;
             }
             return filePath;
         }
@@ -224,18 +231,15 @@ namespace qualeMex
         {
             string text = "";
             StreamReader reader = new StreamReader(filePath, Encoding.UTF8, true);
-            do
+            // EndOfStream is checked before each read, so an empty file yields an empty string.
+            while (!reader.EndOfStream)
             {
-                // Read returns -1 at end of stream, which the cast turns into U+FFFF rather than a
-                // stop signal. The do/while reads once before it checks EndOfStream, so an empty
-                // file yields one such character.
                 char ch = (char) reader.Read();
                 if (Convert.ToInt32(ch) != 0)
                 {
                     text = text + ch;
                 }
             }
-            while (!reader.EndOfStream);
             reader.Close();
             reader.Dispose();
             return text;

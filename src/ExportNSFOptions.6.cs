@@ -67,8 +67,8 @@ namespace qualeMex
                     if (this.rPHnQUVy6V == "NSF/EML")
                     {
                         // The combined log is named after the view, and one writer stays open for
-                        // the whole loop. It is closed only after the loop ends, so an early
-                        // return on cancel leaves it unclosed.
+                        // the whole loop. It is closed in the finally below, also on cancel or
+                        // error.
                         streamWriter = new StreamWriter(this.outputPath + "\\" + e + "_NSF.log");
                     }
                     ExportNSFOptions.DocumentProgressClosure local2 = new ExportNSFOptions.DocumentProgressClosure();
@@ -112,9 +112,8 @@ namespace qualeMex
                                         {
                                             NotesMIMEEntity light4 = ((IMIMEEntity)notesMimeEntity).GetFirstChildEntity();
                                             // Depth-first walk over the MIME tree: first child,
-                                            // else next sibling, else the parent's next sibling.
-                                            // It climbs only one level, so a branch nested two
-                                            // deep can end the walk early.
+                                            // else next sibling, else the next sibling of the
+                                            // nearest parent that has one.
                                             while (light4 != null)
                                             {
                                                 // Base64 parts are decoded before use. HTML parts
@@ -153,9 +152,8 @@ namespace qualeMex
                                                     nextEntity = ((IMIMEEntity)light4).GetNextSibling();
                                                     if (nextEntity == null)
                                                     {
-                                                        nextEntity = ((IMIMEEntity)light4).GetParentEntity();
-                                                        if (nextEntity != null)
-                                                            nextEntity = ((IMIMEEntity)nextEntity).GetNextSibling();
+                                                        for (NotesMIMEEntity parentEntity = ((IMIMEEntity)light4).GetParentEntity(); nextEntity == null && parentEntity != null; parentEntity = ((IMIMEEntity)parentEntity).GetParentEntity())
+                                                            nextEntity = ((IMIMEEntity)parentEntity).GetNextSibling();
                                                     }
                                                 }
                                                 light4 = nextEntity;
@@ -172,9 +170,7 @@ namespace qualeMex
                                                         str3 = ((IMIMEEntity)notesMimeEntity).ContentAsText;
                                                         str3 = this.DecodeBase64(str3);
                                                         str3 = str3.Replace("\r", "<br>");
-                                                        // The single-part HTML path strips "\n\r\n" instead
-                                                        // of "<br>" plus newline, unlike the multipart path.
-                                                        str3 = str3.Replace("\n\r\n", "");
+                                                        str3 = str3.Replace("<br>" + Environment.NewLine, "");
                                                         str5 += str3;
                                                     }
                                                     else if (((IMIMEEntity)notesMimeEntity).ContentSubType.ToString() == "plain")
@@ -289,6 +285,7 @@ namespace qualeMex
                             }
                             catch (Exception ex)
                             {
+                                MessageBox.Show(ex.Message);
                             }
                         }
                         nthEntry2 = (NotesViewEntry)null;
@@ -335,11 +332,10 @@ namespace qualeMex
                             // brackets, e.g. "Report.[7].eml". The row number keeps names unique
                             // when subjects repeat.
                             local4.emlpath = this.outputPath + "\\" + str10 + ".[" + local2.rowCount.ToString() + "].eml";
-                            // Above 250 characters the subject is cut to its first 50, which needs
-                            // a cleaned subject of at least 50 characters, or Substring throws and
-                            // ends the export.
+                            // Above 250 characters the subject is cut to its first 50 characters
+                            // at most.
                             if (local4.emlpath.Length > 250)
-                                local4.emlpath = this.outputPath + "\\" + str10.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "].eml";
+                                local4.emlpath = this.outputPath + "\\" + str10.Substring(0, Math.Min(50, str10.Length)) + ".[" + local2.rowCount.ToString() + "].eml";
                             this.WriteMimeFile(local4.emlpath, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             this.lblStatus.Invoke((Delegate)new MethodInvoker(local4.ShowPath));
                         }
@@ -352,7 +348,7 @@ namespace qualeMex
                             // instead of tempPath.
                             string str10 = this.tempPath + "\\" + str9 + ".[" + local2.rowCount.ToString() + "].eml";
                             if (str10.Length > 250)
-                                str10 = this.outputPath + "\\" + str9.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "].eml";
+                                str10 = this.outputPath + "\\" + str9.Substring(0, Math.Min(50, str9.Length)) + ".[" + local2.rowCount.ToString() + "].eml";
                             this.WriteMimeFile(str10, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str11 = "--------" + DateTime.Now.ToString();
                             StreamReader streamReader = new StreamReader(str10);
@@ -386,11 +382,11 @@ namespace qualeMex
                             this.WriteMimeFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str10 = local3.subject;
                             string str11 = this.RemoveSpecialCharacters(str10);
-                            // This branch builds a ".msg" path tagged "Unicode" but saves it in
-                            // EMLX format.
+                            // This branch builds a ".msg" path tagged "Unicode" and saves it with
+                            // the default Unicode MSG options.
                             local5.msgpath = this.outputPath + "\\" + str11 + ".[" + local2.rowCount.ToString() + "Unicode].msg";
                             if (local5.msgpath.Length > 250)
-                                local5.msgpath = this.outputPath + "\\" + str11.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "Unicode].msg";
+                                local5.msgpath = this.outputPath + "\\" + str11.Substring(0, Math.Min(50, str11.Length)) + ".[" + local2.rowCount.ToString() + "Unicode].msg";
                             try
                             {
                                 // The temp file is reparsed so headers, attachments and bodies go
@@ -469,12 +465,13 @@ namespace qualeMex
                                     {
                                     }
                                 }
-                                // A failed parse or save is swallowed, and the status label still
-                                // reports the file as saved.
-                                mapiMessage1.Save(local5.msgpath, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
+                                // A failed parse or save is shown before the status label reports
+                                // the path.
+                                mapiMessage1.Save(local5.msgpath, Aspose.Email.SaveOptions.DefaultMsgUnicode);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                MessageBox.Show(ex.Message);
                             }
                             this.lblStatus.Invoke((Delegate)new MethodInvoker(local5.ShowPath));
                         }
@@ -488,11 +485,10 @@ namespace qualeMex
                             this.WriteMimeFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             string str10 = local3.subject;
                             string str11 = this.RemoveSpecialCharacters(str10);
-                            // The HTML branch also uses a ".msg" name while saving with the HTML
-                            // save type.
-                            local4.msgpath = this.outputPath + "\\" + str11 + ".[" + local2.rowCount.ToString() + "].msg";
+                            // The HTML branch saves with the HTML save type under an ".html" name.
+                            local4.msgpath = this.outputPath + "\\" + str11 + ".[" + local2.rowCount.ToString() + "].html";
                             if (local4.msgpath.Length > 250)
-                                local4.msgpath = this.outputPath + "\\" + str11.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "].msg";
+                                local4.msgpath = this.outputPath + "\\" + str11.Substring(0, Math.Min(50, str11.Length)) + ".[" + local2.rowCount.ToString() + "].html";
                             try
                             {
                                 Mime mime = Mime.Parse(str9);
@@ -564,8 +560,9 @@ namespace qualeMex
                                 }
                                 mapiMessage1.Save(local4.msgpath, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                MessageBox.Show(ex.Message);
                             }
                             this.lblStatus.Invoke((Delegate)new MethodInvoker(local4.ShowPath));
                         }
@@ -581,7 +578,7 @@ namespace qualeMex
                             string str10 = this.RemoveSpecialCharacters(str9);
                             local3_7.msgpath = this.outputPath + "\\" + str10 + ".[" + local2.rowCount.ToString() + "].msg";
                             if (local3_7.msgpath.Length > 250)
-                                local3_7.msgpath = this.outputPath + "\\" + str10.Substring(0, 50) + ".[" + local2.rowCount.ToString() + "].msg";
+                                local3_7.msgpath = this.outputPath + "\\" + str10.Substring(0, Math.Min(50, str10.Length)) + ".[" + local2.rowCount.ToString() + "].msg";
                             try
                             {
                                 Mime mime = Mime.Parse(tempFile);
@@ -654,8 +651,9 @@ namespace qualeMex
                                 // The MSG(RTF) branch saves with the default Unicode MSG options.
                                 mapiMessage1.Save(local3_7.msgpath, Aspose.Email.SaveOptions.DefaultMsgUnicode);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                MessageBox.Show(ex.Message);
                             }
                             this.lblStatus.Invoke((Delegate)new MethodInvoker(local3_7.ShowPath));
                         }
@@ -672,9 +670,6 @@ namespace qualeMex
                                 this.listview.RefreshObject((object)this.logProgress);
                         }
                     }
-                    // Only the NSF/EML mode opened the writer, so only it closes it here.
-                    if (this.rPHnQUVy6V == "NSF/EML")
-                        streamWriter.Close();
                     view = (NotesView)null;
                     local1.notesViewCollection = (NotesViewEntryCollection)null;
                 }
@@ -683,6 +678,13 @@ namespace qualeMex
             {
                 // The MessageBox result is discarded; the cast only satisfies the assignment.
                 int num = (int)MessageBox.Show(ex.Message.ToString());
+            }
+            finally
+            {
+                // Only the NSF/EML mode opens the writer; it is closed here, also after a cancel
+                // or an error.
+                if (streamWriter != null)
+                    streamWriter.Close();
             }
         }
     }

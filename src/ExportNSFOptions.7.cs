@@ -219,12 +219,13 @@ namespace qualeMex
 							int num2 = mime.MimeEntities.Length;
 							if (num2 > 0)
 							{
-								// Each entity that has data replaces the body set by the previous
-								// one, so the last such entity becomes the body.
+								// Each entity that has data and is not an attachment replaces the
+								// body set by the previous one, so the last such entity becomes the
+								// body.
 								for (int j = 0; j < num2; j++)
 								{
 									MimeEntity mimeEntity = mime.MimeEntities[j];
-									if (mimeEntity.Data != null)
+									if (mimeEntity.Data != null && mimeEntity.ContentDisposition_FileName == null)
 									{
 										byte[] data = mimeEntity.Data;
 										msg.SetBodyContent(ExportNSFOptions.ReadBytesAsText(data), BodyContentType.Rtf);
@@ -350,14 +351,14 @@ namespace qualeMex
 			DialogResult dialogResult = MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2588), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2636), MessageBoxButtons.YesNo);
 			if (dialogResult == System.Windows.Forms.DialogResult.Yes)
 			{
-				// The flag is set before the worker is suspended. If the thread is null, reading
+				// The flag is set before the worker is ended. If the thread is null, reading
 				// ThreadState throws and the catch lets the close go ahead.
 				this.tILnf6rT7b = 1;
 				try
 				{
 					if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
 					{
-						this.exportThread.Suspend();
+						this.exportThread.Abort();
 						this.exportThreadStart = null;
 					}
 				}
@@ -373,7 +374,7 @@ namespace qualeMex
 			{
 				if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
 				{
-					this.exportThread.Suspend();
+					this.exportThread.Abort();
 					this.exportThreadStart = null;
 				}
 			}

@@ -100,8 +100,19 @@ namespace qualeMex.Tests
 
                 // A missing recipient list leaves nothing written.
                 string none = Path.Combine(temp.Path, "none.eml");
-                Ui.Call(dialog, "WriteMimeFile", none, "", "x", ".1298", "", "alice@example.com", null, "", "x");
+                Ui.Run(() => Ui.Call(dialog, "WriteMimeFile", none, "", "x", ".1298", "", "alice@example.com", null, "", "x"));
                 Assert.False(File.Exists(none));
+
+                // A missing attachment is told, and the ones after it are still added.
+                string attachments = Path.Combine(temp.Path, "gone.txt") + ".1292" + attachment;
+                Assert.Equal(1, Boxes(() => Ui.Call(dialog, "WriteMimeFile", path, "", "Hi", ".1298", attachments, "alice@example.com", "bob@example.com", "", "Minutes")));
+                Assert.Contains("notes.txt", MimeKit.MimeMessage.Load(path).Attachments.Select(a => a.ContentDisposition.FileName));
+
+                // A file that cannot be written is told, and no path is handed back.
+                object written = "";
+                string missing = Path.Combine(temp.Path, "no folder", "m.eml");
+                Assert.Equal(1, Boxes(() => written = Ui.Call(dialog, "WriteMimeFile", missing, "", "Hi", ".1298", "", "alice@example.com", "bob@example.com", "", "Minutes")));
+                Assert.Null(written);
             }
         }
 
@@ -268,6 +279,149 @@ namespace qualeMex.Tests
                     Assert.Equal("bob@example.com", row[Array.IndexOf(header, "EMail")]);
                     Assert.Equal("Bob \"The Builder\"", row[Array.IndexOf(header, "Summary")]);
                 }
+            }
+        }
+
+        // ---- Issue 15: the Notes conversion, its messages and output files ----
+
+        /// <summary>Opens a database of two plain mails, "Minutes" and "Lunch", and the dialog as
+        /// the menu does, with its temp folder inside the given folder.</summary>
+        private static ExportNSFOptions OpenDialog(global::qualeMex.qualeMex form, string temp)
+        {
+            string mail = "<Document><Item Name=\"Subject\"><Value>{0}</Value></Item><Item Name=\"SenderAddress\"><Value>alice@example.com</Value></Item>"
+                + "<Item Name=\"Recipients\"><Value>bob@example.com</Value></Item><Item Name=\"Body\" Type=\"MIME\">Content-Type: text/plain\n\nAt noon.\n</Item></Document>";
+            string database = Path.Combine(temp, "mail.nsf");
+            File.WriteAllText(database, "<NotesDatabase><View Name=\"($Inbox)\" Folder=\"true\">" + string.Format(mail, "Minutes") + string.Format(mail, "Lunch") + "</View></NotesDatabase>");
+            form.OpenNotesDatabase(database);
+            ExportNSFOptions dialog = form.NewExportNSFOptions();
+            dialog.tempPath = Path.Combine(temp, "temp") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dialog.tempPath);
+            dialog.Show();
+            return dialog;
+        }
+
+        /// <summary>Exports the Inbox view in the given mode as the worker does, and returns how
+        /// many message boxes it showed (each is answered).</summary>
+        private static int ExportInbox(ExportNSFOptions dialog, string mode, string output)
+        {
+            Ui.Set(dialog, "rPHnQUVy6V", mode);
+            Ui.Set(dialog, "outputPath", output);
+            Ui.Set(dialog, "aDxnteXPd1", Path.Combine(dialog.tempPath, "view"));
+            return Boxes(() => dialog.Export_Data("($Inbox)"));
+        }
+
+        private static int Boxes(Action action)
+        {
+            int shown = 0;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox") && f.DialogResult == DialogResult.None).ToArray())
+                    {
+                        shown++;
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void ExportingAViewWritesEachModesFilesInTheirFormatAlsoUnderALongFolder()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            using (ExportNSFOptions dialog = OpenDialog(form, temp.Path))
+            {
+                string msg = temp.Sub("msg");
+                ExportInbox(dialog, "MSG(Unicode)", msg);
+                Assert.Equal("Lunch", Aspose.Email.Mapi.MapiMessage.FromFile(Path.Combine(msg, "Lunch.[2Unicode].msg")).Subject);
+
+                string html = temp.Sub("html");
+                ExportInbox(dialog, "html", html);
+                Assert.StartsWith("<html>", File.ReadAllText(Path.Combine(html, "Lunch.[2].html")));
+
+                // Over 250 characters with a subject shorter than 50.
+                string deep = temp.Sub(new string('a', 120), new string('b', 120));
+                ExportInbox(dialog, "EML(html)", deep);
+                Assert.True(File.Exists(Path.Combine(deep, "Lunch.[2].eml")));
+            }
+        }
+
+        [Fact]
+        public void AFailedSaveIsShownAndCancelClosesTheLogWithTheRowsDone()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (var form = new global::qualeMex.qualeMex())
+            using (ExportNSFOptions dialog = OpenDialog(form, temp.Path))
+            {
+                Assert.Equal(2, ExportInbox(dialog, "MSG(Unicode)", Path.Combine(temp.Path, "no folder")));
+
+                // Cancel is clicked while the first row is shown.
+                Ui.Get<Label>(dialog, "lblStatus").TextChanged += delegate { Ui.Set(dialog, "tILnf6rT7b", 1); };
+                ExportInbox(dialog, "NSF/EML", temp.Path);
+                string log = File.ReadAllText(Path.Combine(temp.Path, "($Inbox)_NSF.log"));
+                Assert.Contains("Subject: Minutes", log);
+                Assert.DoesNotContain("Lunch", log);
+            }
+        }
+
+        [Fact]
+        public void ClosingOrCancellingTheDialogEndsTheRunningWorker()
+        {
+            foreach (bool cancel in new[] { false, true })
+            {
+                bool stop = false;
+                Thread worker = new Thread(() => { while (!Volatile.Read(ref stop)) Thread.SpinWait(100); });
+                ExportNSFOptions dialog = new ExportNSFOptions();
+                dialog.Show();
+                Ui.Set(dialog, "exportThread", worker);
+                worker.Start();
+                try
+                {
+                    if (cancel)
+                        Ui.Answering(DialogResult.Yes, () => Ui.Call(dialog, "btnNo_Click", dialog, EventArgs.Empty));
+                    else
+                        dialog.Close();
+                    Assert.True(dialog.IsDisposed);
+                    Assert.True(worker.Join(5000));
+                }
+                finally
+                {
+#pragma warning disable 618
+                    if ((worker.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
+                        worker.Resume();
+#pragma warning restore 618
+                    Volatile.Write(ref stop, true);
+                    dialog.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void AddMailKeepsAnAttachmentOutOfTheBodyOfAMailWithoutText()
+        {
+            using (TempFolder temp = new TempFolder())
+            using (ExportNSFOptions dialog = new ExportNSFOptions())
+            {
+                string eml = Path.Combine(temp.Path, "scan.eml");
+                MimeKit.MimeMessage message = new MimeKit.MimeMessage();
+                message.From.Add(MimeKit.MailboxAddress.Parse("alice@example.com"));
+                message.Subject = "Scan";
+                MimeKit.BodyBuilder builder = new MimeKit.BodyBuilder();
+                builder.Attachments.Add("scan.bin", new byte[] { 0x89, 0x50, 0x4E, 0x47 });
+                message.Body = builder.ToMessageBody();
+                message.WriteTo(eml);
+                FolderInfo inbox = PersonalStorage.Create(Path.Combine(temp.Path, "out.pst"), FileFormatVersion.Unicode).RootFolder.AddSubFolder("Inbox");
+                Ui.Set(dialog, "folderInfo", inbox);
+
+                dialog.AddMail(eml);
+                Aspose.Email.Mapi.MapiMessage mail = (Aspose.Email.Mapi.MapiMessage)inbox.Items.Single();
+                Assert.Equal("scan.bin", mail.Attachments.Single().LongFileName);
+                Assert.Null(mail.BodyRtf);
             }
         }
     }
