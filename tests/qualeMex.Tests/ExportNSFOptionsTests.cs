@@ -105,13 +105,13 @@ namespace qualeMex.Tests
 
                 // A missing attachment is told, and the ones after it are still added.
                 string attachments = Path.Combine(temp.Path, "gone.txt") + ".1292" + attachment;
-                Assert.Equal(1, Boxes(() => Ui.Call(dialog, "WriteMimeFile", path, "", "Hi", ".1298", attachments, "alice@example.com", "bob@example.com", "", "Minutes")));
+                Assert.Equal(1, Ui.Run(() => Ui.Call(dialog, "WriteMimeFile", path, "", "Hi", ".1298", attachments, "alice@example.com", "bob@example.com", "", "Minutes")).Count);
                 Assert.Contains("notes.txt", MimeKit.MimeMessage.Load(path).Attachments.Select(a => a.ContentDisposition.FileName));
 
                 // A file that cannot be written is told, and no path is handed back.
                 object written = "";
                 string missing = Path.Combine(temp.Path, "no folder", "m.eml");
-                Assert.Equal(1, Boxes(() => written = Ui.Call(dialog, "WriteMimeFile", missing, "", "Hi", ".1298", "", "alice@example.com", "bob@example.com", "", "Minutes")));
+                Assert.Equal(1, Ui.Run(() => written = Ui.Call(dialog, "WriteMimeFile", missing, "", "Hi", ".1298", "", "alice@example.com", "bob@example.com", "", "Minutes")).Count);
                 Assert.Null(written);
             }
         }
@@ -290,8 +290,7 @@ namespace qualeMex.Tests
         {
             string mail = "<Document><Item Name=\"Subject\"><Value>{0}</Value></Item><Item Name=\"SenderAddress\"><Value>alice@example.com</Value></Item>"
                 + "<Item Name=\"Recipients\"><Value>bob@example.com</Value></Item><Item Name=\"Body\" Type=\"MIME\">Content-Type: text/plain\n\nAt noon.\n</Item></Document>";
-            string database = Path.Combine(temp, "mail.nsf");
-            File.WriteAllText(database, "<NotesDatabase><View Name=\"($Inbox)\" Folder=\"true\">" + string.Format(mail, "Minutes") + string.Format(mail, "Lunch") + "</View></NotesDatabase>");
+            string database = WriteNotesDatabase(temp, "<View Name=\"($Inbox)\" Folder=\"true\">" + string.Format(mail, "Minutes") + string.Format(mail, "Lunch") + "</View>");
             form.OpenNotesDatabase(database);
             ExportNSFOptions dialog = form.NewExportNSFOptions();
             dialog.tempPath = Path.Combine(temp, "temp") + Path.DirectorySeparatorChar;
@@ -307,26 +306,7 @@ namespace qualeMex.Tests
             Ui.Set(dialog, "rPHnQUVy6V", mode);
             Ui.Set(dialog, "outputPath", output);
             Ui.Set(dialog, "aDxnteXPd1", Path.Combine(dialog.tempPath, "view"));
-            return Boxes(() => dialog.Export_Data("($Inbox)"));
-        }
-
-        private static int Boxes(Action action)
-        {
-            int shown = 0;
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox") && f.DialogResult == DialogResult.None).ToArray())
-                    {
-                        shown++;
-                        box.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return shown;
+            return Ui.Run(() => dialog.Export_Data("($Inbox)")).Count;
         }
 
         [Fact]

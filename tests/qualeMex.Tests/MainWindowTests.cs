@@ -145,21 +145,7 @@ namespace qualeMex.Tests
                 XElement database = XElement.Load(path);
                 database.Elements("Table").First().Remove();
                 database.Save(path);
-                List<string> shown = new List<string>();
-                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 })
-                {
-                    timer.Tick += delegate
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox")).ToArray())
-                        {
-                            shown.Add(box.Text);
-                            box.DialogResult = DialogResult.OK;
-                        }
-                    };
-                    timer.Start();
-                    Open(form, path);
-                }
-                Assert.Contains("qualeMex", shown);
+                Assert.Contains("qualeMex", Ui.Run(() => Open(form, path)));
                 Assert.Equal("M1(Inbox(Old)),M2(Contacts)", Tree(form));
             }
         }

@@ -31,17 +31,20 @@ namespace qualeMex.Tests
             return target.GetType().GetMethod(name, Members).Invoke(target, arguments);
         }
 
-        /// <summary>Runs the action on this thread; every message box it opens is answered.</summary>
-        public static void Answering(DialogResult answer, Action action)
+        /// <summary>Runs the action on this thread; every message box it opens is answered.
+        /// Returns the boxes' titles.</summary>
+        public static System.Collections.Generic.List<string> Answering(DialogResult answer, Action action)
         {
+            System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
             using (Timer timer = new Timer { Interval = 20 })
             {
                 timer.Tick += delegate
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (form.GetType().FullName.Contains("MessageBox"))
+                        if (form.GetType().FullName.Contains("MessageBox") && form.DialogResult == DialogResult.None)
                         {
+                            shown.Add(form.Text);
                             form.DialogResult = answer;
                         }
                     }
@@ -49,11 +52,12 @@ namespace qualeMex.Tests
                 timer.Start();
                 action();
             }
+            return shown;
         }
 
-        public static void Run(Action action)
+        public static System.Collections.Generic.List<string> Run(Action action)
         {
-            Answering(DialogResult.OK, action);
+            return Answering(DialogResult.OK, action);
         }
 
         /// <summary>Shows the dialog, clicks its start button's handler as a user would, and pumps
