@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
-using Welbelix;
+using BrightIdeasSoftware;
 using Strings = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp;
 namespace qualeMex
 {

@@ -1,4 +1,4 @@
-using Welbelix;
+using BrightIdeasSoftware;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
@@ -55,11 +55,11 @@ namespace qualeMex
         private System.Windows.Forms.ComboBox cmbExportType;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label3;
-        private Welbelix.FastObjectListView grdResult;
-        private Welbelix.OLVColumn olvColumnMailbox;
-        private Welbelix.OLVColumn olvColumnFolder;
-        private Welbelix.OLVColumn olvColumnLoaded;
-        private Welbelix.OLVColumn olvColumnSaved;
+        private BrightIdeasSoftware.FastObjectListView grdResult;
+        private BrightIdeasSoftware.OLVColumn olvColumnMailbox;
+        private BrightIdeasSoftware.OLVColumn olvColumnFolder;
+        private BrightIdeasSoftware.OLVColumn olvColumnLoaded;
+        private BrightIdeasSoftware.OLVColumn olvColumnSaved;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label lblConvertedText;
 
@@ -1983,11 +1983,11 @@ namespace qualeMex
             this.cmbExportType = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.grdResult = new Welbelix.FastObjectListView();
-            this.olvColumnMailbox = new Welbelix.OLVColumn();
-            this.olvColumnFolder = new Welbelix.OLVColumn();
-            this.olvColumnLoaded = new Welbelix.OLVColumn();
-            this.olvColumnSaved = new Welbelix.OLVColumn();
+            this.grdResult = new BrightIdeasSoftware.FastObjectListView();
+            this.olvColumnMailbox = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnFolder = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnLoaded = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnSaved = new BrightIdeasSoftware.OLVColumn();
             this.label4 = new System.Windows.Forms.Label();
             this.lblConvertedText = new System.Windows.Forms.Label();
             this.groupBox1.SuspendLayout();
@@ -2143,7 +2143,7 @@ namespace qualeMex
             this.grdResult.IncludeColumnHeadersInCopy = true;
             this.grdResult.Location = new System.Drawing.Point(9, 166);
             this.grdResult.Name = "grdResult";
-            this.grdResult.SelectColumnsOnRightClickBehaviour = Welbelix.ObjectListView.ColumnSelectBehaviour.Submenu;
+            this.grdResult.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
             this.grdResult.ShowGroups = false;
             this.grdResult.ShowImagesOnSubItems = true;
             this.grdResult.Size = new System.Drawing.Size(614, 317);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Domino;
-using Welbelix;
+using BrightIdeasSoftware;
 
 namespace qualeMex
 {

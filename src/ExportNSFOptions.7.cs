@@ -6,7 +6,7 @@ using System.Threading;
 using System.Data;
 using System.Windows.Forms;
 using Aspose.Email.Storage.Pst;
-using Welbelix;
+using BrightIdeasSoftware;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 using System.Security.Cryptography;

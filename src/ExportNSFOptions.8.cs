@@ -1,5 +1,5 @@
 using Domino;
-using Welbelix;
+using BrightIdeasSoftware;
 using qualeMex.Properties;
 using System.Windows.Forms;
 

@@ -119,15 +119,15 @@ namespace qualeMex
 
         private Label lblBackupStatus;
 
-        private Welbelix.FastObjectListView loggingGrid;
+        private BrightIdeasSoftware.FastObjectListView loggingGrid;
 
-        private Welbelix.OLVColumn olvColumnMailbox;
+        private BrightIdeasSoftware.OLVColumn olvColumnMailbox;
 
-        private Welbelix.OLVColumn olvColumnFolder;
+        private BrightIdeasSoftware.OLVColumn olvColumnFolder;
 
-        private Welbelix.OLVColumn olvColumnLoaded;
+        private BrightIdeasSoftware.OLVColumn olvColumnLoaded;
 
-        private Welbelix.OLVColumn olvColumnSaved;
+        private BrightIdeasSoftware.OLVColumn olvColumnSaved;
 
         private BackgroundWorker backgroundWorker1;
 
@@ -282,11 +282,11 @@ namespace qualeMex
             this.lblMailSubject = new Label();
             this.lblHoldDisplay = new Label();
             this.lblBackupStatus = new Label();
-            this.loggingGrid = new Welbelix.FastObjectListView();
-            this.olvColumnMailbox = new Welbelix.OLVColumn();
-            this.olvColumnFolder = new Welbelix.OLVColumn();
-            this.olvColumnLoaded = new Welbelix.OLVColumn();
-            this.olvColumnSaved = new Welbelix.OLVColumn();
+            this.loggingGrid = new BrightIdeasSoftware.FastObjectListView();
+            this.olvColumnMailbox = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnFolder = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnLoaded = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnSaved = new BrightIdeasSoftware.OLVColumn();
             this.backgroundWorker1 = new BackgroundWorker();
             this.loggingGrid.BeginInit();
             this.SuspendLayout();

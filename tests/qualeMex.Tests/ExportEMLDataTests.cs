@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
-using Welbelix;
+using BrightIdeasSoftware;
 using Xunit;
 
 namespace qualeMex.Tests

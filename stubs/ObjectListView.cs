@@ -1,14 +1,15 @@
-// Stand-in for the Welbelix list-view library (ObjectListView, FastObjectListView, OLVColumn;
-// not served here), built on the Windows Forms ListView. A row stands for one object; each
-// column shows the member of that object that its AspectName names. Only the members the
-// forms use are here; the designer-only settings are kept and have no further effect.
+// Stand-in for the ObjectListView list-view library (namespace BrightIdeasSoftware:
+// ObjectListView, FastObjectListView, OLVColumn; not served here), built on the Windows Forms
+// ListView. A row stands for one object; each column shows the member of that object that its
+// AspectName names. Only the members the forms use are here; the designer-only settings are
+// kept and have no further effect.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     public class OLVColumn : ColumnHeader
     {
