@@ -47,7 +47,7 @@ namespace qualeMex
 
 		private TreeView folderTreeView;
 
-		private string selectedRadioOption;
+		private string selectedOption;
 
 		private string softwareAs;
 
@@ -63,9 +63,9 @@ namespace qualeMex
 
 		private string tempFolderPath;
 
-		private int countTotalMessage;
+		private int stopProcess;
 
-		private List<savingLogProgress> logPrgress;
+		private List<savingLogProgress> logProgressList;
 
 		private savingLogProgress lProgress;
 
@@ -73,9 +73,9 @@ namespace qualeMex
 
 		private FolderInfo currentFolder;
 
-		private Thread mythread_AccountSetup;
+		private Thread exportThread;
 
-		private ThreadStart threadMimimport;
+		private ThreadStart exportThreadStart;
 
 		private IContainer components;
 
@@ -204,15 +204,15 @@ namespace qualeMex
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ExportEMLData()
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(158);
+			this.selectedOption = Strings.oIp2h2Krio(158);
 			this.selectedFolder = "";
 			this.InitializeComponent();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void cmd125_laod(object sender, EventArgs e)
+		private void SelectEmlOption(object sender, EventArgs e)
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(168);
+			this.selectedOption = Strings.oIp2h2Krio(168);
 		}
 
 		
@@ -221,11 +221,11 @@ namespace qualeMex
 		{
 			try
 			{
-				this.countTotalMessage = 0;
+				this.stopProcess = 0;
 				// The button text doubles as state. Saving starts only while the text still
 				// matches its initial value. After a run, the text changes (see the completion
 				// handler), so the next click closes the form instead.
-				if ((!(this.selectedRadioOption != "")) || !(this.buttonStartSaving.Text == Strings.oIp2h2Krio(178)))
+				if ((!(this.selectedOption != "")) || !(this.buttonStartSaving.Text == Strings.oIp2h2Krio(178)))
 				{
 					this.Close();
 				}
@@ -274,8 +274,8 @@ namespace qualeMex
 				{
 					this.buttonStartSaving.Enabled = false;
 				}
-				this.logPrgress = new List<savingLogProgress>();
-				if (this.selectedRadioOption == Strings.oIp2h2Krio(158))
+				this.logProgressList = new List<savingLogProgress>();
+				if (this.selectedOption == Strings.oIp2h2Krio(158))
 				{
 					// The store is created once, before the folder loop. Every checked folder is
 					// written into this same store, and it stays open until ReleaseStore runs
@@ -287,7 +287,7 @@ namespace qualeMex
 						
 						while (enumerator.MoveNext())
 						{
-							if (this.countTotalMessage == 1) return;
+							if (this.stopProcess == 1) return;
 							clsFolderList fol = enumerator.Current;
 							
 							if (fol.TreeNode.Checked)
@@ -370,7 +370,7 @@ namespace qualeMex
 											
 											foreach (FileInfo fileInfo in directoryInfo.GetFiles())
 											{
-												if (this.countTotalMessage == 1) return;
+												if (this.stopProcess == 1) return;
 												
 												string extension = fileInfo.Extension;
 												if (extension == Strings.oIp2h2Krio(408))
@@ -467,7 +467,7 @@ namespace qualeMex
 																			if (mimeEnt.Data != null)
 																			{
 																				byte[] data = mimeEnt.Data;
-																				mapiMessage.SetBodyContent(ExportEMLData.ByteToString2(data), BodyContentType.PlainText);
+																				mapiMessage.SetBodyContent(ExportEMLData.ConvertBytesToText(data), BodyContentType.PlainText);
 																			}
 																		}
 																	}
@@ -482,7 +482,7 @@ namespace qualeMex
 														// exception is swallowed, and the loop moves on to
 														// the next file.
 														this.currentFolder.AddMessage(mapiMessage);
-														this.lProgress.loaded_message_count = (long)counti;
+														this.lProgress.loaded_message_count = counti;
 														this.lProgress.saved_message_count = this.lProgress.saved_message_count + 1L;
 														if (this.progressBar.InvokeRequired)
 														{
@@ -550,14 +550,14 @@ namespace qualeMex
 						enumerator.Dispose();
 					}
 				}
-				else if (this.selectedRadioOption == Strings.oIp2h2Krio(2744))
+				else if (this.selectedOption == Strings.oIp2h2Krio(2744))
 				{
 					List<clsFolderList>.Enumerator enumerator2 = this.FolderList.GetEnumerator();
 					try
 					{
 						while (enumerator2.MoveNext())
 						{
-							if (this.countTotalMessage == 1) return;
+							if (this.stopProcess == 1) return;
 							clsFolderList fol2 = enumerator2.Current;
 							if (fol2.TreeNode.Checked)
 							{
@@ -621,7 +621,7 @@ namespace qualeMex
 											
 											foreach (FileInfo fileInfo2 in directoryInfo2.GetFiles())
 											{
-												if (this.countTotalMessage == 1) return;
+												if (this.stopProcess == 1) return;
 												
 												string extension2 = fileInfo2.Extension;
 												string text4 = text3;
@@ -710,7 +710,7 @@ namespace qualeMex
 																			if (mimeEnt.Data != null)
 																			{
 																				byte[] data2 = mimeEnt.Data;
-																				mapiMessage2.SetBodyContent(ExportEMLData.ByteToString2(data2), BodyContentType.PlainText);
+																				mapiMessage2.SetBodyContent(ExportEMLData.ConvertBytesToText(data2), BodyContentType.PlainText);
 																			}
 																		}
 																	}
@@ -724,7 +724,7 @@ namespace qualeMex
 														// name that already exists at the target is handled
 														// by Save, not checked here.
 														mapiMessage2.Save(text4, SaveOptions.DefaultMsgUnicode);
-														this.lProgress.loaded_message_count = (long)counti2;
+														this.lProgress.loaded_message_count = counti2;
 														this.lProgress.saved_message_count = this.lProgress.saved_message_count + 1L;
 														if (this.progressBar.InvokeRequired)
 														{
@@ -792,14 +792,14 @@ namespace qualeMex
 						enumerator2.Dispose();
 					}
 				}
-				else if (this.selectedRadioOption == Strings.oIp2h2Krio(512))
+				else if (this.selectedOption == Strings.oIp2h2Krio(512))
 				{
 					List<clsFolderList>.Enumerator enumerator3 = this.FolderList.GetEnumerator();
 					try
 					{
 						while (enumerator3.MoveNext())
 						{
-							if (this.countTotalMessage == 1) return;
+							if (this.stopProcess == 1) return;
 							clsFolderList fol3 = enumerator3.Current;
 							if (fol3.TreeNode.Checked)
 							{
@@ -868,7 +868,7 @@ namespace qualeMex
 											int counti3 = 0;
 											foreach (FileInfo messageFileInfo in directoryInfo3.GetFiles())
 											{
-												if (this.countTotalMessage == 1) return;
+												if (this.stopProcess == 1) return;
 
 												string extension3 = messageFileInfo.Extension;
 												if (extension3 == Strings.oIp2h2Krio(408))
@@ -896,7 +896,7 @@ namespace qualeMex
 														streamWriter.WriteLine();
 														streamWriter.Write(value2);
 														streamWriter.WriteLine();
-														this.lProgress.loaded_message_count = (long)counti3;
+														this.lProgress.loaded_message_count = counti3;
 														this.lProgress.saved_message_count = this.lProgress.saved_message_count + 1L;
 														if (this.progressBar.InvokeRequired)
 														{
@@ -1024,7 +1024,7 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string ByteToString2(byte[] buff)
+		private static string ConvertBytesToText(byte[] buff)
 		{
 			string result;
 			// StreamReader reads as UTF-8 by default, and a byte order mark in the data overrides
@@ -1182,10 +1182,10 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private string FixAttachment(string attach)
+		private string RemoveSeparators(string input)
 		{
-			attach = attach.Replace(Strings.oIp2h2Krio(374), "");
-			return attach.Replace(Strings.oIp2h2Krio(728), string.Empty);
+			input = input.Replace(Strings.oIp2h2Krio(374), "");
+			return input.Replace(Strings.oIp2h2Krio(728), string.Empty);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1677,7 +1677,7 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string tempTextExtract(string strtxt)
+		private static string ReadFileWithoutNulls(string strtxt)
 		{
 			string text = "";
 			int num = 0;
@@ -1767,7 +1767,7 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static string TryToGetText(object obj)
+		private static string GetProcessName(object obj)
 		{
 			// obj is expected to be an object array. Only its first element is returned as text,
 			// and null yields a fixed fallback string.
@@ -1834,51 +1834,51 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void cmd125_hainahamil(object sender, EventArgs e)
+		private void SelectPstOption(object sender, EventArgs e)
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(158);
+			this.selectedOption = Strings.oIp2h2Krio(158);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void cmd125_singletxt(object sender, EventArgs e)
+		private void SelectSingleTextOption(object sender, EventArgs e)
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(3948);
+			this.selectedOption = Strings.oIp2h2Krio(3948);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void cmd125_singleemail(object sender, EventArgs e)
+		private void SelectCombinedOption(object sender, EventArgs e)
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(512);
+			this.selectedOption = Strings.oIp2h2Krio(512);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void cmd125_hainahamil1(object sender, EventArgs e)
+		private void SelectMsgOption(object sender, EventArgs e)
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(2744);
+			this.selectedOption = Strings.oIp2h2Krio(2744);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void cmd125_multipleemail(object sender, EventArgs e)
+		private void SelectMultipleEmailOption(object sender, EventArgs e)
 		{
-			this.selectedRadioOption = Strings.oIp2h2Krio(3960);
+			this.selectedOption = Strings.oIp2h2Krio(3960);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ClosePramotionForm(object sender, EventArgs e)
+		private void buttonExit_Click(object sender, EventArgs e)
 		{
 			DialogResult dialogResult = MessageBox.Show(Strings.oIp2h2Krio(2588), Strings.oIp2h2Krio(2636), MessageBoxButtons.YesNo);
 			if (dialogResult == DialogResult.Yes)
 			{
 				// LoadData reads this flag before each folder and each file and ends the run there.
-				this.countTotalMessage = 1;
+				this.stopProcess = 1;
 				try
 				{
-					if (this.mythread_AccountSetup.ThreadState.ToString() == ThreadState.Running.ToString())
+					if (this.exportThread.ThreadState.ToString() == ThreadState.Running.ToString())
 					{
-						if (this.mythread_AccountSetup != null)
+						if (this.exportThread != null)
 						{
-							this.mythread_AccountSetup.Suspend();
-							this.threadMimimport = null;
+							this.exportThread.Suspend();
+							this.exportThreadStart = null;
 						}
 					}
 				}
@@ -1890,18 +1890,18 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void PromotionForm_FormClosing(object sender, FormClosingEventArgs e)
+		private void ExportEMLData_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Closing the window during an export ends the run as the exit button does.
-			this.countTotalMessage = 1;
+			this.stopProcess = 1;
 			try
 			{
-				if (this.mythread_AccountSetup.ThreadState.ToString() == ThreadState.Running.ToString())
+				if (this.exportThread.ThreadState.ToString() == ThreadState.Running.ToString())
 				{
-					if (this.mythread_AccountSetup != null)
+					if (this.exportThread != null)
 					{
-						this.mythread_AccountSetup.Suspend();
-						this.threadMimimport = null;
+						this.exportThread.Suspend();
+						this.exportThreadStart = null;
 					}
 				}
 			}
@@ -1921,26 +1921,26 @@ namespace qualeMex
 			}
 			if (this.cmbOption.Text == Strings.oIp2h2Krio(2664))
 			{
-				this.selectedRadioOption = Strings.oIp2h2Krio(158);
+				this.selectedOption = Strings.oIp2h2Krio(158);
 				return;
 			}
 			if (this.cmbOption.Text == Strings.oIp2h2Krio(2690))
 			{
-				this.selectedRadioOption = Strings.oIp2h2Krio(512);
+				this.selectedOption = Strings.oIp2h2Krio(512);
 				return;
 			}
 			if (this.cmbOption.Text == Strings.oIp2h2Krio(2718))
 			{
-				this.selectedRadioOption = Strings.oIp2h2Krio(2744);
+				this.selectedOption = Strings.oIp2h2Krio(2744);
 				return;
 			}
-			this.selectedRadioOption = Strings.oIp2h2Krio(158);
+			this.selectedOption = Strings.oIp2h2Krio(158);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ExportEMLData_Load(object sender, EventArgs e)
 		{
-			// Selecting the first entry here raises SelectedIndexChanged, so selectedRadioOption
+			// Selecting the first entry here raises SelectedIndexChanged, so selectedOption
 			// is set before the user acts.
 			int index = this.cmbOption.FindString(Strings.oIp2h2Krio(2664));
 			this.cmbOption.SelectedIndex = index;
@@ -1948,7 +1948,7 @@ namespace qualeMex
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void GetGetMessageFromMsg(object sender, EventArgs e)
+		private void lblMessage_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -2037,7 +2037,7 @@ namespace qualeMex
 			this.buttonExit.Text = Strings.oIp2h2Krio(3074);
 			this.buttonExit.TextImageRelation = TextImageRelation.ImageBeforeText;
 			this.buttonExit.UseVisualStyleBackColor = true;
-			this.buttonExit.Click += this.ClosePramotionForm;
+			this.buttonExit.Click += this.buttonExit_Click;
 			this.progressBar.Location = new Point(10, 484);
 			this.progressBar.Name = Strings.oIp2h2Krio(3090);
 			this.progressBar.Size = new Size(601, 18);
@@ -2069,7 +2069,7 @@ namespace qualeMex
 			this.lblMessage.Size = new Size(101, 14);
 			this.lblMessage.TabIndex = 23;
 			this.lblMessage.Text = Strings.oIp2h2Krio(3202);
-			this.lblMessage.Click += this.GetGetMessageFromMsg;
+			this.lblMessage.Click += this.lblMessage_Click;
 			this.lblAvailableFolder.AutoSize = true;
 			this.lblAvailableFolder.BackColor = Color.Transparent;
 			this.lblAvailableFolder.Font = new Font(Strings.oIp2h2Krio(3168), 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -2171,7 +2171,7 @@ namespace qualeMex
 			base.StartPosition = FormStartPosition.CenterParent;
 			this.Text = Strings.oIp2h2Krio(4000);
 			base.Load += this.ExportEMLData_Load;
-			base.FormClosing += this.PromotionForm_FormClosing;
+			base.FormClosing += this.ExportEMLData_FormClosing;
 			this.groupBoxSelectionPath.ResumeLayout(false);
 			this.groupBoxSelectionPath.PerformLayout();
 			this.ovLoadList.EndInit();

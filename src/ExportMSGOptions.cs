@@ -236,11 +236,11 @@ namespace qualeMex
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
                                                 if (StopProcess == 1) return;
-                                                string tempmimtype = fi.Extension;
+                                                string extension = fi.Extension;
 
                                                 // The extension check is case-sensitive. A file
                                                 // ending in ".MSG" is not counted and not exported.
-                                                if (tempmimtype == ".msg")
+                                                if (extension == ".msg")
                                                 {
                                                     // counti counts only .msg files. In demo mode the
                                                     // 31st one triggers the break, so at most 30 are
@@ -383,13 +383,13 @@ namespace qualeMex
                                                 foreach (FileInfo fi in sourcedir.GetFiles())
                                                 {
                                                 if (StopProcess == 1) return;
-                                                	string tempmimtype = fi.Extension;
+                                                	string extension = fi.Extension;
                                                 // mimepath is reset to the folder path for every
                                                 // file, because the file name is appended to it
                                                 // below.
                                                 String mimepath = SaveDestPath;
 
-                                                if (tempmimtype == ".msg")
+                                                if (extension == ".msg")
                                                 {
                                                     counti = counti + 1;
                                                     if (SoftwareAs != "SE") // only 30 emails in demo version import
@@ -525,10 +525,10 @@ namespace qualeMex
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
                                                 if (StopProcess == 1) return;
-                                                string tempmimtype = fi.Extension;
+                                                string extension = fi.Extension;
                                                 String mimepath = SaveDestPath;
 
-                                                if (tempmimtype == ".msg")
+                                                if (extension == ".msg")
                                                 {
                                                     counti = counti + 1;
                                                     if (SoftwareAs != "SE") // only 30 emails in demo version import
@@ -674,10 +674,10 @@ namespace qualeMex
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
                                                 if (StopProcess == 1) return;
-                                                string tempmimtype = fi.Extension;
+                                                string extension = fi.Extension;
                                                 String mimepath = SaveDestPath;
 
-                                                if (tempmimtype == ".msg")
+                                                if (extension == ".msg")
                                                 {
                                                     counti = counti + 1;
                                                     if (SoftwareAs != "SE") // only 30 emails in demo version import
@@ -831,14 +831,14 @@ namespace qualeMex
                                             foreach (FileInfo fi in sourcedir.GetFiles())
                                             {
                                                 if (StopProcess == 1) return;
-                                                string tempmimtype = fi.Extension;
+                                                string extension = fi.Extension;
                                                 // tempPath is a local that hides the tempPath
                                                 // property, and it is reset for every file. The same
                                                 // temp name is used for each message and deleted
                                                 // after use, so only one temp file exists at a time.
                                                 string tempPath = System.IO.Path.GetTempPath();
 
-                                                if (tempmimtype == ".msg")
+                                                if (extension == ".msg")
                                                 {
                                                     counti = counti + 1;
                                                     if (SoftwareAs != "SE") // only 30 emails in demo version import
@@ -1779,7 +1779,7 @@ namespace qualeMex
 		/// The argument must be an object array whose first element is the process name. For any
 		/// other non-null type the cast throws.
 		/// </summary>
-		private static string PopProcessName(object message)
+		private static string GetProcessName(object message)
 		{
 			if (message == null)
 			{

@@ -18,21 +18,21 @@ namespace qualeMex
     {
         #region Declaration
 
-        private String chkStr;
+        private String selectedOption;
         private string cmdStr;
         private Mime mm;
 
-        private Thread th;
+        private Thread exportThread;
         private ThreadStart exportFunctionThreadStart;
 
         private Aspose.Email.Storage.Pst.PersonalStorage mStorage;
         private Aspose.Email.Storage.Pst.PersonalStorage newPST;
         private FolderInfo currentFolder;
-        string MBOXFilePath;
+        string DestinationFolderPath;
         int RowIndex;
         string logformat;
         string log_ProcessInfoPath;
-        int ReadCount;
+        int StopProcess;
         int line_losscount;
         string line_format;
         StreamWriter ErrLogWriter;
@@ -62,23 +62,23 @@ namespace qualeMex
         private BrightIdeasSoftware.OLVColumn col3;
         private Label label22;
         private Product product;
-        private TreeView treeView1;
+        private TreeView folderTreeView;
         private string softwareAs;
-        private string clientComputerName;
-        private string logPath;
+        private string destinationStoreName;
+        private string sourceFolderPath;
         private List<clsFolderList> folderinfos;
-        private string tempPath1;
+        private string tempFolderPath;
 
         public TreeView treeView
         {
             get
             {
-                return treeView1;
+                return folderTreeView;
             }
 
             set
             {
-                treeView1 = value;
+                folderTreeView = value;
             }
         }
 
@@ -112,12 +112,12 @@ namespace qualeMex
         {
             get
             {
-                return clientComputerName;
+                return destinationStoreName;
             }
 
             set
             {
-                clientComputerName = value;
+                destinationStoreName = value;
             }
         }
 
@@ -125,12 +125,12 @@ namespace qualeMex
         {
             get
             {
-                return logPath;
+                return sourceFolderPath;
             }
 
             set
             {
-                logPath = value;
+                sourceFolderPath = value;
             }
         }
 
@@ -151,12 +151,12 @@ namespace qualeMex
         {
             get
             {
-                return tempPath1;
+                return tempFolderPath;
             }
 
             set
             {
-                tempPath1 = value;
+                tempFolderPath = value;
             }
         }
         #endregion Declaration
@@ -169,8 +169,8 @@ namespace qualeMex
         /// </summary>
         public ExportMboxData()
         {
-            this.chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
-            this.MBOXFilePath = "";
+            this.selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+            this.DestinationFolderPath = "";
             MBOXMessageList = new List<Mime>();
             MBOXMessageHeaderList = new List<clsMessageHeader>();
             InitializeComponent();
@@ -179,9 +179,9 @@ namespace qualeMex
 
         #region button_click
 
-        private void radioButton7_CheckedChanged(object sender, EventArgs e)
+        private void SelectEmlOption(object sender, EventArgs e)
         {
-            chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
+            selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
         }
 
         /// <summary>
@@ -193,10 +193,10 @@ namespace qualeMex
         {
             try
             {
-                // ReadCount is zeroed here, and the Cancel handler sets it to 1.
-                ReadCount = 0;
+                // StopProcess is zeroed here, and the Cancel handler sets it to 1.
+                StopProcess = 0;
 
-                if (this.chkStr != "" && btnStart.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(178))
+                if (this.selectedOption != "" && btnStart.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(178))
                 {
                     // This notice appears before the export begins whenever SoftwareAs does not
                     // match the full-edition value. The same comparison enforces the
@@ -207,27 +207,27 @@ namespace qualeMex
                     {
                         #region Setting Source Mailbox Type
                         // The combo text picks the output mode. Any unrecognised text falls back
-                        // to the first mode, so chkStr always holds one of the four values that
+                        // to the first mode, so selectedOption always holds one of the four values that
                         // LoadData branches on.
                         if (comboBox1.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(260528))
                         {
-                            this.chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+                            this.selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
                         }
                         else if (comboBox1.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(260554))
                         {
-                            this.chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
+                            this.selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
                         }
                         else if (comboBox1.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(260580))
                         {
-                            this.chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744);
+                            this.selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744);
                         }
                         else if (comboBox1.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(260606))
                         {
-                            this.chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1308);
+                            this.selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1308);
                         }
                         else
                         {
-                            this.chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+                            this.selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
                         }
                         #endregion
 
@@ -258,7 +258,7 @@ namespace qualeMex
 
         /// <summary>
         /// Worker-thread body of the export. It walks every checked folder in FolderList, loads its
-        /// messages, and writes them in the mode chosen by chkStr. Every stage swallows its own
+        /// messages, and writes them in the mode chosen by selectedOption. Every stage swallows its own
         /// exceptions, so one bad message or folder does not stop the rest.
         /// </summary>
         public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
@@ -273,7 +273,7 @@ namespace qualeMex
                 if (btnStart.InvokeRequired)
                 {
                     // This is a worker thread so delegate the task.
-                    btnStart.Invoke(new MethodInvoker(this.btnStart_Progress));
+                    btnStart.Invoke(new MethodInvoker(this.DisableStartButton));
                 }
                 else
                 {
@@ -285,17 +285,17 @@ namespace qualeMex
                 //##########################################
                 //## IF : save source mail boxes to .pst
                 //##########################################
-                if (this.chkStr == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158))
+                if (this.selectedOption == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158))
                 {
                     // The store is created or opened once before the folder loop. Every checked
                     // folder is added to this same store, and the store is released only after all
                     // folders have been processed.
-                    CreatePST(getPSTPath(MBOXFilePath), DestinationStoreName);
+                    CreatePST(getPSTPath(DestinationFolderPath), DestinationStoreName);
                     // Only folders whose tree node is checked are exported. Unchecked folders are
                     // skipped without adding a row to the progress grid.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
-                        if (ReadCount == 1)
+                        if (StopProcess == 1)
                             break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
@@ -318,7 +318,7 @@ namespace qualeMex
                             if (progressBar1.InvokeRequired)
                             {
                                 // This is a worker thread so delegate the task.
-                                progressBar1.Invoke(new MethodInvoker(this.progressBar1_Control));
+                                progressBar1.Invoke(new MethodInvoker(this.AddProgressRow));
                             }
                             else
                             {
@@ -410,7 +410,7 @@ namespace qualeMex
                                                 counti += 1;
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
-                                                if (ReadCount == 1)
+                                                if (StopProcess == 1)
                                                     break;
                                                 try
                                                 {
@@ -535,7 +535,7 @@ namespace qualeMex
                                                     if (progressBar1.InvokeRequired)
                                                     {
                                                         // This is a worker thread so delegate the task.
-                                                        progressBar1.Invoke(new MethodInvoker(this.progressBar1_Saved));
+                                                        progressBar1.Invoke(new MethodInvoker(this.RefreshProgressRow));
                                                     }
                                                     else
                                                     {
@@ -606,13 +606,13 @@ namespace qualeMex
                 //##########################################
                 //## IF : save source mail boxes to disk
                 //##########################################
-                else if (this.chkStr == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744))
+                else if (this.selectedOption == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744))
                 {
                     // Disk mode: each message is saved as a standalone message file in a directory
-                    // tree that mirrors the source folders under MBOXFilePath.
+                    // tree that mirrors the source folders under DestinationFolderPath.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
-                        if (ReadCount == 1)
+                        if (StopProcess == 1)
                             break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
@@ -632,7 +632,7 @@ namespace qualeMex
                             if (progressBar1.InvokeRequired)
                             {
                                 // This is a worker thread so delegate the task.
-                                progressBar1.Invoke(new MethodInvoker(this.progressBar1_Control));
+                                progressBar1.Invoke(new MethodInvoker(this.AddProgressRow));
                             }
                             else
                             {
@@ -665,10 +665,10 @@ namespace qualeMex
                                     sourceFolderName = SourceFolderPath;
                                     currentFolderName = folderInfo.TreeNode.FullPath;
                                 }
-                                // The target directory is MBOXFilePath plus the relative source
+                                // The target directory is DestinationFolderPath plus the relative source
                                 // path. The second Replace rewrites one separator form into the
                                 // form used at the join.
-                                folderName = MBOXFilePath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + currentFolderName.Replace(SourceFolderPath, "");
+                                folderName = DestinationFolderPath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + currentFolderName.Replace(SourceFolderPath, "");
                                 folderName = folderName.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(21758), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402));
                                 // CreateDirectory succeeds when the directory already exists, and
                                 // it creates any missing parent directories.
@@ -710,7 +710,7 @@ namespace qualeMex
 
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
-                                                if (ReadCount == 1)
+                                                if (StopProcess == 1)
                                                     break;
 
                                                 try
@@ -824,7 +824,7 @@ namespace qualeMex
                                                     if (progressBar1.InvokeRequired)
                                                     {
                                                         // This is a worker thread so delegate the task.
-                                                        progressBar1.Invoke(new MethodInvoker(this.progressBar1_Saved));
+                                                        progressBar1.Invoke(new MethodInvoker(this.RefreshProgressRow));
                                                     }
                                                     else
                                                     {
@@ -887,13 +887,13 @@ namespace qualeMex
                 //##########################################
                 //## IF : save source mail boxes to disk in .eml type
                 //##########################################
-                else if (this.chkStr == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168))
+                else if (this.selectedOption == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168))
                 {
                     // EML mode: this follows the disk branch step by step, but saves each message
                     // with the default EML save options and a different extension.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
-                        if (ReadCount == 1)
+                        if (StopProcess == 1)
                             break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
@@ -913,7 +913,7 @@ namespace qualeMex
                             if (progressBar1.InvokeRequired)
                             {
                                 // This is a worker thread so delegate the task.
-                                progressBar1.Invoke(new MethodInvoker(this.progressBar1_Control));
+                                progressBar1.Invoke(new MethodInvoker(this.AddProgressRow));
                             }
                             else
                             {
@@ -946,7 +946,7 @@ namespace qualeMex
                                     sourceFolderName = SourceFolderPath;
                                     currentFolderName = folderInfo.TreeNode.FullPath;
                                 }
-                                folderName = MBOXFilePath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + currentFolderName.Replace(SourceFolderPath, "");
+                                folderName = DestinationFolderPath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + currentFolderName.Replace(SourceFolderPath, "");
                                 folderName = folderName.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(21758), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402));
                                 System.IO.Directory.CreateDirectory(folderName);
 
@@ -986,7 +986,7 @@ namespace qualeMex
 
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
-                                                if (ReadCount == 1)
+                                                if (StopProcess == 1)
                                                     break;
 
                                                 try
@@ -1096,7 +1096,7 @@ namespace qualeMex
                                                     if (progressBar1.InvokeRequired)
                                                     {
                                                         // This is a worker thread so delegate the task.
-                                                        progressBar1.Invoke(new MethodInvoker(this.progressBar1_Saved));
+                                                        progressBar1.Invoke(new MethodInvoker(this.RefreshProgressRow));
                                                     }
                                                     else
                                                     {
@@ -1160,13 +1160,13 @@ namespace qualeMex
                 //##########################################
                 //## IF : save source mail boxes to disk in .html type
                 //##########################################
-                else if (this.chkStr == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1308))
+                else if (this.selectedOption == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1308))
                 {
                     // HTML mode: this also follows the disk branch, but renders each message with
                     // the default HTML save options.
                     foreach (clsFolderList folderInfo in FolderList)
                     {
-                        if (ReadCount == 1)
+                        if (StopProcess == 1)
                             break;
                         if (folderInfo.TreeNode.Checked == true)
                         {
@@ -1186,7 +1186,7 @@ namespace qualeMex
                             if (progressBar1.InvokeRequired)
                             {
                                 // This is a worker thread so delegate the task.
-                                progressBar1.Invoke(new MethodInvoker(this.progressBar1_Control));
+                                progressBar1.Invoke(new MethodInvoker(this.AddProgressRow));
                             }
                             else
                             {
@@ -1219,7 +1219,7 @@ namespace qualeMex
                                     sourceFolderName = SourceFolderPath;
                                     currentFolderName = folderInfo.TreeNode.FullPath;
                                 }
-                                folderName = MBOXFilePath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + currentFolderName.Replace(SourceFolderPath, "");
+                                folderName = DestinationFolderPath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + currentFolderName.Replace(SourceFolderPath, "");
                                 folderName = folderName.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(21758), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402));
                                 System.IO.Directory.CreateDirectory(folderName);
 
@@ -1259,7 +1259,7 @@ namespace qualeMex
 
                                                 if (SoftwareAs != N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(204) && counti > 30)
                                                     break;
-                                                if (ReadCount == 1)
+                                                if (StopProcess == 1)
                                                     break;
 
                                                 try
@@ -1369,7 +1369,7 @@ namespace qualeMex
                                                     if (progressBar1.InvokeRequired)
                                                     {
                                                         // This is a worker thread so delegate the task.
-                                                        progressBar1.Invoke(new MethodInvoker(this.progressBar1_Saved));
+                                                        progressBar1.Invoke(new MethodInvoker(this.RefreshProgressRow));
                                                     }
                                                     else
                                                     {
@@ -1431,11 +1431,11 @@ namespace qualeMex
 
                 #region progress control
                 // The UI is restored only after every checked folder has been processed. When
-                // called from the worker, btnStart_Enabled does the same work as the else block.
+                // called from the worker, ShowRunCompleted does the same work as the else block.
                 if (btnStart.InvokeRequired)
                 {
                     // This is a worker thread so delegate the task.
-                    btnStart.Invoke(new MethodInvoker(this.btnStart_Enabled));
+                    btnStart.Invoke(new MethodInvoker(this.ShowRunCompleted));
                 }
                 else
                 {
@@ -1646,10 +1646,10 @@ namespace qualeMex
         /// Removes two fixed substrings from the input. The result has the same text minus every
         /// occurrence of those two strings.
         /// </summary>
-        private string hideMessageNumber(string chkMessageNumber)
+        private string RemoveSeparators(string input)
         {
-            chkMessageNumber = chkMessageNumber.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(374), "");
-            return chkMessageNumber.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728), string.Empty);
+            input = input.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(374), "");
+            return input.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728), string.Empty);
         }
 
         /// <summary>
@@ -1838,7 +1838,7 @@ namespace qualeMex
         /// writes it to save_path. Each address field is split into entries, and each entry is
         /// split again into name and address. An entry with one part is used as a bare address.
         /// </summary>
-        private string chkReplace(string save_path, string header, string chkBody, string chkBodyType, string chkAttachment, string chkFrom, string chkTo, string chkCC, string chkBCC, string chkTime, string chkSubject)
+        private string CreateMimeInstance(string save_path, string header, string chkBody, string chkBodyType, string chkAttachment, string chkFrom, string chkTo, string chkCC, string chkBCC, string chkTime, string chkSubject)
         {
             string filenameonly = "";
             try
@@ -2187,7 +2187,7 @@ namespace qualeMex
         /// Reads the file at the given path as UTF-8 (a byte-order mark is honoured) and drops
         /// every NUL character. It returns the remaining text.
         /// </summary>
-        private static string chkReplace(string content)
+        private static string ReadFileWithoutNulls(string content)
         {
 
             System.IO.StreamReader chkContent;
@@ -2300,13 +2300,13 @@ namespace qualeMex
         /// A null input returns the fixed default string. Any other value must be an object array
         /// whose first element is returned as text.
         /// </summary>
-        private static string GetAttachments(object attachmentfilePath)
+        private static string GetProcessName(object message)
         {
-            if (attachmentfilePath == null)
+            if (message == null)
             {
                 return N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2558);
             }
-            return ((object[])attachmentfilePath)[0].ToString();
+            return ((object[])message)[0].ToString();
         }
 
         /// <summary>
@@ -2346,8 +2346,8 @@ namespace qualeMex
 
             if (result == System.Windows.Forms.DialogResult.OK)
             {
-                MBOXFilePath = browserDialog.SelectedPath;
-                txtfilePath.Text = MBOXFilePath;
+                DestinationFolderPath = browserDialog.SelectedPath;
+                txtfilePath.Text = DestinationFolderPath;
             }
         }
 
@@ -2359,7 +2359,7 @@ namespace qualeMex
         public string getPSTPath(string SelectedFolder)
         {
             string outputFile;
-            outputFile = MBOXFilePath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + DestinationStoreName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2570);
+            outputFile = DestinationFolderPath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + DestinationStoreName + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2570);
             if (File.Exists(outputFile))
             {
                 string formatedNow;
@@ -2374,34 +2374,34 @@ namespace qualeMex
                 formatedNow = formatedNow.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2246), "");
                 formatedNow = formatedNow.Replace(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2582), "");
 
-                outputFile = MBOXFilePath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + DestinationStoreName + formatedNow + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2570);
+                outputFile = DestinationFolderPath + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(402) + DestinationStoreName + formatedNow + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2570);
             }
             return outputFile;
         }
 
-        private void radioButton6_CheckedChanged(object sender, EventArgs e)
+        private void SelectPstOption(object sender, EventArgs e)
         {
-            chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+            selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void SelectSingleTextOption(object sender, EventArgs e)
         {
-            chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3948);
+            selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3948);
         }
 
-        private void radioButton8_CheckedChanged(object sender, EventArgs e)
+        private void SelectCombinedOption(object sender, EventArgs e)
         {
-            chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
+            selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
         }
 
-        private void radioButton13_CheckedChanged(object sender, EventArgs e)
+        private void SelectMsgOption(object sender, EventArgs e)
         {
-            chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744);
+            selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744);
         }
 
-        private void radioButton10_CheckedChanged(object sender, EventArgs e)
+        private void SelectMultipleEmailOption(object sender, EventArgs e)
         {
-            chkStr = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
+            selectedOption = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -2409,14 +2409,14 @@ namespace qualeMex
             System.Windows.Forms.DialogResult result = MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2588), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2636), MessageBoxButtons.YesNo);
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
-                ReadCount = 1;
+                StopProcess = 1;
                 try
                 {
-                    // Thread.Suspend is deprecated, and th is never set: the worker is a pool
-                    // thread, stopped by ReadCount, which it reads before each folder and message.
-                    if (th != null && th.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())
+                    // Thread.Suspend is deprecated, and exportThread is never set: the worker is a pool
+                    // thread, stopped by StopProcess, which it reads before each folder and message.
+                    if (exportThread != null && exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())
                     {
-                        th.Suspend();
+                        exportThread.Suspend();
                         exportFunctionThreadStart = null;
                     }
                 }
@@ -2431,9 +2431,9 @@ namespace qualeMex
         {
             try
             {
-                if (th != null && th.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())
+                if (exportThread != null && exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString())
                 {
-                    th.Suspend();
+                    exportThread.Suspend();
                     exportFunctionThreadStart = null;
                 }
             }
@@ -2874,10 +2874,10 @@ namespace qualeMex
 
         #endregion
 
-        private void ExportMboxData_AugmentedStyle_Load(object sender, EventArgs e)
+        private void ExportMboxData_Load(object sender, EventArgs e)
         {
             // Selecting the first entry at load keeps comboBox1.Text in step with the
-            // constructor's default value for chkStr.
+            // constructor's default value for selectedOption.
             comboBox1.SelectedIndex = comboBox1.FindStringExact(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(260528));
             label22.Text = label22.Text + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728) + SoftwareAs + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2878);
         }
@@ -3160,7 +3160,7 @@ namespace qualeMex
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(260788);
-            this.Load += new System.EventHandler(this.ExportMboxData_AugmentedStyle_Load);
+            this.Load += new System.EventHandler(this.ExportMboxData_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ExportMboxData_FormClosing);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
@@ -3180,7 +3180,7 @@ namespace qualeMex
         /// Runs on the UI thread through Invoke. It adds the current folder's row and scrolls to
         /// it. GetItemCount() - 1 is the index of the row that was just added.
         /// </summary>
-        private void progressBar1_Control()
+        private void AddProgressRow()
         {
             if (savingProgress != null)
             {
@@ -3194,7 +3194,7 @@ namespace qualeMex
         /// Only refreshes the row. The counters are changed on the worker before the call, and the
         /// synchronous Invoke means the grid reads the updated values.
         /// </summary>
-        private void progressBar1_Saved()
+        private void RefreshProgressRow()
         {
             if (savingProgress != null)
             {
@@ -3206,7 +3206,7 @@ namespace qualeMex
         /// Final UI update after a run. Changing the caption makes the next Start click close the
         /// form instead of starting another run.
         /// </summary>
-        private void btnStart_Enabled()
+        private void ShowRunCompleted()
         {
             this.btnStart.Enabled = true;
             this.lblSubject.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(556);
@@ -3214,7 +3214,7 @@ namespace qualeMex
             MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(648), pd.pd_title);
         }
 
-        private void btnStart_Progress()
+        private void DisableStartButton()
         {
             this.btnStart.Enabled = false;
         }

@@ -41,7 +41,7 @@ namespace qualeMex.Tests
         {
             ExportMboxData dialog = form.NewConversionDialog<ExportMboxData>();
             dialog.Show();
-            Ui.Set(dialog, "MBOXFilePath", output);
+            Ui.Set(dialog, "DestinationFolderPath", output);
             Ui.Get<ComboBox>(dialog, "comboBox1").SelectedIndex = mode;
             Button start = Ui.Get<Button>(dialog, "btnStart");
             Ui.Start(dialog, "btnStart_Click", () => start.Text == ".626");
@@ -161,7 +161,7 @@ namespace qualeMex.Tests
                 string output = Path.Combine(temp.Path, "out");
                 ExportMboxData dialog = form.NewConversionDialog<ExportMboxData>();
                 dialog.Show();
-                Ui.Set(dialog, "MBOXFilePath", output);
+                Ui.Set(dialog, "DestinationFolderPath", output);
                 Ui.Get<ComboBox>(dialog, "comboBox1").SelectedIndex = 2;
                 // The user confirms Cancel as soon as the first message is saved.
                 Label label = Ui.Get<Label>(dialog, "lblSubject");
@@ -196,7 +196,7 @@ namespace qualeMex.Tests
                 form.AddMboxFiles(Mailboxes(temp));
                 ExportMboxData dialog = form.NewConversionDialog<ExportMboxData>();
                 dialog.Show();
-                Ui.Set(dialog, "MBOXFilePath", Path.Combine(temp.Path, "missing", "out"));
+                Ui.Set(dialog, "DestinationFolderPath", Path.Combine(temp.Path, "missing", "out"));
                 Button start = Ui.Get<Button>(dialog, "btnStart");
                 bool disabled = false;
                 // A message box disables the whole dialog; the run itself disables only the button.
