@@ -40,11 +40,11 @@ Dispose(bool  disposing)
 void  InitializeComponent()
         {
             ComponentResourceManager  resources  = new ComponentResourceManager(typeof(ExportNSFOptions));
-            userEMaiAd  = new TextBox();
-            tbpopport  = new TextBox();
-            cbproxy  = new CheckBox();
+            tbOutputPath  = new TextBox();
+            tbSplitSize  = new TextBox();
+            cbSplit  = new CheckBox();
             gbProxy  = new GroupBox();
-            btnbrowseproxy  = new Button();
+            btnBrowse  = new Button();
             lbproxy  = new LinkLabel();
             pbar  = new ProgressBar();
             lblStatus  = new Label();
@@ -61,69 +61,69 @@ void  InitializeComponent()
             columnFrom  = new OLVColumn();
             columnSentDate  = new OLVColumn();
             kaimara  = new Label();
-            u2Jn8oW28b  = new ComboBox();
+            comboBox_fileType  = new ComboBox();
             gbProxy.SuspendLayout();
                         ((ISupportInitialize)(this.listview  )).BeginInit();
             this.SuspendLayout();
             // 
-            // userEMaiAd
+            // tbOutputPath
             // 
-            userEMaiAd.Enabled  = false;
-            userEMaiAd.Location  = new Point(11, 16);
-            userEMaiAd.Multiline  = true;
-            userEMaiAd.Name  = "userEMaiAd";
-            userEMaiAd.Size  = new Size(470, 25);
-            userEMaiAd.TabIndex = (5
+            tbOutputPath.Enabled  = false;
+            tbOutputPath.Location  = new Point(11, 16);
+            tbOutputPath.Multiline  = true;
+            tbOutputPath.Name  = "userEMaiAd";
+            tbOutputPath.Size  = new Size(470, 25);
+            tbOutputPath.TabIndex = (5
 ) ; 
  
             // 
-            // tbpopport
+            // tbSplitSize
             // 
-            tbpopport.Location  = new Point(116, 143);
-            tbpopport.Name  = "tbpopport";
-            tbpopport.Size  = new Size(58, 20);
-            tbpopport.TabIndex = (5
+            tbSplitSize.Location  = new Point(116, 143);
+            tbSplitSize.Name  = "tbpopport";
+            tbSplitSize.Size  = new Size(58, 20);
+            tbSplitSize.TabIndex = (5
 ) ; 
-            tbpopport.TextChanged  += (txtSplitSize_Validating
+            tbSplitSize.TextChanged  += (txtSplitSize_Validating
 ) ; 
  
             
             // 
-            // cbproxy
+            // cbSplit
             // 
-            cbproxy.AutoSize  = true;
-            cbproxy.BackColor  = Color.Transparent;
-            cbproxy.Location  = new Point(12, 146);
-            cbproxy.Name  = "cbproxy";
-            cbproxy.Size  = new Size(98, 17);
-            cbproxy.TabIndex = (4
+            cbSplit.AutoSize  = true;
+            cbSplit.BackColor  = Color.Transparent;
+            cbSplit.Location  = new Point(12, 146);
+            cbSplit.Name  = "cbproxy";
+            cbSplit.Size  = new Size(98, 17);
+            cbSplit.TabIndex = (4
 ) ; 
-            cbproxy.Text  = "Provide Proxy Server ";
-            cbproxy.UseVisualStyleBackColor  = false;
+            cbSplit.Text  = "Provide Proxy Server ";
+            cbSplit.UseVisualStyleBackColor  = false;
             // 
             // gbProxy
             // 
             gbProxy.BackColor  = Color.Transparent;
-            gbProxy.Controls .Add  (btnbrowseproxy    );
-            gbProxy.Controls .Add  (userEMaiAd    );
+            gbProxy.Controls .Add  (btnBrowse    );
+            gbProxy.Controls .Add  (tbOutputPath    );
             gbProxy.Location  = new Point(13, 33);
             gbProxy.Name  = "gbProxy";
             gbProxy.Size  = new Size(597, 56);
             gbProxy.TabIndex  = 12;
             gbProxy.TabStop  = false;
             // 
-            // btnbrowseproxy
+            // btnBrowse
             // 
-            btnbrowseproxy.ImageAlign  = ContentAlignment.MiddleLeft;
-            btnbrowseproxy.Location  = new Point(487, 16);
-            btnbrowseproxy.Name  = "btnbrowseproxy";
-            btnbrowseproxy.Size  = new Size(104, 27);
-            btnbrowseproxy.TabIndex = (6
+            btnBrowse.ImageAlign  = ContentAlignment.MiddleLeft;
+            btnBrowse.Location  = new Point(487, 16);
+            btnBrowse.Name  = "btnbrowseproxy";
+            btnBrowse.Size  = new Size(104, 27);
+            btnBrowse.TabIndex = (6
 ) ; 
-            btnbrowseproxy.Text  = "Browse PST";
-            btnbrowseproxy.TextImageRelation  = TextImageRelation.ImageBeforeText;
-            btnbrowseproxy.UseVisualStyleBackColor  = true;
-            btnbrowseproxy.Click  += (btnSearch_Click
+            btnBrowse.Text  = "Browse PST";
+            btnBrowse.TextImageRelation  = TextImageRelation.ImageBeforeText;
+            btnBrowse.UseVisualStyleBackColor  = true;
+            btnBrowse.Click  += (btnSearch_Click
 ) ; 
             // 
             // lbproxy
@@ -193,7 +193,7 @@ void  InitializeComponent()
             buploadbutton.Text  = SlwGlrVex.SwapNOsM7();
             buploadbutton.TextImageRelation  = TextImageRelation.ImageBeforeText;
             buploadbutton.UseVisualStyleBackColor  = true;
-            buploadbutton.Click  += (b6awi2MmwB
+            buploadbutton.Click  += (btnStart_Click
 ) ; 
  
             // 
@@ -315,11 +315,11 @@ void  InitializeComponent()
             kaimara.TabIndex  = 30;
             kaimara.Text  = "Email Options";
             // 
-            // u2Jn8oW28b
+            // comboBox_fileType
             // 
-            u2Jn8oW28b.DropDownStyle  = ComboBoxStyle.DropDownList;
-            u2Jn8oW28b.FormattingEnabled  = true;
-            u2Jn8oW28b.Items .AddRange  (new object[] {
+            comboBox_fileType.DropDownStyle  = ComboBoxStyle.DropDownList;
+            comboBox_fileType.FormattingEnabled  = true;
+            comboBox_fileType.Items .AddRange  (new object[] {
             N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664),
             N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2690),
             N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2754),
@@ -327,11 +327,11 @@ void  InitializeComponent()
             N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2808),
             N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2848),
             N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(4234)});
-            u2Jn8oW28b.Location  = new Point(250, 143);
-            u2Jn8oW28b.Name  = "u2Jn8oW28b";
-            u2Jn8oW28b.Size  = new Size(354, 21);
-            u2Jn8oW28b.TabIndex  = 31;
-            u2Jn8oW28b.SelectedIndexChanged  += (FileTypeList_SelectedIndexChanged
+            comboBox_fileType.Location  = new Point(250, 143);
+            comboBox_fileType.Name  = "comboBox_fileType";
+            comboBox_fileType.Size  = new Size(354, 21);
+            comboBox_fileType.TabIndex  = 31;
+            comboBox_fileType.SelectedIndexChanged  += (FileTypeList_SelectedIndexChanged
 ) ; 
             // 
             // ToPST
@@ -341,7 +341,7 @@ void  InitializeComponent()
             BackColor  = Color.Lavender;
             BackgroundImage  = ((Image)(resources.GetObject("$this.BackgroundImage")));
             ClientSize  = new Size(622, 554);
-            this.Controls .Add  (u2Jn8oW28b    );
+            this.Controls .Add  (comboBox_fileType    );
             this.Controls .Add  (kaimara    );
             this.Controls .Add  (lblpstsize    );
             this.Controls .Add  (listview    );
@@ -350,9 +350,9 @@ void  InitializeComponent()
             this.Controls .Add  (lblpopport    );
             this.Controls .Add  (lblStatus    );
             this.Controls .Add  (pbar    );
-            this.Controls .Add  (tbpopport    );
+            this.Controls .Add  (tbSplitSize    );
             this.Controls .Add  (btnexit    );
-            this.Controls .Add  (cbproxy    );
+            this.Controls .Add  (cbSplit    );
             this.Controls .Add  (buploadbutton    );
             this.Controls .Add  (lbproxy    );
             this.Controls .Add  (gbProxy    );
@@ -496,17 +496,17 @@ string DestinationStoreName
         private 
 IContainer components  ;
         private 
-TextBox userEMaiAd  ;
+TextBox tbOutputPath  ;
         private 
-TextBox tbpopport  ;
+TextBox tbSplitSize  ;
         private 
-CheckBox cbproxy  ;
+CheckBox cbSplit  ;
         private 
 GroupBox gbProxy  ;
         private 
 LinkLabel lbproxy  ;
         private 
-Button btnbrowseproxy  ;
+Button btnBrowse  ;
         private 
 Button buploadbutton  ;
         private 
@@ -595,21 +595,21 @@ ListOfFolder userFolderList  ;
         private 
 string destinationStoreName ; 
         private 
-ComboBox u2Jn8oW28b ;
+ComboBox comboBox_fileType ;
         private 
-string rPHnQUVy6V ;
+string exportMode ;
         private 
 string outputPath ;
         private 
-string aDxnteXPd1 ;
+string folderOutputPath ;
         private 
-string pvEnVOHwmp ;
+string pstFileName ;
         private 
-long YwpnvBpuOs ;
+long splitSizeBytes ;
         private 
-int Dn6nD6E7KJ ;
+int splitFileNumber ;
         private 
-int tILnf6rT7b ;
+int cancelFlag ;
         private 
 StreamWriter streamwriter ;
 

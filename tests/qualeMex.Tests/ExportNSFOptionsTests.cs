@@ -23,7 +23,7 @@ namespace qualeMex.Tests
             dialog.tempPath = Path.Combine(output, "temp") + Path.DirectorySeparatorChar;
             dialog.Show();
             Ui.Set(dialog, "outputPath", output);
-            Ui.Start(dialog, "b6awi2MmwB", delegate
+            Ui.Start(dialog, "btnStart_Click", delegate
             {
                 Thread worker = Ui.Get<Thread>(dialog, "exportThread");
                 return worker != null && !worker.IsAlive;
@@ -72,7 +72,7 @@ namespace qualeMex.Tests
                 // Cancel asks first; "No" keeps the dialog.
                 Ui.Answering(DialogResult.No, () => Ui.Call(dialog, "btnNo_Click", dialog, EventArgs.Empty));
                 Assert.False(dialog.IsDisposed);
-                Ui.Set(dialog, "tILnf6rT7b", 1);
+                Ui.Set(dialog, "cancelFlag", 1);
                 Ui.Run(() => dialog.CallToChildThread());
                 Assert.Empty(Directory.GetDirectories(temp.Path));
                 Assert.True(dialog.IsDisposed);
@@ -136,9 +136,9 @@ namespace qualeMex.Tests
             using (TempFolder temp = new TempFolder())
             using (ExportNSFOptions dialog = new ExportNSFOptions())
             {
-                Ui.Set(dialog, "rPHnQUVy6V", "UCS");
+                Ui.Set(dialog, "exportMode", "UCS");
                 Ui.Set(dialog, "outputPath", temp.Path);
-                Ui.Get<CheckBox>(dialog, "cbproxy").Checked = true;
+                Ui.Get<CheckBox>(dialog, "cbSplit").Checked = true;
                 dialog.CreatePST();
                 string first = Ui.Get<string>(dialog, "pstPath");
                 dialog.CreatePST();
@@ -152,13 +152,13 @@ namespace qualeMex.Tests
                 }
                 Assert.True(File.Exists(second));
 
-                Ui.Get<TextBox>(dialog, "tbpopport").Text = "3000";
-                Ui.Call(dialog, "EDBExportOption_SplitSize");
-                Assert.Equal(3000L * 1024 * 1024, Ui.Get<long>(dialog, "YwpnvBpuOs"));
+                Ui.Get<TextBox>(dialog, "tbSplitSize").Text = "3000";
+                Ui.Call(dialog, "ReadSplitSize2");
+                Assert.Equal(3000L * 1024 * 1024, Ui.Get<long>(dialog, "splitSizeBytes"));
             }
         }
 
-        // ---- Issue 13: the Notes run, calendar, tasks and contacts ----
+        // ---- The Notes run, calendar, tasks and contacts ----
 
         /// <summary>Writes a Notes database of the stand-in's format with the given views.</summary>
         private static string WriteNotesDatabase(string folder, string views)
@@ -187,8 +187,8 @@ namespace qualeMex.Tests
             ExportNSFOptions dialog = form.NewExportNSFOptions();
             dialog.Show();
             Ui.Set(dialog, "outputPath", output);
-            Ui.Set(dialog, "rPHnQUVy6V", mode);
-            Ui.Start(dialog, "b6awi2MmwB", delegate
+            Ui.Set(dialog, "exportMode", mode);
+            Ui.Start(dialog, "btnStart_Click", delegate
             {
                 Thread worker = Ui.Get<Thread>(dialog, "exportThread");
                 return worker != null && !worker.IsAlive;
@@ -206,7 +206,7 @@ namespace qualeMex.Tests
                 Directory.Delete(Path.Combine(temp.Path, "($Inbox)"), true);
                 // The button shows its start caption again, as before the first run.
                 Ui.Get<Button>(dialog, "buploadbutton").Text = SlwGlrVex.SwapNOsM7();
-                Ui.Start(dialog, "b6awi2MmwB", delegate
+                Ui.Start(dialog, "btnStart_Click", delegate
                 {
                     Thread worker = Ui.Get<Thread>(dialog, "exportThread");
                     return !worker.IsAlive;
@@ -225,7 +225,7 @@ namespace qualeMex.Tests
                 using (ExportNSFOptions dialog = form.NewExportNSFOptions())
                 {
                     dialog.Show();
-                    Ui.Set(dialog, "rPHnQUVy6V", "UCS");
+                    Ui.Set(dialog, "exportMode", "UCS");
                     Ui.Set(dialog, "outputPath", Path.Combine(temp.Path, "missing"));
                     Ui.Run(() => dialog.CallToChildThread());
                     Assert.Equal(".626", Ui.Get<Button>(dialog, "buploadbutton").Text);
@@ -282,7 +282,7 @@ namespace qualeMex.Tests
             }
         }
 
-        // ---- Issue 15: the Notes conversion, its messages and output files ----
+        // ---- The Notes conversion, its messages and output files ----
 
         /// <summary>Opens a database of two plain mails, "Minutes" and "Lunch", and the dialog as
         /// the menu does, with its temp folder inside the given folder.</summary>
@@ -303,9 +303,9 @@ namespace qualeMex.Tests
         /// many message boxes it showed (each is answered).</summary>
         private static int ExportInbox(ExportNSFOptions dialog, string mode, string output)
         {
-            Ui.Set(dialog, "rPHnQUVy6V", mode);
+            Ui.Set(dialog, "exportMode", mode);
             Ui.Set(dialog, "outputPath", output);
-            Ui.Set(dialog, "aDxnteXPd1", Path.Combine(dialog.tempPath, "view"));
+            Ui.Set(dialog, "folderOutputPath", Path.Combine(dialog.tempPath, "view"));
             return Ui.Run(() => dialog.Export_Data("($Inbox)")).Count;
         }
 
@@ -341,7 +341,7 @@ namespace qualeMex.Tests
                 Assert.Equal(2, ExportInbox(dialog, "MSG(Unicode)", Path.Combine(temp.Path, "no folder")));
 
                 // Cancel is clicked while the first row is shown.
-                Ui.Get<Label>(dialog, "lblStatus").TextChanged += delegate { Ui.Set(dialog, "tILnf6rT7b", 1); };
+                Ui.Get<Label>(dialog, "lblStatus").TextChanged += delegate { Ui.Set(dialog, "cancelFlag", 1); };
                 ExportInbox(dialog, "NSF/EML", temp.Path);
                 string log = File.ReadAllText(Path.Combine(temp.Path, "($Inbox)_NSF.log"));
                 Assert.Contains("Subject: Minutes", log);

@@ -14,7 +14,7 @@ namespace qualeMex
 		/// blocks until the UI thread has run the delegate.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void BackGroundProcess678(string folderUID)
+		private void ExportContacts(string viewName)
 		{
 			// Number of view entries to export; the loop runs from 1 through this value.
 			int num = 0;
@@ -27,7 +27,7 @@ namespace qualeMex
 				// With no open database nothing is read or written and no message is shown.
 				if (database != null)
 				{
-					NotesView view = database.GetView(folderUID);
+					NotesView view = database.GetView(viewName);
 					NotesViewEntryCollection notesViewCollection = view.AllEntries;
 					// The bar's Maximum is only raised when there are more than 100 entries; at or
 					// below that it keeps whatever Maximum it already had.
@@ -38,10 +38,10 @@ namespace qualeMex
 							pbar.Maximum = notesViewCollection.Count;
 						});
 					}
-					// rPHnQUVy6V selects the format: "CSV", "PST", "MSG" or "VCF". Any other
+					// exportMode selects the format: "CSV", "PST", "MSG" or "VCF". Any other
 					// value writes nothing, but the loop still runs and the progress bar still
 					// advances.
-					if (rPHnQUVy6V == "CSV")
+					if (exportMode == "CSV")
 					{
 						streamwriter = new StreamWriter(text2);
 						// The header is written once, before any row. It names the item behind each
@@ -73,7 +73,7 @@ namespace qualeMex
 					// runs on the UI thread.
 					if (pbar.InvokeRequired)
 					{
-						pbar.Invoke(new MethodInvoker(EDBExportOption_SetListView3));
+						pbar.Invoke(new MethodInvoker(SetListView3));
 					}
 					else if (logProgress != null)
 					{
@@ -225,7 +225,7 @@ namespace qualeMex
 							// Each value is wrapped in double quotes and separated by a comma,
 							// with no comma after the last value. Quotes inside a value are
 							// doubled, so quotes and line breaks stay inside their field.
-							if (rPHnQUVy6V == "CSV")
+							if (exportMode == "CSV")
 							{
 								text = "\"" + nickName.Replace("\"", "\"\"") + "\",\"";
 								text = text + companyName.Replace("\"", "\"\"") + "\",\"";
@@ -289,7 +289,7 @@ namespace qualeMex
 									lblStatus.Text = "Saving File -> [" + i + "/" + notesViewCollection.Count + "]";
 								});
 							}
-							else if (rPHnQUVy6V == "PST")
+							else if (exportMode == "PST")
 							{
 								// A value is assigned only when non-empty, so empty fields keep
 								// the library's defaults.
@@ -505,14 +505,14 @@ namespace qualeMex
 									}
 								}
 								// folderInfo must already be an open PST contacts folder
-								// whenever rPHnQUVy6V is "PST".
+								// whenever exportMode is "PST".
 								folderInfo.AddMapiMessageItem(mapiContact);
 								lblStatus.Invoke((MethodInvoker)delegate
 								{
 									lblStatus.Text = "Saving File -> [" + i + "/" + notesViewCollection.Count + "]";
 								});
 							}
-							else if (rPHnQUVy6V == "MSG")
+							else if (exportMode == "MSG")
 							{
 								// The file name is taken from the ValidID item and falls back to
 								// the Internet item. The "_i" suffix keeps the names apart when
@@ -727,7 +727,7 @@ namespace qualeMex
 									lblStatus.Text = "Saving File -> " + msgpath;
 								});
 							}
-							else if (rPHnQUVy6V == "VCF")
+							else if (exportMode == "VCF")
 							{
 								// The naming and 250-character shortening rules are the same as in
 								// the MSG branch, with a .vcf extension.
@@ -971,7 +971,7 @@ namespace qualeMex
 							MessageBox.Show(ex.Message.ToString());
 						}
 					}
-					if (rPHnQUVy6V == "CSV")
+					if (exportMode == "CSV")
 					{
 						// The CSV writer is closed only here, after the loop completes. Until then
 						// the rows may still be buffered and not yet on disk.

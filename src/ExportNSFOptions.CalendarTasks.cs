@@ -10,9 +10,9 @@ namespace qualeMex
     public partial class ExportNSFOptions : Form
     {
         /// <summary>
-        /// Exports each entry of the named view as a MapiCalendar. rPHnQUVy6V picks the target:
+        /// Exports each entry of the named view as a MapiCalendar. exportMode picks the target:
         /// "PST" adds the item through folderInfo, and "MSG" writes one file per entry under
-        /// aDxnteXPd1. Any other value exports nothing but still walks the rows.
+        /// folderOutputPath. Any other value exports nothing but still walks the rows.
         /// </summary>
         private void DisplayCalendar(string pGET_VIEW)
         {
@@ -48,12 +48,12 @@ namespace qualeMex
                     {
                         totalRows = viewentryCollection.Count;
                     }
-                    // Off the owning thread this marshals to EDBExportOption_SetListView1. On the owning thread
+                    // Off the owning thread this marshals to SetListView1. On the owning thread
                     // logProgress is added directly and the list is scrolled to its last row, whose
                     // index is GetItemCount() - 1.
                     if (this.pbar.InvokeRequired)
                     {
-                        this.pbar.Invoke(new MethodInvoker(EDBExportOption_SetListView1));
+                        this.pbar.Invoke(new MethodInvoker(SetListView1));
                     }
                     else if (logProgress != null)
                     {
@@ -79,7 +79,7 @@ namespace qualeMex
                         APPT_END_DATE = FirstItemText(doc.GetItemValue("APPT_END_DATE"));
                         FirstItemText(doc.GetItemValue("APPT_REQUIRED_ATTENDEES"));
                         FirstItemText(doc.GetItemValue("APPT_REQUIRED_ROOM"));
-                        if (rPHnQUVy6V == "PST")
+                        if (exportMode == "PST")
                         {
                             MapiCalendar calender = new MapiCalendar();
                             try
@@ -151,13 +151,13 @@ namespace qualeMex
                             {
                             }));
                         }
-                        else if (rPHnQUVy6V == "MSG")
+                        else if (exportMode == "MSG")
                         {
                             string msgpath;
                             // The file name is built from the cleaned subject plus "_" and the row
                             // number, so entries with equal subjects still get distinct files
                             // within one run. For example, if "Budget" passes
-                            // RemoveSpecialCharacters unchanged, row 4 gives aDxnteXPd1 +
+                            // RemoveSpecialCharacters unchanged, row 4 gives folderOutputPath +
                             // "/Budget_4.msg".
                             string SAVE_AS = SUBJECT;
                             if (SAVE_AS == "")
@@ -165,12 +165,12 @@ namespace qualeMex
                                 SAVE_AS = SUBJECT;
                             }
                             SAVE_AS = RemoveSpecialCharacters(SAVE_AS);
-                            msgpath = aDxnteXPd1 + "/" + SAVE_AS + "_" + rowCount + ".msg";
+                            msgpath = folderOutputPath + "/" + SAVE_AS + "_" + rowCount + ".msg";
                             // If the full path exceeds 250 characters, the subject part is cut to
                             // at most its first 50 characters. The row suffix keeps the names unique.
                             if (msgpath.Length > 250)
                             {
-                                msgpath = aDxnteXPd1 + "/" + (SAVE_AS.Length > 50 ? SAVE_AS.Substring(0, 50) : SAVE_AS) + "_" + rowCount + ".msg";
+                                msgpath = folderOutputPath + "/" + (SAVE_AS.Length > 50 ? SAVE_AS.Substring(0, 50) : SAVE_AS) + "_" + rowCount + ".msg";
                             }
 
                             MapiCalendar calender = new MapiCalendar();
@@ -299,11 +299,11 @@ namespace qualeMex
                     {
                         totalRows = viewentryCollection.Count;
                     }
-                    // Off the owning thread this marshals to EDBExportOption_SetListView2. Otherwise logProgress is
+                    // Off the owning thread this marshals to SetListView2. Otherwise logProgress is
                     // added and the list is scrolled to its last row.
                     if (this.pbar.InvokeRequired)
                     {
-                        this.pbar.Invoke(new MethodInvoker(EDBExportOption_SetListView2));
+                        this.pbar.Invoke(new MethodInvoker(SetListView2));
                     }
                     else if (logProgress != null)
                     {
@@ -365,7 +365,7 @@ namespace qualeMex
                                 BODY = item.Text;
                             }
                         }
-                        if (rPHnQUVy6V == "PST")
+                        if (exportMode == "PST")
                         {
                             MapiTask contact = new MapiTask();
                             if (contact != null)
@@ -432,7 +432,7 @@ namespace qualeMex
                             {
                             }));
                         }
-                        else if (rPHnQUVy6V == "MSG")
+                        else if (exportMode == "MSG")
                         {
                             string msgpath;
                             // Same naming as the calendar export: the cleaned subject, "_", the
@@ -443,12 +443,12 @@ namespace qualeMex
                                 SAVE_AS = SUBJECT;
                             }
                             SAVE_AS = RemoveSpecialCharacters(SAVE_AS);
-                            msgpath = aDxnteXPd1 + "/" + SAVE_AS + "_" + rowCount + ".msg";
+                            msgpath = folderOutputPath + "/" + SAVE_AS + "_" + rowCount + ".msg";
                             // Over 250 characters, the subject part is cut to at most 50 characters
                             // and the row suffix is kept.
                             if (msgpath.Length > 250)
                             {
-                                msgpath = aDxnteXPd1 + "/" + (SAVE_AS.Length > 50 ? SAVE_AS.Substring(0, 50) : SAVE_AS) + "_" + rowCount + ".msg";
+                                msgpath = folderOutputPath + "/" + (SAVE_AS.Length > 50 ? SAVE_AS.Substring(0, 50) : SAVE_AS) + "_" + rowCount + ".msg";
                             }
                             MapiTask contact = new MapiTask();
                             if (contact != null)

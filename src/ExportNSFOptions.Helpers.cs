@@ -305,18 +305,18 @@ namespace qualeMex
 			{
 				// An empty box is accepted. A negative number or non-numeric text shows a message,
 				// resets the text and keeps focus on the box.
-				if (this.tbpopport.Text != "" && Convert.ToInt32(this.tbpopport.Text) < 0)
+				if (this.tbSplitSize.Text != "" && Convert.ToInt32(this.tbSplitSize.Text) < 0)
 				{
 					MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8466), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8526));
-					this.tbpopport.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
-					this.tbpopport.Focus();
+					this.tbSplitSize.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
+					this.tbSplitSize.Focus();
 				}
 			}
 			catch
 			{
 				MessageBox.Show(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8558), N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8526));
-				this.tbpopport.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
-				this.tbpopport.Focus();
+				this.tbSplitSize.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(8552);
+				this.tbSplitSize.Focus();
 			}
 		}
 		private void btnSearch_Click(object sender, EventArgs e)
@@ -326,25 +326,25 @@ namespace qualeMex
 				this.outputPath = this.folderBrowserDialog1.SelectedPath.ToString();
 				if (this.outputPath != "")
 				{
-					this.userEMaiAd.Text = this.outputPath;
+					this.tbOutputPath.Text = this.outputPath;
 				}
 			}
 		}
 		private void rdbtnOutlookPst_Click(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
 		}
 		private void rdbtnHtml_Click(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
 		}
 		private void rdbtnMht_Click(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2744);
 		}
 		private void rdbtnEML_Click(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
 		}
 		private void btnNo_Click(object sender, EventArgs e)
 		{
@@ -353,7 +353,7 @@ namespace qualeMex
 			{
 				// The flag is set before the worker is ended. If the thread is null, reading
 				// ThreadState throws and the catch lets the close go ahead.
-				this.tILnf6rT7b = 1;
+				this.cancelFlag = 1;
 				try
 				{
 					if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
@@ -411,8 +411,8 @@ namespace qualeMex
 			this.AssignLicense();
 			// Preselects the list entry whose text matches. FindString returns -1 when nothing
 			// matches, which clears the selection.
-			int index = this.u2Jn8oW28b.FindString(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664));
-			this.u2Jn8oW28b.SelectedIndex = index;
+			int index = this.comboBox_fileType.FindString(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664));
+			this.comboBox_fileType.SelectedIndex = index;
 			this.kaimara.Text = this.kaimara.Text + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728) + this.SoftwareAs + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2878);
 		}
 		private void AssignLicense()
@@ -466,158 +466,158 @@ namespace qualeMex
 		}
 		private void rdbtnOutlookOST_CheckedChanged(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(428);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(428);
 		}
 		private void rdbtnThunderbird_Click(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1308);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1308);
 		}
 		private void rdbtnZimbra_Click(object sender, EventArgs e)
 		{
-			this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2836);
+			this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2836);
 		}
 		private void FileTypeList_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Only the first format option shows the split-size controls. Text that matches no
 			// entry falls back to that same option.
-			if (this.u2Jn8oW28b.SelectedIndex != -1)
+			if (this.comboBox_fileType.SelectedIndex != -1)
 			{
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
-					this.tbpopport.Visible = true;
-					this.cbproxy.Visible = true;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+					this.tbSplitSize.Visible = true;
+					this.cbSplit.Visible = true;
 					return;
 				}
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2690))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2690))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
-					this.tbpopport.Visible = false;
-					this.cbproxy.Visible = false;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(512);
+					this.tbSplitSize.Visible = false;
+					this.cbSplit.Visible = false;
 					return;
 				}
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2754))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2754))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
-					this.tbpopport.Visible = false;
-					this.cbproxy.Visible = false;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(168);
+					this.tbSplitSize.Visible = false;
+					this.cbSplit.Visible = false;
 					return;
 				}
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2780))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2780))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(450);
-					this.tbpopport.Visible = false;
-					this.cbproxy.Visible = false;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(450);
+					this.tbSplitSize.Visible = false;
+					this.cbSplit.Visible = false;
 					return;
 				}
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2808))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2808))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2836);
-					this.tbpopport.Visible = false;
-					this.cbproxy.Visible = false;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2836);
+					this.tbSplitSize.Visible = false;
+					this.cbSplit.Visible = false;
 					return;
 				}
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2848))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2848))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(428);
-					this.tbpopport.Visible = false;
-					this.cbproxy.Visible = false;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(428);
+					this.tbSplitSize.Visible = false;
+					this.cbSplit.Visible = false;
 					return;
 				}
-				if (this.u2Jn8oW28b.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(4234))
+				if (this.comboBox_fileType.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(4234))
 				{
-					this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
-					this.tbpopport.Visible = false;
-					this.cbproxy.Visible = false;
+					this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3960);
+					this.tbSplitSize.Visible = false;
+					this.cbSplit.Visible = false;
 					return;
 				}
-				this.rPHnQUVy6V = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
-				this.tbpopport.Visible = true;
-				this.cbproxy.Visible = true;
+				this.exportMode = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(158);
+				this.tbSplitSize.Visible = true;
+				this.cbSplit.Visible = true;
 			}
 		}
 		private void ExportNSFOptions_Shown(object sender, EventArgs e)
 		{
 		}
-		private void EDBExportOption_DisableControl()
+		private void DisableStartButton()
 		{
 			this.buploadbutton.Enabled = false;
 		}
-		private void EDBExportOption_EnableSplit()
+		private void DisableSplitCheckBox()
 		{
-			this.cbproxy.Enabled = false;
+			this.cbSplit.Enabled = false;
 		}
-		private void EDBExportOption_TxtSplitDisable()
+		private void DisableSplitSizeBox()
 		{
-			this.tbpopport.Enabled = false;
+			this.tbSplitSize.Enabled = false;
 		}
-		private void EDBExportOption_txtSaveDisable()
+		private void DisableOutputPathBox()
 		{
-			this.userEMaiAd.Enabled = false;
+			this.tbOutputPath.Enabled = false;
 		}
-		private void EDBExportOption_btnSearchDisable()
+		private void DisableBrowseButton()
 		{
-			this.btnbrowseproxy.Enabled = false;
+			this.btnBrowse.Enabled = false;
 		}
-		private void EDBExportOption_btnNoTextChange()
+		private void ChangeStartButtonText()
 		{
 			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(14094);
 		}
-		private void EDBExportOption_SliderValueChanged()
+		private void ReadSplitSize()
 		{
 			// Converts the text box value from megabytes to bytes. For example, 5 becomes 5 *
 			// 1048576 = 5242880. Non-numeric text throws FormatException.
-			this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
+			this.splitSizeBytes = Convert.ToInt64(this.tbSplitSize.Text) * 1024 * 1024;
 		}
-		private void EDBExportOption_SplitSize()
+		private void ReadSplitSize2()
 		{
-			this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
+			this.splitSizeBytes = Convert.ToInt64(this.tbSplitSize.Text) * 1024 * 1024;
 		}
-		private void EDBExportOption_btnNoText()
-		{
-			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
-		}
-		private void EDBExportOption_ResetProgress()
-		{
-			this.pbar.Value = 0;
-		}
-		private void EDBExportOption_btnNoTextSet()
+		private void ResetStartButtonText()
 		{
 			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
 		}
-		private void EDBExportOption_progressReset()
+		private void ResetProgress()
 		{
 			this.pbar.Value = 0;
 		}
-		private void EDBExportOption_SetLabelText()
+		private void ResetStartButtonText2()
+		{
+			this.buploadbutton.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(626);
+		}
+		private void ResetProgress2()
+		{
+			this.pbar.Value = 0;
+		}
+		private void ShowFinishedStatus()
 		{
 			this.lblStatus.Text = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(14118);
 		}
-		private void EDBExportOption_DisableControl2()
+		private void EnableStartButton()
 		{
             this.buploadbutton.Enabled = true;
 		}
-		private void EDBExportOption_EnableSplit2()
+		private void EnableSplitCheckBox()
 		{
-            this.cbproxy.Enabled = true;
+            this.cbSplit.Enabled = true;
 		}
-		private void EDBExportOption_TxtSplitEnable()
+		private void EnableSplitSizeBox()
 		{
-            this.tbpopport.Enabled = true;
+            this.tbSplitSize.Enabled = true;
 		}
-		private void EDBExportOption_txtSaveEnable()
+		private void EnableOutputPathBox()
 		{
-            this.userEMaiAd.Enabled = true;
+            this.tbOutputPath.Enabled = true;
 		}
-		private void EDBExportOption_btnSearchEnable()
+		private void EnableBrowseButton()
 		{
-            this.btnbrowseproxy.Enabled = true;
+            this.btnBrowse.Enabled = true;
 		}
-		private void EDBExportOption_ResetProgress2()
+		private void ResetProgress3()
 		{
 			this.pbar.Value = 0;
 		}
-		private void EDBExportOption_SetListView1()
+		private void SetListView1()
 		{
 			if (this.logProgress != null)
 			{
@@ -626,7 +626,7 @@ namespace qualeMex
 				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
-		private void EDBExportOption_SetListView2()
+		private void SetListView2()
 		{
 			if (this.logProgress != null)
 			{
@@ -635,7 +635,7 @@ namespace qualeMex
 				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
-		private void EDBExportOption_SetListView3()
+		private void SetListView3()
 		{
 			if (this.logProgress != null)
 			{
@@ -644,7 +644,7 @@ namespace qualeMex
 				this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
 			}
 		}
-		private void EDBExportOption_SetListView4()
+		private void SetListView4()
 		{
 			if (this.logProgress != null)
 			{

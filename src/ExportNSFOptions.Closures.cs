@@ -44,7 +44,7 @@ namespace qualeMex
 				// With no row selected there is nothing to redraw, so the list refresh is skipped.
 				if (this.form.logProgress != null)
 				{
-					((ObjectListView)this.form.listview).RefreshObject((object)this.form.logProgress);
+					this.form.listview.RefreshObject(this.form.logProgress);
 				}
 			}
 		}
@@ -102,7 +102,7 @@ namespace qualeMex
 				this.form.pbar.Value = this.rowCount;
 				if (this.form.logProgress != null)
 				{
-					((ObjectListView)this.form.listview).RefreshObject((object)this.form.logProgress);
+					this.form.listview.RefreshObject(this.form.logProgress);
 				}
 			}
 		}
@@ -162,7 +162,7 @@ namespace qualeMex
 				this.collection.form.pbar.Value = this.rowCount;
 				if (this.collection.form.logProgress != null)
 				{
-					((ObjectListView)this.collection.form.listview).RefreshObject((object)this.collection.form.logProgress);
+					this.collection.form.listview.RefreshObject(this.collection.form.logProgress);
 				}
 			}
 		}
@@ -268,7 +268,7 @@ namespace qualeMex
 				this.collection.form.pbar.Value = this.rowCount;
 				if (this.collection.form.logProgress != null)
 				{
-					((ObjectListView)this.collection.form.listview).RefreshObject((object)this.collection.form.logProgress);
+					this.collection.form.listview.RefreshObject(this.collection.form.logProgress);
 				}
 			}
 		}

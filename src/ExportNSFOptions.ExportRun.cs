@@ -25,7 +25,7 @@ namespace qualeMex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExportNSFOptions()
         { 
-            this.rPHnQUVy6V = string.Empty;
+            this.exportMode = string.Empty;
             this.demoContenetText = SlwGlrVex.mMdpTS7i6();
             this.demoContenetHtml = SlwGlrVex.XEcpzYT8k();
             this.InitializeComponent();
@@ -33,25 +33,25 @@ namespace qualeMex
         
        
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void tqnwqmuVP8(object e, EventArgs i)
+        private void ClearExportMode(object sender, EventArgs e)
         {
             // This clears the export mode. Once it is empty, the start handler closes the dialog
             // instead of exporting.
-            this.rPHnQUVy6V = string.Empty;
+            this.exportMode = string.Empty;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void b6awi2MmwB(object e, EventArgs i)
+        private void btnStart_Click(object sender, EventArgs e)
         {
             try
             {
                 // This resets the cancel flag before a new run. The export loops stop only when
                 // this flag equals 1, so leaving it at 1 would end a new run at once.
-                tILnf6rT7b = 0;
+                cancelFlag = 0;
                 // The export starts only when a mode is set and the button shows the expected
                 // caption. Otherwise the click just closes the form.
-                if ((this.rPHnQUVy6V != "") && (this.buploadbutton.Text == SlwGlrVex.SwapNOsM7()))
+                if ((this.exportMode != "") && (this.buploadbutton.Text == SlwGlrVex.SwapNOsM7()))
                 {
                     if (this.SoftwareAs != "Licensing")
                     {
@@ -90,7 +90,7 @@ namespace qualeMex
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void bsWwTwyWxx()
+        private void ClosePST()
         {
             try
             {
@@ -110,29 +110,29 @@ namespace qualeMex
         {
             try
             {
-                if (this.rPHnQUVy6V == "UCS")
+                if (this.exportMode == "UCS")
                 {
                     // The file name is built from a prefix plus the current date and time. Colons
                     // and slashes are removed below so the result is a legal file name.
-                    this.pvEnVOHwmp = SlwGlrVex.mqHpXiMca() + DateTime.Now.ToString();
-                    if (this.cbproxy.Checked)
+                    this.pstFileName = SlwGlrVex.mqHpXiMca() + DateTime.Now.ToString();
+                    if (this.cbSplit.Checked)
                     {
                         // In split mode a running counter is added to the name, and it grows by
                         // one per file. Two files made within the same second still get different
                         // names.
-                        this.pvEnVOHwmp = this.pvEnVOHwmp + SlwGlrVex.TU2pBt9tO() + Dn6nD6E7KJ.ToString() + SlwGlrVex.f0pp3outy();
-                        Dn6nD6E7KJ++;
+                        this.pstFileName = this.pstFileName + SlwGlrVex.TU2pBt9tO() + splitFileNumber.ToString() + SlwGlrVex.f0pp3outy();
+                        splitFileNumber++;
                     }
-                    this.pvEnVOHwmp = this.pvEnVOHwmp.Replace(":", "");
-                    this.pvEnVOHwmp = this.pvEnVOHwmp.Replace("/", "");
+                    this.pstFileName = this.pstFileName.Replace(":", "");
+                    this.pstFileName = this.pstFileName.Replace("/", "");
 
-                    this.pstPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + this.pvEnVOHwmp + SlwGlrVex.VrUpR5x3L();
+                    this.pstPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + this.pstFileName + SlwGlrVex.VrUpR5x3L();
 
                     // The current storage is released before it is replaced, so only one output
                     // file is held open at a time.
                     if (this.personalStorage != null)
                     {
-                        this.bsWwTwyWxx();
+                        this.ClosePST();
                     }
                     // A file with the same name is reopened and written into rather than
                     // overwritten.
@@ -144,13 +144,13 @@ namespace qualeMex
                     {
                         this.personalStorage = PersonalStorage.FromFile(this.pstPath, true);
                     }
-                    if (this.pvEnVOHwmp != "")
+                    if (this.pstFileName != "")
                     {
-                        personalStorage.Store.ChangeDisplayName(this.pvEnVOHwmp);
+                        personalStorage.Store.ChangeDisplayName(this.pstFileName);
                     }
                     // The standard folders are created in one block. If one of them fails, the
                     // rest are skipped and the error is ignored.
-                    if (this.pvEnVOHwmp != "")
+                    if (this.pstFileName != "")
                     {
                         try
                         {
@@ -195,26 +195,26 @@ namespace qualeMex
             try
             {
                 // These controls are updated on the UI thread before any work starts.
-                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_DisableControl));
-                this.cbproxy.Invoke(new MethodInvoker(this.EDBExportOption_EnableSplit));
+                this.buploadbutton.Invoke(new MethodInvoker(this.DisableStartButton));
+                this.cbSplit.Invoke(new MethodInvoker(this.DisableSplitCheckBox));
 
-                this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_TxtSplitDisable));
-                this.userEMaiAd.Invoke(new MethodInvoker(this.EDBExportOption_txtSaveDisable));
-                this.btnbrowseproxy.Invoke(new MethodInvoker(this.EDBExportOption_btnSearchDisable));
-                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoTextChange));
+                this.tbSplitSize.Invoke(new MethodInvoker(this.DisableSplitSizeBox));
+                this.tbOutputPath.Invoke(new MethodInvoker(this.DisableOutputPathBox));
+                this.btnBrowse.Invoke(new MethodInvoker(this.DisableBrowseButton));
+                this.buploadbutton.Invoke(new MethodInvoker(this.ChangeStartButtonText));
 
                 // This log list is rebuilt on every run, so entries from an earlier run are
                 // dropped.
                 this.logProgressList = new List<savingLogProgress>();
 
-                this.pvEnVOHwmp = string.Empty;
-                if (this.rPHnQUVy6V == "UCS")
+                this.pstFileName = string.Empty;
+                if (this.exportMode == "UCS")
                 {
-                    this.YwpnvBpuOs = 0;
+                    this.splitSizeBytes = 0;
                     // With splitting off, a failure inside CreatePST is reported there and the
                     // loops still run. With splitting on, an exception reaching this point ends
                     // the run early.
-                    if (!this.cbproxy.Checked)
+                    if (!this.cbSplit.Checked)
                     {
                         this.CreatePST();
                     }
@@ -235,7 +235,7 @@ namespace qualeMex
                 // cancel takes effect between folders, not inside one.
                 for (num2 = 0; num2 < this.defolderlist.Count; num2++)
                 {
-                    if (this.tILnf6rT7b == 1) break;
+                    if (this.cancelFlag == 1) break;
                     folder = this.defolderlist.Retrieve(num2);
                     path = folder.folderpath;
                     // Separators and colons are removed so the path matches the flattened keys
@@ -247,21 +247,21 @@ namespace qualeMex
                     node = this.GetNodeFromPath(this.treeView.Nodes, path);
                     if ((node != null) && node.Checked)
                     {
-                        if (this.rPHnQUVy6V == "UCS")
+                        if (this.exportMode == "UCS")
                         {
                             try
                             {
-                                if (this.cbproxy.Checked && this.tbpopport.Text != "")
+                                if (this.cbSplit.Checked && this.tbSplitSize.Text != "")
                                 {
-                                    this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_SliderValueChanged));
+                                    this.tbSplitSize.Invoke(new MethodInvoker(this.ReadSplitSize));
                                     // A new output file starts once the current one has reached
                                     // the limit. The check happens before each folder, so one
                                     // folder can push a file past the limit.
-                                    if (this.YwpnvBpuOs > 0)
+                                    if (this.splitSizeBytes > 0)
                                     {
                                         info2 = new FileInfo(this.pstPath);
                                         length = info2.Length;
-                                        if (length >= this.YwpnvBpuOs)
+                                        if (length >= this.splitSizeBytes)
                                         {
                                             this.CreatePST();
                                         }
@@ -275,15 +275,15 @@ namespace qualeMex
                             // The target path is the output directory joined with the flattened
                             // folder path. Colons are removed again so a drive-letter colon cannot
                             // appear in the middle of the path.
-                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + path;
-                            this.aDxnteXPd1 = this.aDxnteXPd1.Replace(@":", "");
+                            this.folderOutputPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + path;
+                            this.folderOutputPath = this.folderOutputPath.Replace(@":", "");
                             this.Export_Data(folder.foldername );
                         }
                         else
                         {
-                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + path;
+                            this.folderOutputPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + path;
 
-                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            folderOutputPath = folderOutputPath.Replace(@":", "");
                             this.Export_Data(folder.foldername);
                         }
                     }
@@ -291,7 +291,7 @@ namespace qualeMex
 
                 for (num3 = 0; num3 < this.sysdefolderlist.Count; num3++)
                 {
-                    if (this.tILnf6rT7b == 1) break;
+                    if (this.cancelFlag == 1) break;
                     list2 = this.sysdefolderlist.Retrieve(num3);
                     text2 = list2.folderpath;
                     text2 = text2.Replace(@"\", "");
@@ -307,23 +307,23 @@ namespace qualeMex
                     node = this.GetNodeFromPath(this.treeView.Nodes, text2);
                     if ((node != null) && node.Checked)
                     {
-                        if (this.rPHnQUVy6V == "UCS")
+                        if (this.exportMode == "UCS")
                         {
                             try
                             {
-                                if (this.cbproxy.Checked && this.tbpopport.Text != "")
+                                if (this.cbSplit.Checked && this.tbSplitSize.Text != "")
                                 {
-                                    this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_SplitSize));
+                                    this.tbSplitSize.Invoke(new MethodInvoker(this.ReadSplitSize2));
                                     // The box holds megabytes. For example, 50 becomes 50 × 1024 ×
                                     // 1024 = 52,428,800 bytes. Text that is not a number throws,
                                     // the error is caught, and the folder goes into the current
                                     // file.
-                                    this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
-                                    if (this.YwpnvBpuOs > 0)
+                                    this.splitSizeBytes = Convert.ToInt64(this.tbSplitSize.Text) * 1024 * 1024;
+                                    if (this.splitSizeBytes > 0)
                                     {
                                         info3 = new FileInfo(this.pstPath);
                                         length = info3.Length;
-                                        if (length >= this.YwpnvBpuOs)
+                                        if (length >= this.splitSizeBytes)
                                         {
                                             this.CreatePST();
                                         }
@@ -334,21 +334,21 @@ namespace qualeMex
                             {
                             }
 
-                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + text2;
-                            this.aDxnteXPd1 = this.aDxnteXPd1.Replace(@":", "");
+                            this.folderOutputPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + text2;
+                            this.folderOutputPath = this.folderOutputPath.Replace(@":", "");
                             this.Export_Data(list2.foldername);
                         }
                         else
                         {
-                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + text2;
-                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            this.folderOutputPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + text2;
+                            folderOutputPath = folderOutputPath.Replace(@":", "");
                             this.Export_Data(list2.foldername);
                         }
                     }
                 }
                 for (num4 = 0; num4 < this.userdefolderlist.Count; num4++)
                 {
-                    if (this.tILnf6rT7b == 1) break;
+                    if (this.cancelFlag == 1) break;
                     list3 = this.userdefolderlist.Retrieve(num4);
                     t = list3.folderpath;
 
@@ -358,18 +358,18 @@ namespace qualeMex
                     node = this.GetNodeFromPath(this.treeView.Nodes, t);
                     if ((node != null) && node.Checked)
                     {
-                        if (this.rPHnQUVy6V == "UCS")
+                        if (this.exportMode == "UCS")
                         {
                             try
                             {
-                                if (this.cbproxy.Checked && this.tbpopport.Text != "")
+                                if (this.cbSplit.Checked && this.tbSplitSize.Text != "")
                                 {
-                                    this.YwpnvBpuOs = Convert.ToInt64(this.tbpopport.Text) * 1024 * 1024;
-                                    if (this.YwpnvBpuOs > 0)
+                                    this.splitSizeBytes = Convert.ToInt64(this.tbSplitSize.Text) * 1024 * 1024;
+                                    if (this.splitSizeBytes > 0)
                                     {
                                         info4 = new FileInfo(this.pstPath);
                                         length = info4.Length;
-                                        if (length >= this.YwpnvBpuOs)
+                                        if (length >= this.splitSizeBytes)
                                         {
                                             this.CreatePST();
                                         }
@@ -379,24 +379,24 @@ namespace qualeMex
                             catch (Exception)
                             {
                             }
-                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + t;
+                            this.folderOutputPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + t;
 
-                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            folderOutputPath = folderOutputPath.Replace(@":", "");
                             this.Export_Data(list3.foldername);
                         }
                         else
                         {
-                            this.aDxnteXPd1 = this.outputPath + System.IO.Path.DirectorySeparatorChar + t;
+                            this.folderOutputPath = this.outputPath + System.IO.Path.DirectorySeparatorChar + t;
 
-                            aDxnteXPd1 = aDxnteXPd1.Replace(@":", "");
+                            folderOutputPath = folderOutputPath.Replace(@":", "");
                             this.Export_Data(list3.foldername);
                         }
                     }
                 }
-                if (this.rPHnQUVy6V == "UCS")
+                if (this.exportMode == "UCS")
                 {
                     // The last output file is released only after all three passes have run.
-                    this.bsWwTwyWxx();
+                    this.ClosePST();
                 }
             }
             catch (ThreadAbortException)
@@ -404,31 +404,31 @@ namespace qualeMex
             }
             // On cancel, the state is reset and the form closes. On normal completion, the
             // controls are re-enabled so another export can run.
-            if (this.tILnf6rT7b == 1)
+            if (this.cancelFlag == 1)
             {
-                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoText));
-                this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_ResetProgress));
+                this.buploadbutton.Invoke(new MethodInvoker(this.ResetStartButtonText));
+                this.pbar.Invoke(new MethodInvoker(this.ResetProgress));
                 MessageBox.Show(SlwGlrVex.TmjpRykeL(), SlwGlrVex.SGptJsZLv());
                 this.Invoke(new MethodInvoker(this.Close));
             }
             else
             {
-                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_btnNoTextSet));
-                this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_progressReset));
-                this.lblStatus.Invoke(new MethodInvoker(this.EDBExportOption_SetLabelText));
+                this.buploadbutton.Invoke(new MethodInvoker(this.ResetStartButtonText2));
+                this.pbar.Invoke(new MethodInvoker(this.ResetProgress2));
+                this.lblStatus.Invoke(new MethodInvoker(this.ShowFinishedStatus));
                 MessageBox.Show(SlwGlrVex.b0apOied7(), SlwGlrVex.WThpt1XVh());
-                this.buploadbutton.Invoke(new MethodInvoker(this.EDBExportOption_DisableControl2));
-                this.cbproxy.Invoke(new MethodInvoker(this.EDBExportOption_EnableSplit2));
-                this.tbpopport.Invoke(new MethodInvoker(this.EDBExportOption_TxtSplitEnable));
-                this.userEMaiAd.Invoke(new MethodInvoker(this.EDBExportOption_txtSaveEnable));
-                this.btnbrowseproxy.Invoke(new MethodInvoker(this.EDBExportOption_btnSearchEnable));
-                this.pbar.Invoke(new MethodInvoker(this.EDBExportOption_ResetProgress2));
+                this.buploadbutton.Invoke(new MethodInvoker(this.EnableStartButton));
+                this.cbSplit.Invoke(new MethodInvoker(this.EnableSplitCheckBox));
+                this.tbSplitSize.Invoke(new MethodInvoker(this.EnableSplitSizeBox));
+                this.tbOutputPath.Invoke(new MethodInvoker(this.EnableOutputPathBox));
+                this.btnBrowse.Invoke(new MethodInvoker(this.EnableBrowseButton));
+                this.pbar.Invoke(new MethodInvoker(this.ResetProgress3));
             }
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string AtBwyc2R58(string pstrFolderPath, string folder_type)
+        private string CreateTypedFolder(string pstrFolderPath, string folder_type)
         {
             string str;
             // Colons and separators are removed before the split, so the split always yields a
@@ -562,7 +562,7 @@ namespace qualeMex
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string bk4waCbOjP(string folderpath)
+        private string CreateFolderPath(string folderpath)
         {
             string str;
             try
@@ -626,14 +626,14 @@ namespace qualeMex
            
                 // In output-file mode the folder chain is built in the file. Otherwise a plain
                 // directory is created; if it already exists, that is not an error.
-                if (this.rPHnQUVy6V == "UCS")
+                if (this.exportMode == "UCS")
                 { 
-                    this.AtBwyc2R58(path.Split(Path.DirectorySeparatorChar)[0], string.Empty);
-                    this.bk4waCbOjP(path);
+                    this.CreateTypedFolder(path.Split(Path.DirectorySeparatorChar)[0], string.Empty);
+                    this.CreateFolderPath(path);
                 }
                 else
                 {
-                    Directory.CreateDirectory(this.aDxnteXPd1);
+                    Directory.CreateDirectory(this.folderOutputPath);
                 } 
                 // The checks run in order and the first match decides which exporter runs. A name
                 // that matches two markers goes to the earlier one, and any name that matches none
@@ -656,13 +656,13 @@ namespace qualeMex
                         {
                             if (text2.IndexOf(SlwGlrVex.Uc0nA4Yxn()) != -1)
                             {
-                                this.BackGroundProcess678(text2);
+                                this.ExportContacts(text2);
                             }
                             else
                             {
                                 if (text2.IndexOf(SlwGlrVex.MF7pJRrKE()) != -1)
                                 {
-                                    this.BackGroundProcess678(text2);
+                                    this.ExportContacts(text2);
                                 }
                                 else
                                 {

@@ -11,7 +11,7 @@ namespace qualeMex
     {
         /// <summary>
         /// Exports every mail document of the named view, one row at a time, in the format chosen
-        /// in rPHnQUVy6V. Any exception outside the per-row handlers ends the whole export and only
+        /// in exportMode. Any exception outside the per-row handlers ends the whole export and only
         /// its message is shown.
         /// </summary>
         private void ExportViewDocuments(string e)
@@ -33,8 +33,7 @@ namespace qualeMex
                     // entries. Smaller views keep the bar's existing maximum.
                     if (((IViewEntryCollection)local1.notesViewCollection).Count > 100)
                     {
-                        ProgressBar light2 = this.pbar;
-                        light2.Invoke((Delegate)new MethodInvoker(local1.SetMaximum));
+                        this.pbar.Invoke(new MethodInvoker(local1.SetMaximum));
                     }
                     // When SoftwareAs differs from the fixed value, at most 30 rows are exported.
                     // For example, a view of 120 entries exports rows 1 to 30 and a view of 12
@@ -55,16 +54,15 @@ namespace qualeMex
                     // progress bar. Otherwise the row is added directly and scrolled into view.
                     if (this.pbar.InvokeRequired)
                     {
-                        ProgressBar light2 = this.pbar;
-                        light2.Invoke((Delegate)new MethodInvoker(this.EDBExportOption_SetListView4));
+                        this.pbar.Invoke(new MethodInvoker(this.SetListView4));
                     }
                     else if (this.logProgress != null)
                     {
-                        this.listview.AddObject((object)this.logProgress);
-                        this.listview.RefreshObject((object)this.logProgress);
-                        ((ListView)this.listview).EnsureVisible(this.listview.GetItemCount() - 1);
+                        this.listview.AddObject(this.logProgress);
+                        this.listview.RefreshObject(this.logProgress);
+                        this.listview.EnsureVisible(this.listview.GetItemCount() - 1);
                     }
-                    if (this.rPHnQUVy6V == "NSF/EML")
+                    if (this.exportMode == "NSF/EML")
                     {
                         // The combined log is named after the view, and one writer stays open for
                         // the whole loop. It is closed in the finally below, also on cancel or
@@ -83,7 +81,7 @@ namespace qualeMex
                         local3.collection = local1;
                         // Cancel is checked once per row, so the row in progress always finishes
                         // before the export stops.
-                        if (this.tILnf6rT7b == 1)
+                        if (this.cancelFlag == 1)
                             return;
                         string str2 = "";
                         string str3 = "";
@@ -240,13 +238,13 @@ namespace qualeMex
                             try
                             {
                                 NotesDocument notesDocument = ((IViewEntry)nthEntry2).Document;
-                                local3.subject = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("Subject"));
-                                str7 = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("SenderAddress"));
+                                local3.subject = ExportNSFOptions.FirstItemText(((IDocument)notesDocument).GetItemValue("Subject"));
+                                str7 = ExportNSFOptions.FirstItemText(((IDocument)notesDocument).GetItemValue("SenderAddress"));
                                 // These two values are read but discarded.
-                                ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("InternetAddress"));
-                                ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("DisplayName"));
-                                str6 = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("Recipients"));
-                                light4_1 = ExportNSFOptions.FirstItemText((object)((IDocument)notesDocument).GetItemValue("CopyTo"));
+                                ExportNSFOptions.FirstItemText(((IDocument)notesDocument).GetItemValue("InternetAddress"));
+                                ExportNSFOptions.FirstItemText(((IDocument)notesDocument).GetItemValue("DisplayName"));
+                                str6 = ExportNSFOptions.FirstItemText(((IDocument)notesDocument).GetItemValue("Recipients"));
+                                light4_1 = ExportNSFOptions.FirstItemText(((IDocument)notesDocument).GetItemValue("CopyTo"));
                                 str8 = "";
                                 // The list is reset per row, but the attachments actually passed
                                 // on are the "|"-joined temp paths in str8.
@@ -320,7 +318,7 @@ namespace qualeMex
                         // Updated before writing, so the count includes a row even if its output
                         // fails.
                         this.logProgress.saved_message_count = local2.rowCount;
-                        if (this.rPHnQUVy6V == "EML(html)")
+                        if (this.exportMode == "EML(html)")
                         {
                             ExportNSFOptions.DocumentEmlPathClosure local4 = new ExportNSFOptions.DocumentEmlPathClosure();
                             local4.document = local3;
@@ -337,9 +335,9 @@ namespace qualeMex
                             if (local4.emlpath.Length > 250)
                                 local4.emlpath = this.outputPath + "\\" + str10.Substring(0, Math.Min(50, str10.Length)) + ".[" + local2.rowCount.ToString() + "].eml";
                             this.WriteMimeFile(local4.emlpath, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
-                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local4.ShowPath));
+                            this.lblStatus.Invoke(new MethodInvoker(local4.ShowPath));
                         }
-                        else if (this.rPHnQUVy6V == "NSF/EML")
+                        else if (this.exportMode == "NSF/EML")
                         {
                             string tempFile = local3.subject;
                             string str9 = this.RemoveSpecialCharacters(tempFile);
@@ -360,9 +358,9 @@ namespace qualeMex
                             streamWriter.WriteLine();
                             if (File.Exists(str10))
                                 File.Delete(str10);
-                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local3.ShowSubject));
+                            this.lblStatus.Invoke(new MethodInvoker(local3.ShowSubject));
                         }
-                        else if (this.rPHnQUVy6V == "PST")
+                        else if (this.exportMode == "PST")
                         {
                             // PST, MSG and HTML modes all write the message to the same tempPath +
                             // ".pst" file and overwrite it on every row. AddMail must therefore
@@ -370,9 +368,9 @@ namespace qualeMex
                             string str9 = this.tempPath + ".pst";
                             this.WriteMimeFile(str9, str1, str2, light1, str8, str7, str6, light4_1, local3.subject);
                             this.AddMail(str9);
-                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local3.RefreshSubject));
+                            this.lblStatus.Invoke(new MethodInvoker(local3.RefreshSubject));
                         }
-                        else if (this.rPHnQUVy6V == "MSG(Unicode)")
+                        else if (this.exportMode == "MSG(Unicode)")
                         {
                             ExportNSFOptions.DocumentMsgPathClosure local5 = new ExportNSFOptions.DocumentMsgPathClosure();
                             local5.document = local3;
@@ -473,9 +471,9 @@ namespace qualeMex
                             {
                                 MessageBox.Show(ex.Message);
                             }
-                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local5.ShowPath));
+                            this.lblStatus.Invoke(new MethodInvoker(local5.ShowPath));
                         }
-                        else if (this.rPHnQUVy6V == "html")
+                        else if (this.exportMode == "html")
                         {
                             ExportNSFOptions.SecondDocumentMsgPathClosure local4 = new ExportNSFOptions.SecondDocumentMsgPathClosure();
                             local4.document = local3;
@@ -564,9 +562,9 @@ namespace qualeMex
                             {
                                 MessageBox.Show(ex.Message);
                             }
-                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local4.ShowPath));
+                            this.lblStatus.Invoke(new MethodInvoker(local4.ShowPath));
                         }
-                        else if (this.rPHnQUVy6V == "MSG(RTF)")
+                        else if (this.exportMode == "MSG(RTF)")
                         {
                             ExportNSFOptions.ThirdDocumentMsgPathClosure local3_7 = new ExportNSFOptions.ThirdDocumentMsgPathClosure();
                             local3_7.document = local3;
@@ -655,19 +653,19 @@ namespace qualeMex
                             {
                                 MessageBox.Show(ex.Message);
                             }
-                            this.lblStatus.Invoke((Delegate)new MethodInvoker(local3_7.ShowPath));
+                            this.lblStatus.Invoke(new MethodInvoker(local3_7.ShowPath));
                         }
                         // Progress is set to the 1-based row number, so after row n the bar shows
                         // n.
                         if (this.pbar.InvokeRequired)
                         {
-                            this.pbar.Invoke((Delegate)new MethodInvoker(local2.UpdateProgress));
+                            this.pbar.Invoke(new MethodInvoker(local2.UpdateProgress));
                         }
                         else
                         {
                             this.pbar.Value = local2.rowCount;
                             if (this.logProgress != null)
-                                this.listview.RefreshObject((object)this.logProgress);
+                                this.listview.RefreshObject(this.logProgress);
                         }
                     }
                     view = (NotesView)null;
