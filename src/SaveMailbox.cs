@@ -31,73 +31,73 @@ namespace qualeMex
        
         public  List<string> LstSpecialCharaters
         {
-            get { return arCRBe9p0x; }
-            set { arCRBe9p0x = value; }
+            get { return specialCharacters; }
+            set { specialCharacters = value; }
         }
         public string AttachmentTableName20032007
         {
-            get { return ji4Rx7qJlf; }
-            set { ji4Rx7qJlf = value; }
+            get { return attachmentTableName20032007; }
+            set { attachmentTableName20032007 = value; }
         }
         public  List<ExMailBoxDetailsClass> AllMailBoxDetails
         {
-            get { return HMWRonjyXw; }
-            set { HMWRonjyXw = value; }
+            get { return allMailBoxDetails; }
+            set { allMailBoxDetails = value; }
         }
         public  List<ExMailBoxFolderTreeClass> AllMailboxFolderTreeList
         {
-            get { return GiFRePtATF; }
-            set { GiFRePtATF = value; }
+            get { return allMailboxFolderTreeList; }
+            set { allMailboxFolderTreeList = value; }
         }
         public  List<ExMailBoxTableList> AllTableList
         {
-            get { return UfPRDGa8fi; }
-            set { UfPRDGa8fi = value; }
+            get { return allTableList; }
+            set { allTableList = value; }
         }
         public  object ExVeddbSession
         {
-            get { return bFeRVIr8JP; }
-            set { bFeRVIr8JP = value; }
+            get { return exVeddbSession; }
+            set { exVeddbSession = value; }
         }
         public  JET_SESID ExVeddbSessid
         {
-            get { return us3R31te75; }
-            set { us3R31te75 = value; }
+            get { return exVeddbSessid; }
+            set { exVeddbSessid = value; }
         }
         public  object ExVeddbInstance
         {
-            get { return ijdRfUA4vP; }
-            set { ijdRfUA4vP = value; }
+            get { return exVeddbInstance; }
+            set { exVeddbInstance = value; }
         }
         public  JET_DBID ExVeddbDbid
         {
-            get { return iDbRv3qjaN; }
-            set { iDbRv3qjaN = value; }
+            get { return exVeddbDbid; }
+            set { exVeddbDbid = value; }
         }
         public  string ExVedsAppData
         {
-            get { return IKWRtSlj02; }
-            set { IKWRtSlj02 = value; }
+            get { return exVedsAppData; }
+            set { exVedsAppData = value; }
         }
         public  JET_SESID session
         {
-            get { return HkwRgaTjQH; }
-            set { HkwRgaTjQH = value; }
+            get { return jetSession; }
+            set { jetSession = value; }
         }
         public Hashtable HashListOfTables
         {
-            get { return sXuRzK2hDS; }
-            set { sXuRzK2hDS = value; }
+            get { return hashListOfTables; }
+            set { hashListOfTables = value; }
         }
         public qualeMex MailBoxRecovery
         {
-            get { return EAijLuV4a3; }
-            set { EAijLuV4a3 = value; }
+            get { return mailBoxRecovery; }
+            set { mailBoxRecovery = value; }
         }
         public bool ispubdb
         {
-            get { return vS4jKwtAtc; }
-            set { vS4jKwtAtc = value; }
+            get { return isPublicDatabase; }
+            set { isPublicDatabase = value; }
         }
         #endregion
         #region "Functions"
@@ -128,22 +128,22 @@ namespace qualeMex
             eKdR8jIRhA = string.Empty;
             CLrRXw6719 = string.Empty;
 
-            ORcMQulYni();
+            InitializeComponent();
         }
         #region "Events"
         private void frmSavePSTLoad(object sender, System.EventArgs e)
         {
             this._isinterupt = false;
-            int vIndex = this.XSdR2GC2lR.FindString(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664));
-            this.XSdR2GC2lR.SelectedIndex = vIndex;
+            int vIndex = this.cmbFileType.FindString(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664));
+            this.cmbFileType.SelectedIndex = vIndex;
             this.SdpRAWGPcD.Text = this.SdpRAWGPcD.Text + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(728) + this.SoftwareAs + N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2878);
         }
-        private void btnCreateLoad(object sender, System.EventArgs e)
+        private void btnCloseClick(object sender, System.EventArgs e)
         {
 
             // Closing is cancelled while the button shows this text; the flag records that the
             // action was requested.
-            if (this.mC1RZ4Nf74.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3074))
+            if (this.btnClose.Text == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(3074))
             {
                 this._isinterupt = true;
                 return;
@@ -157,20 +157,20 @@ namespace qualeMex
             // is deleted and recreated, so its contents are lost.
             if (!File.Exists(FilePath))
             {
-                wpNRYk3epe = Aspose.Email.Storage.Pst.PersonalStorage.Create(FilePath,Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
+                pstStore = Aspose.Email.Storage.Pst.PersonalStorage.Create(FilePath,Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
 
             }
             else
             {
                 try
                 {
-                    wpNRYk3epe = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(FilePath, true);
+                    pstStore = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(FilePath, true);
 
                 }
                 catch
                 {
                     File.Delete(FilePath);
-                    wpNRYk3epe = Aspose.Email.Storage.Pst.PersonalStorage.Create(FilePath, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
+                    pstStore = Aspose.Email.Storage.Pst.PersonalStorage.Create(FilePath, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
                 }
             }
             // The display name and default folders are set only when a root name is given. Any
@@ -178,16 +178,16 @@ namespace qualeMex
             // missing.
             if (RootFolderName != "")
             {
-                wpNRYk3epe.Store.ChangeDisplayName(RootFolderName);
+                pstStore.Store.ChangeDisplayName(RootFolderName);
                 try
                 {
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(802), Aspose.Email.Storage.Pst.StandardIpmFolder.Notes);
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(822), Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(842), Aspose.Email.Storage.Pst.StandardIpmFolder.Drafts);
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(860), Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(874), Aspose.Email.Storage.Pst.StandardIpmFolder.Contacts);
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(890), Aspose.Email.Storage.Pst.StandardIpmFolder.Tasks);
-                    wpNRYk3epe.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(914), Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(802), Aspose.Email.Storage.Pst.StandardIpmFolder.Notes);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(822), Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(842), Aspose.Email.Storage.Pst.StandardIpmFolder.Drafts);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(860), Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(874), Aspose.Email.Storage.Pst.StandardIpmFolder.Contacts);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(890), Aspose.Email.Storage.Pst.StandardIpmFolder.Tasks);
+                    pstStore.CreatePredefinedFolder(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(914), Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
                 }
                 catch { }
             }
@@ -195,14 +195,14 @@ namespace qualeMex
         public System.Windows.Forms.TreeView treeView
         {
             set {
-                this.gegRpRllDg = value; 
+                this.folderTreeView = value; 
             }
         }
         private void ClosePstFile()
         {
             try
             {
-                wpNRYk3epe.Dispose();
+                pstStore.Dispose();
             }
             catch 
             { }
@@ -243,10 +243,10 @@ namespace qualeMex
             try
             {
                 string[] folderstructure = Path.Split(System.IO.Path.DirectorySeparatorChar);
-                Aspose.Email.Storage.Pst.FolderInfo fd = wpNRYk3epe.RootFolder;
+                Aspose.Email.Storage.Pst.FolderInfo fd = pstStore.RootFolder;
                 foreach (string folder in folderstructure)
                 {
-                    if(wpNRYk3epe !=null)
+                    if(pstStore !=null)
                     {
                         try
                         {
@@ -268,11 +268,11 @@ namespace qualeMex
                         catch { }
                     }
                 }
-                outlook = fd;
+                currentPstFolder = fd;
             }
             catch { }
 
-            return outlook.RetrieveFullPath();
+            return currentPstFolder.RetrieveFullPath();
         }
 
         private string AddStrucuterPST(string Path, string Types)
@@ -291,11 +291,11 @@ namespace qualeMex
             { Types = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1146); }
             else if (Types == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1178) || Types == N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1196) || Types.ToLower().Contains(N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1196)))
             { Types = N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(1214); }
-            FolderInfo fd = wpNRYk3epe.RootFolder;
+            FolderInfo fd = pstStore.RootFolder;
             foreach (string folder in folderstructure)
             {
 
-                if(wpNRYk3epe !=null)
+                if(pstStore !=null)
                 {
                     try
             {
@@ -343,7 +343,7 @@ namespace qualeMex
                 }    
             }
             // Returns the root path, not the path of the folder just created.
-            return wpNRYk3epe.RootFolder.RetrieveFullPath();
+            return pstStore.RootFolder.RetrieveFullPath();
         }
 
 
@@ -355,10 +355,10 @@ namespace qualeMex
                 lvResult = fbdialog.ShowDialog();
                 if (lvResult == DialogResult.OK)
                 {
-                    this.pstFolderPath = fbdialog.SelectedPath.ToString();
+                    this.pstFolderPath = fbdialog.SelectedPath;
                     if (this.pstFolderPath != "")
                     {
-                        this.umSRnjVaZZ.Text = this.pstFolderPath;
+                        this.txtOutputFolder.Text = this.pstFolderPath;
                     }
 
                 }
@@ -509,8 +509,7 @@ namespace qualeMex
                                     // checked above.
                                     if (AttachmentId.ToLower().Contains(str2.ToLower()))
                                     {
-                                        string replaceText = str;
-                                        return replaceText;
+                                        return str;
                                     }
                                 }
                             }
@@ -557,8 +556,7 @@ namespace qualeMex
                 // and no lookup is done.
                 if (exchangeVersion == 2013)
                 {
-                    string Output = folderid + AttachmentId;
-                    finalOutput = Output;
+                    finalOutput = folderid + AttachmentId;
                 }
                 else
                 {
@@ -616,8 +614,7 @@ namespace qualeMex
                         {
                             Output = CreateTable(AttachmentNewId, folderid, exchangeVersion);
                         }
-                        string FinalOut = Output;
-                        finalOutput = FinalOut;
+                        finalOutput = Output;
                     }
                     else
                     {

@@ -22,8 +22,8 @@ namespace qualeMex.Tests
             MainWindowTests.Open(form, database);
             SaveMailbox dialog = form.NewSaveMailbox();
             dialog.Show();
-            Ui.Get<TextBox>(dialog, "umSRnjVaZZ").Text = output;
-            Ui.Get<ComboBox>(dialog, "XSdR2GC2lR").SelectedIndex = format;
+            Ui.Get<TextBox>(dialog, "txtOutputFolder").Text = output;
+            Ui.Get<ComboBox>(dialog, "cmbFileType").SelectedIndex = format;
             BackgroundWorker worker = Ui.Get<BackgroundWorker>(dialog, "backgroundWorker1");
             Ui.Start(dialog, "btnStartClick", () => !worker.IsBusy);
             return dialog;
@@ -222,7 +222,7 @@ namespace qualeMex.Tests
                 Ui.Call(dialog, "AddStrucuterPST", "Contacts", "IPF.Contact");
                 Ui.Call(dialog, "AddStrucuterPST", ".802", "");
                 Ui.Call(dialog, "AddStrucuterPST", "Archive" + Path.DirectorySeparatorChar + ".250836", ".1010");
-                PersonalStorage store = Ui.Get<PersonalStorage>(dialog, "wpNRYk3epe");
+                PersonalStorage store = Ui.Get<PersonalStorage>(dialog, "pstStore");
                 Func<string, FolderInfo> folder = name => store.RootFolder.GetSubFolders().Single(f => f.DisplayName == name);
                 Assert.Equal("IPF.Contact", folder("Contacts").ContainerClass);
                 Assert.Equal(".976", folder(".802").ContainerClass);

@@ -17,33 +17,33 @@ namespace qualeMex
     {
         private string PosRbVaFsq;
 
-        private List<string> arCRBe9p0x;
+        private List<string> specialCharacters;
 
-        private string ji4Rx7qJlf = "";
+        private string attachmentTableName20032007 = "";
 
-        private List<ExMailBoxDetailsClass> HMWRonjyXw = new List<ExMailBoxDetailsClass>();
+        private List<ExMailBoxDetailsClass> allMailBoxDetails = new List<ExMailBoxDetailsClass>();
 
-        private List<ExMailBoxFolderTreeClass> GiFRePtATF = new List<ExMailBoxFolderTreeClass>();
+        private List<ExMailBoxFolderTreeClass> allMailboxFolderTreeList = new List<ExMailBoxFolderTreeClass>();
 
-        private List<ExMailBoxTableList> UfPRDGa8fi;
+        private List<ExMailBoxTableList> allTableList;
 
-        private object bFeRVIr8JP;
+        private object exVeddbSession;
 
-        private JET_SESID us3R31te75;
+        private JET_SESID exVeddbSessid;
 
-        private object ijdRfUA4vP;
+        private object exVeddbInstance;
 
-        private JET_DBID iDbRv3qjaN;
+        private JET_DBID exVeddbDbid;
 
-        private string IKWRtSlj02;
+        private string exVedsAppData;
 
-        private JET_SESID HkwRgaTjQH;
+        private JET_SESID jetSession;
 
-        private Hashtable sXuRzK2hDS = new Hashtable();
+        private Hashtable hashListOfTables = new Hashtable();
 
-        private qualeMex EAijLuV4a3;
+        private qualeMex mailBoxRecovery;
 
-        private bool vS4jKwtAtc;
+        private bool isPublicDatabase;
 
         private string pstFolderPath;
 
@@ -65,17 +65,17 @@ namespace qualeMex
 
         private string CLrRXw6719;
 
-        private PersonalStorage wpNRYk3epe;
+        private PersonalStorage pstStore;
 
-        private FolderInfo outlook;
+        private FolderInfo currentPstFolder;
 
-        private TreeView gegRpRllDg;
+        private TreeView folderTreeView;
 
         private bool _isinterupt;
 
         private string _filetype = "pst";
 
-        private savingLogProgress items;
+        private savingLogProgress logRow;
 
         private List<ExMailBoxDetailsClass> selectedMailboxes;
 
@@ -91,13 +91,13 @@ namespace qualeMex
 
         private IContainer components;
 
-        private ComboBox XSdR2GC2lR;
+        private ComboBox cmbFileType;
 
         private Label SdpRAWGPcD;
 
-        private Button mC1RZ4Nf74;
+        private Button btnClose;
 
-        private TextBox umSRnjVaZZ;
+        private TextBox txtOutputFolder;
 
         private Button btnBrowse;
 
@@ -139,8 +139,8 @@ namespace qualeMex
             {
                 return;
             }
-            this._filetype = this.XSdR2GC2lR.SelectedIndex <= 0 ? "pst" : this.XSdR2GC2lR.Text.ToLower();
-            this.pstFolderPath = this.umSRnjVaZZ.Text;
+            this._filetype = this.cmbFileType.SelectedIndex <= 0 ? "pst" : this.cmbFileType.Text.ToLower();
+            this.pstFolderPath = this.txtOutputFolder.Text;
             this._isinterupt = false;
             this.backgroundWorker1.RunWorkerAsync();
         }
@@ -248,7 +248,7 @@ namespace qualeMex
 
         private void SaveInOutLookPST(string emlPath)
         {
-            this.outlook.AddMessage(MapiMessage.Load(emlPath));
+            this.currentPstFolder.AddMessage(MapiMessage.Load(emlPath));
         }
 
         private void SaveInMSGFile(string emlPath, string destination, string fileType)
@@ -265,13 +265,13 @@ namespace qualeMex
             base.Dispose(disposing);
         }
 
-        private void ORcMQulYni()
+        private void InitializeComponent()
         {
             this.components = new Container();
-            this.XSdR2GC2lR = new ComboBox();
+            this.cmbFileType = new ComboBox();
             this.SdpRAWGPcD = new Label();
-            this.mC1RZ4Nf74 = new Button();
-            this.umSRnjVaZZ = new TextBox();
+            this.btnClose = new Button();
+            this.txtOutputFolder = new TextBox();
             this.btnBrowse = new Button();
             this.btnStart = new Button();
             this.btnStop = new Button();
@@ -290,23 +290,23 @@ namespace qualeMex
             this.backgroundWorker1 = new BackgroundWorker();
             this.loggingGrid.BeginInit();
             this.SuspendLayout();
-            this.umSRnjVaZZ.Location = new Point(12, 12);
-            this.umSRnjVaZZ.Name = "umSRnjVaZZ";
-            this.umSRnjVaZZ.ReadOnly = true;
-            this.umSRnjVaZZ.Size = new Size(510, 20);
-            this.umSRnjVaZZ.TabIndex = 0;
+            this.txtOutputFolder.Location = new Point(12, 12);
+            this.txtOutputFolder.Name = "txtOutputFolder";
+            this.txtOutputFolder.ReadOnly = true;
+            this.txtOutputFolder.Size = new Size(510, 20);
+            this.txtOutputFolder.TabIndex = 0;
             this.btnBrowse.Location = new Point(528, 10);
             this.btnBrowse.Name = "btnBrowse";
             this.btnBrowse.Size = new Size(95, 24);
             this.btnBrowse.TabIndex = 1;
             this.btnBrowse.Text = "Browse";
             this.btnBrowse.Click += this.btnBrowseClick;
-            this.XSdR2GC2lR.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.XSdR2GC2lR.Items.AddRange(new object[] { N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664), "MSG", "EML", "MBOX", "VCF", "ICS", "CLOUDPST", "THUNDERBIRD" });
-            this.XSdR2GC2lR.Location = new Point(12, 42);
-            this.XSdR2GC2lR.Name = "XSdR2GC2lR";
-            this.XSdR2GC2lR.Size = new Size(611, 21);
-            this.XSdR2GC2lR.TabIndex = 2;
+            this.cmbFileType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmbFileType.Items.AddRange(new object[] { N8th7T5Eqvh9nMkNN8.mlH4oH89fSnOI1K4Wp.oIp2h2Krio(2664), "MSG", "EML", "MBOX", "VCF", "ICS", "CLOUDPST", "THUNDERBIRD" });
+            this.cmbFileType.Location = new Point(12, 42);
+            this.cmbFileType.Name = "cmbFileType";
+            this.cmbFileType.Size = new Size(611, 21);
+            this.cmbFileType.TabIndex = 2;
             this.loggingGrid.AllColumns.Add(this.olvColumnMailbox);
             this.loggingGrid.AllColumns.Add(this.olvColumnFolder);
             this.loggingGrid.AllColumns.Add(this.olvColumnLoaded);
@@ -369,18 +369,18 @@ namespace qualeMex
             this.btnStop.TabIndex = 5;
             this.btnStop.Text = "Stop";
             this.btnStop.Click += this.btnStopClick;
-            this.mC1RZ4Nf74.Location = new Point(528, 446);
-            this.mC1RZ4Nf74.Name = "mC1RZ4Nf74";
-            this.mC1RZ4Nf74.Size = new Size(95, 32);
-            this.mC1RZ4Nf74.TabIndex = 6;
-            this.mC1RZ4Nf74.Text = "Close";
-            this.mC1RZ4Nf74.Click += this.btnCreateLoad;
+            this.btnClose.Location = new Point(528, 446);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new Size(95, 32);
+            this.btnClose.TabIndex = 6;
+            this.btnClose.Text = "Close";
+            this.btnClose.Click += this.btnCloseClick;
             this.backgroundWorker1.DoWork += this.saveMailBoxBackgroundProcess;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Lavender;
             base.ClientSize = new Size(635, 490);
-            base.Controls.AddRange(new Control[] { this.umSRnjVaZZ, this.btnBrowse, this.XSdR2GC2lR, this.loggingGrid, this.lblStatus, this.lblMailSubject, this.lblProgressValue, this.progressBar2, this.lblBackupStatus, this.lblHoldDisplay, this.progressBarHoldDisplay, this.SdpRAWGPcD, this.btnStart, this.btnStop, this.mC1RZ4Nf74 });
+            base.Controls.AddRange(new Control[] { this.txtOutputFolder, this.btnBrowse, this.cmbFileType, this.loggingGrid, this.lblStatus, this.lblMailSubject, this.lblProgressValue, this.progressBar2, this.lblBackupStatus, this.lblHoldDisplay, this.progressBarHoldDisplay, this.SdpRAWGPcD, this.btnStart, this.btnStop, this.btnClose });
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;
             base.MinimizeBox = false;

@@ -191,9 +191,9 @@ namespace qualeMex
 
                     // One log row per exported folder. The field is shared with the UI lambdas
                     // below, which read it when they run.
-                    items = new savingLogProgress();
+                    logRow = new savingLogProgress();
 
-                    items.mailbox_name = mailBoxName;
+                    logRow.mailbox_name = mailBoxName;
 
                     var emailClientRootPath = "";
                     var folderclass = mailboxFolder.CLSTYPE.ToString();
@@ -208,11 +208,11 @@ namespace qualeMex
                     text = text.Replace(EDBFilePath + "/" + mailBoxName, "");
                     text = text.Replace(EDBFilePath, "");
                     text = text.Replace("Root - Mailbox Store", "");
-                    items.folder_path = text;
+                    logRow.folder_path = text;
 
 
-                    items.loaded_message_count = 0;
-                    items.saved_message_count = 0;
+                    logRow.loaded_message_count = 0;
+                    logRow.saved_message_count = 0;
                     var itemFolderName = mailboxFolder.FOLDER_NAME.ToString().ToLower();
 
                     var accesedFolder = mailboxFolder;
@@ -241,8 +241,8 @@ namespace qualeMex
                     MethodInvoker showLoading = () =>
                     {
                         progressBar2.Style = ProgressBarStyle.Marquee;
-                        loggingGrid.AddObject(items);
-                        loggingGrid.SelectObject(items);
+                        loggingGrid.AddObject(logRow);
+                        loggingGrid.SelectObject(logRow);
                         loggingGrid.EnsureVisible(loggingGrid.GetItemCount() - 1);
                         lblStatus.Text = @"Loading messages from the mailbox...";
                     };
@@ -299,8 +299,8 @@ namespace qualeMex
                             // The loaded count is set when the grid row is refreshed, so the row
                             // shows how many headers were found before saving starts.
                             progressBar2.Maximum = messageHeaderCol.Count;
-                            items.loaded_message_count = messageHeaderCol.Count;
-                            loggingGrid.RefreshObject(items);
+                            logRow.loaded_message_count = messageHeaderCol.Count;
+                            loggingGrid.RefreshObject(logRow);
                         };
 
                         if (progressBar2.InvokeRequired)
@@ -323,7 +323,6 @@ namespace qualeMex
                         if (exchangeVersion == 2003 || (exchangeVersion == 2007))
                         {
                             MailBoxPropsTable = "MailBoxPropsTable_1";
-                            var attachment = AttachmentTableName20032007;
                         }
                         else if (exchangeVersion == 2010)
                         {
@@ -400,7 +399,7 @@ namespace qualeMex
 
                             // The bar value is the message's szNo. It has to stay within
                             // 0..Maximum, which is the header count, or the ProgressBar throws.
-                            MethodInvoker showMessageNumber = () => { progressBar2.Value = int.Parse(email.szNo.ToString()); };
+                            MethodInvoker showMessageNumber = () => { progressBar2.Value = email.szNo; };
 
                             if (progressBar2.InvokeRequired)
                             {
@@ -435,9 +434,7 @@ namespace qualeMex
                                 if (email.ContactItems != null)
                                     try
                                     {
-                                        var contactDetails = new Hashtable();
-
-                                        contactDetails = email.ContactItems;
+                                        var contactDetails = email.ContactItems;
 
                                         if (contactDetails["6637761"] != null)
                                         {
@@ -694,7 +691,7 @@ namespace qualeMex
                                         // formats skip them without notice.
                                         if (_filetype == "pst")
                                         {
-                                            outlook.AddMapiMessageItem(contact);
+                                            currentPstFolder.AddMapiMessageItem(contact);
                                         }
                                         else if (_filetype == "msg")
                                         {
@@ -725,9 +722,7 @@ namespace qualeMex
 
                                     try
                                     {
-                                        var calendarDetails = new Hashtable();
-
-                                        calendarDetails = email.CalendarItems;
+                                        var calendarDetails = email.CalendarItems;
 
                                         calendar.Subject = email.szSubject;
 
@@ -816,7 +811,7 @@ namespace qualeMex
                                         // Appointments are only written for pst, msg and ics.
                                         if (_filetype == "pst")
                                         {
-                                            outlook.AddMapiMessageItem(calendar);
+                                            currentPstFolder.AddMapiMessageItem(calendar);
                                         }
                                         else if (_filetype == "msg")
                                         {
@@ -843,9 +838,7 @@ namespace qualeMex
 
                                     try
                                     {
-                                        var taskDetails = new Hashtable();
-
-                                        taskDetails = email.TasksItems;
+                                        var taskDetails = email.TasksItems;
 
                                         task.Subject = email.szSubject;
 
@@ -921,7 +914,7 @@ namespace qualeMex
                                         // Tasks are only written for pst and msg.
                                         if (_filetype == "pst")
                                         {
-                                            outlook.AddMapiMessageItem(task);
+                                            currentPstFolder.AddMapiMessageItem(task);
                                         }
                                         else if (_filetype == "msg")
                                         {
@@ -954,7 +947,7 @@ namespace qualeMex
                                 if (_filetype == "pst")
                                 {
 
-                                    outlook.AddMapiMessageItem(mapiNote);
+                                    currentPstFolder.AddMapiMessageItem(mapiNote);
                                 }
                                 else if (_filetype == "msg")
                                 {
@@ -1053,18 +1046,18 @@ namespace qualeMex
                             // Example: szNo 15 in a folder of 60 headers shows 15 / 60 * 100 =
                             // 25%.
                             double percentage1 =
-                                (double.Parse(email.szNo.ToString()) / messageHeaderCol.Count) * 100;
+                                ((double) email.szNo / messageHeaderCol.Count) * 100;
 
                             var messagePercent = Convert.ToInt32(Math.Round(percentage1, 0));
 
                             MethodInvoker showMessageProgress = () =>
                             {
-                                if (items != null)
+                                if (logRow != null)
                                 {
                                     // The saved count shown is szNo + 1, so szNo is treated as a
                                     // zero-based message number.
-                                    items.saved_message_count = email.szNo + 1;
-                                    loggingGrid.RefreshObject(items);
+                                    logRow.saved_message_count = email.szNo + 1;
+                                    loggingGrid.RefreshObject(logRow);
                                 }
 
                                 lblProgressValue.Text = messagePercent + "%";
