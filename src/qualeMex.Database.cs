@@ -17,50 +17,50 @@ namespace qualeMex
         // The columns of the folder table, by name.
         private static readonly string[] FolderColumns = { "ID", "MailBoxID", "PARENT_ID", "FOLDER_NAME", "CLSTYPE" };
 
-        private PersonalStorage gIWE5hHhj2;
+        private PersonalStorage personalStorage;
 
-        private string OPJEY50ias = "";
+        private string edbFilePath = "";
 
-        private int o31EhS3fd0;
+        private int databasePageSize;
 
-        private int L8sEPLNfU0;
+        private int exchangeVersion;
 
         private string HfWE0XdHIg;
 
-        private List<string> w3IEZdX7ia = new List<string>();
+        private List<string> propTagList = new List<string>();
 
-        private bool OHnEc8NJ0i;
+        private bool databaseLoaded;
 
         private bool LTCEBvGa4n;
 
-        private Hashtable pDkEv0QSNg = new Hashtable();
+        private Hashtable tableNames = new Hashtable();
 
-        private bool Su7EUmbLY8;
+        private bool isExchange2013;
 
-        private bool FGeE7lruYr;
+        private bool isExchange2010;
 
-        private bool T7S6PypKdw;
+        private bool mailboxTableEmpty;
 
-        private List<string[]> tdYE8TWCSn = new List<string[]>();
+        private List<string[]> tableRows = new List<string[]>();
 
-        private string vpfEo2iQWJ = "";
+        private string folderTableName = "";
 
-        private string[] DU3EkQTPkr;
+        private string[] mailboxColumns;
 
-        private string[] t2FEFwfW8M;
+        private string[] mailboxColumns2013;
 
         private JET_INSTANCE instance;
 
-        private JET_SESID PWs64xG8Wy;
+        private JET_SESID sessionId;
 
-        private JET_DBID Oc86AK3QwT;
+        private JET_DBID databaseId;
 
         internal List<ExMailBoxDetailsClass> AllMailBoxDetails = new List<ExMailBoxDetailsClass>();
 
         internal List<ExMailBoxFolderTreeClass> AllMailboxFolderTreeList = new List<ExMailBoxFolderTreeClass>();
 
         /// <summary>The page size of a database file, or 0 for a file that is not one.</summary>
-        private int GRUmTEWsOC(string path)
+        private int GetDatabasePageSize(string path)
         {
             try
             {
@@ -76,25 +76,25 @@ namespace qualeMex
 
         /// <summary>Starts the engine, opens the database and reads its table names, keyed in lower
         /// case. The mailbox table's column sets and the folder table come with it.</summary>
-        private void kMVmCC8EVd()
+        private void OpenDatabaseEngine()
         {
-            this.pDkEv0QSNg = new Hashtable();
-            this.tdYE8TWCSn = new List<string[]>();
-            this.PWs64xG8Wy = default(JET_SESID);
-            this.Oc86AK3QwT = default(JET_DBID);
-            this.DU3EkQTPkr = this.GetVersionFieldNames(2007, StringTable.Get(229088), "");
-            this.t2FEFwfW8M = this.GetVersionFieldNames(2013, StringTable.Get(229088), "");
-            this.vpfEo2iQWJ = mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227644);
+            this.tableNames = new Hashtable();
+            this.tableRows = new List<string[]>();
+            this.sessionId = default(JET_SESID);
+            this.databaseId = default(JET_DBID);
+            this.mailboxColumns = this.GetVersionFieldNames(2007, StringTable.Get(229088), "");
+            this.mailboxColumns2013 = this.GetVersionFieldNames(2013, StringTable.Get(229088), "");
+            this.folderTableName = mlH4oH89fSnOI1K4Wp.oIp2h2Krio(227644);
             try
             {
                 Api.JetCreateInstance(out this.instance, "qualeMex");
                 Api.JetInit(ref this.instance);
-                Api.JetBeginSession(this.instance, out this.PWs64xG8Wy, "", "");
-                Api.JetAttachDatabase(this.PWs64xG8Wy, this.OPJEY50ias, AttachDatabaseGrbit.ReadOnly);
-                Api.JetOpenDatabase(this.PWs64xG8Wy, this.OPJEY50ias, "", out this.Oc86AK3QwT, OpenDatabaseGrbit.ReadOnly);
-                foreach (string table in Api.GetTableNames(this.PWs64xG8Wy, this.Oc86AK3QwT))
+                Api.JetBeginSession(this.instance, out this.sessionId, "", "");
+                Api.JetAttachDatabase(this.sessionId, this.edbFilePath, AttachDatabaseGrbit.ReadOnly);
+                Api.JetOpenDatabase(this.sessionId, this.edbFilePath, "", out this.databaseId, OpenDatabaseGrbit.ReadOnly);
+                foreach (string table in Api.GetTableNames(this.sessionId, this.databaseId))
                 {
-                    this.pDkEv0QSNg[table.ToLower()] = table;
+                    this.tableNames[table.ToLower()] = table;
                 }
             }
             catch
@@ -106,7 +106,7 @@ namespace qualeMex
         /// current row as text (text as is, a Long through BytesToInt64String, binary through
         /// BytesToHex; a column the table lacks reads as ""), and maps the table's column names to
         /// their ids. The table is opened for this and left open only when keepOpen is set.</summary>
-        private void VduFGFBK0J(JET_SESID sesid, JET_DBID dbid, string tableName, string[] columns, ref List<Func<JET_SESID, JET_TABLEID, string>> readers, ref object tableData, ref Hashtable columnMap, bool keepOpen)
+        private void BuildColumnReaders(JET_SESID sesid, JET_DBID dbid, string tableName, string[] columns, ref List<Func<JET_SESID, JET_TABLEID, string>> readers, ref object tableData, ref Hashtable columnMap, bool keepOpen)
         {
             JET_TABLEID tableid;
             Api.JetOpenTable(sesid, dbid, tableName, null, 0, OpenTableGrbit.ReadOnly, out tableid);
@@ -141,10 +141,10 @@ namespace qualeMex
             }
         }
 
-        /// <summary>Gathers every row of the table, as read by the readers, into tdYE8TWCSn.</summary>
-        private void P4MmO7vUin(JET_SESID sesid, JET_DBID dbid, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> readers)
+        /// <summary>Gathers every row of the table, as read by the readers, into tableRows.</summary>
+        private void ReadTableRows(JET_SESID sesid, JET_DBID dbid, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> readers)
         {
-            this.tdYE8TWCSn = RowsOf(sesid, dbid, tableName, readers);
+            this.tableRows = RowsOf(sesid, dbid, tableName, readers);
         }
 
         private static List<string[]> RowsOf(JET_SESID sesid, JET_DBID dbid, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> readers)
@@ -169,7 +169,7 @@ namespace qualeMex
                 List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
                 object tableData = null;
                 Hashtable columnMap = new Hashtable();
-                this.VduFGFBK0J(sesid, dbid, tableName, columns, ref readers, ref tableData, ref columnMap, false);
+                this.BuildColumnReaders(sesid, dbid, tableName, columns, ref readers, ref tableData, ref columnMap, false);
                 return RowsOf(sesid, dbid, tableName, readers);
             }
             catch
@@ -181,10 +181,10 @@ namespace qualeMex
         /// <summary>Loads the mailboxes and their folders. The mailboxes are the rows of the mailbox
         /// table (id, name, short name first); without rows they come from the folders' mailbox ids,
         /// or are the one mailbox given. Only that mailbox's folders are kept when an id is given.</summary>
-        private void Jh8mYLUMNU(string folderTable, string mailboxId, string mailboxName)
+        private void LoadMailboxes(string folderTable, string mailboxId, string mailboxName)
         {
-            this.AllMailBoxDetails = this.tdYE8TWCSn.Select(row => new ExMailBoxDetailsClass { MailBoxID = row[0], MailBoxName = row[1], MailBoxShortName = row.Length > 2 ? row[2] : "" }).ToList();
-            this.AllMailboxFolderTreeList = this.ReadRows(this.PWs64xG8Wy, this.Oc86AK3QwT, folderTable, FolderColumns)
+            this.AllMailBoxDetails = this.tableRows.Select(row => new ExMailBoxDetailsClass { MailBoxID = row[0], MailBoxName = row[1], MailBoxShortName = row.Length > 2 ? row[2] : "" }).ToList();
+            this.AllMailboxFolderTreeList = this.ReadRows(this.sessionId, this.databaseId, folderTable, FolderColumns)
                 .Where(row => mailboxId == "" || row[1] == mailboxId)
                 .Select(row => new ExMailBoxFolderTreeClass { ID = row[0], MailBoxID = row[1], PARENT_ID = row[2], FOLDER_NAME = row[3], CLSTYPE = row[4] }).ToList();
             if (this.AllMailBoxDetails.Count == 0)
@@ -197,20 +197,20 @@ namespace qualeMex
         }
 
         /// <summary>Loads a 2010 database: the mailbox table's rows and the folder table.</summary>
-        private void eJqStXp3Kx(string folderTable)
+        private void LoadMailboxes2010(string folderTable)
         {
-            this.Jh8mYLUMNU(folderTable, "", "");
+            this.LoadMailboxes(folderTable, "", "");
         }
 
         /// <summary>Loads a 2013 database: the mailbox table's rows and the folder table.</summary>
-        private void GCnmRGZawg(string folderTable)
+        private void LoadMailboxes2013(string folderTable)
         {
-            this.Jh8mYLUMNU(folderTable, "", "");
+            this.LoadMailboxes(folderTable, "", "");
         }
 
         /// <summary>Shows the database as a ticked tree: the file, its mailboxes, and each
         /// mailbox's folders under their parents.</summary>
-        private void MugmLabETS(TreeView tree, string path)
+        private void ShowDatabaseTree(TreeView tree, string path)
         {
             TreeNode root = tree.Nodes.Add(path);
             root.Checked = true;
@@ -254,9 +254,9 @@ namespace qualeMex
                 List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
                 object tableData = null;
                 Hashtable columnMap = new Hashtable();
-                this.VduFGFBK0J(this.PWs64xG8Wy, this.Oc86AK3QwT, propsTable, new string[0], ref readers, ref tableData, ref columnMap, false);
+                this.BuildColumnReaders(this.sessionId, this.databaseId, propsTable, new string[0], ref readers, ref tableData, ref columnMap, false);
                 string[] columns = columnMap.Keys.Cast<string>().ToArray();
-                string[] row = this.ReadRows(this.PWs64xG8Wy, this.Oc86AK3QwT, propsTable, columns).FirstOrDefault(r => r[Array.IndexOf(columns, "SEEKKEY")] == seekKey);
+                string[] row = this.ReadRows(this.sessionId, this.databaseId, propsTable, columns).FirstOrDefault(r => r[Array.IndexOf(columns, "SEEKKEY")] == seekKey);
                 if (row != null)
                 {
                     Hashtable properties = new Hashtable();
@@ -288,16 +288,16 @@ namespace qualeMex
                 if (attachmentState != "" && attachmentState != "0")
                 {
                     JET_TABLEID tableid;
-                    Api.JetOpenTable(this.PWs64xG8Wy, this.Oc86AK3QwT, attachmentTable, null, 0, OpenTableGrbit.ReadOnly, out tableid);
-                    Dictionary<string, JET_COLUMNID> ids = Api.GetTableColumns(this.PWs64xG8Wy, tableid).ToDictionary(c => c.Name, c => c.Columnid);
-                    for (bool more = Api.TryMoveFirst(this.PWs64xG8Wy, tableid); more; more = Api.TryMoveNext(this.PWs64xG8Wy, tableid))
+                    Api.JetOpenTable(this.sessionId, this.databaseId, attachmentTable, null, 0, OpenTableGrbit.ReadOnly, out tableid);
+                    Dictionary<string, JET_COLUMNID> ids = Api.GetTableColumns(this.sessionId, tableid).ToDictionary(c => c.Name, c => c.Columnid);
+                    for (bool more = Api.TryMoveFirst(this.sessionId, tableid); more; more = Api.TryMoveNext(this.sessionId, tableid))
                     {
-                        if (BytesToUnicodeString(Api.RetrieveColumn(this.PWs64xG8Wy, tableid, ids["SEEKKEY"])) == seekKey)
+                        if (BytesToUnicodeString(Api.RetrieveColumn(this.sessionId, tableid, ids["SEEKKEY"])) == seekKey)
                         {
-                            email.MessageBody.Attachments.Add(new KeyValuePair<string, byte[]>(BytesToUnicodeString(Api.RetrieveColumn(this.PWs64xG8Wy, tableid, ids["FILENAME"])), Api.RetrieveColumn(this.PWs64xG8Wy, tableid, ids["DATA"])));
+                            email.MessageBody.Attachments.Add(new KeyValuePair<string, byte[]>(BytesToUnicodeString(Api.RetrieveColumn(this.sessionId, tableid, ids["FILENAME"])), Api.RetrieveColumn(this.sessionId, tableid, ids["DATA"])));
                         }
                     }
-                    Api.JetCloseTable(this.PWs64xG8Wy, tableid);
+                    Api.JetCloseTable(this.sessionId, tableid);
                 }
             }
             catch

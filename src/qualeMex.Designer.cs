@@ -7,15 +7,15 @@ namespace qualeMex
     {
         private System.ComponentModel.IContainer components = null;
 
-        private TreeView A6ZZXEf4Gm;
+        private TreeView treeViewFolders;
 
         private ImageList imageListFolders;
 
-        private ProgressBar fJj6Ig5Sqk;
+        private ProgressBar progressBar;
 
-        private Label qmqZi9Nvc3;
+        private Label labelStatus;
 
-        private Label PAm66PteJU;
+        private Label labelDatabaseStatus;
 
         private MenuStrip menuStrip1;
 
@@ -64,11 +64,11 @@ namespace qualeMex
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.A6ZZXEf4Gm = new TreeView();
+            this.treeViewFolders = new TreeView();
             this.imageListFolders = new ImageList(this.components);
-            this.fJj6Ig5Sqk = new ProgressBar();
-            this.qmqZi9Nvc3 = new Label();
-            this.PAm66PteJU = new Label();
+            this.progressBar = new ProgressBar();
+            this.labelStatus = new Label();
+            this.labelDatabaseStatus = new Label();
             this.menuStrip1 = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
             this.addFolderToolStripMenuItem = new ToolStripMenuItem();
@@ -132,40 +132,40 @@ namespace qualeMex
             {
                 this.imageListFolders.Images.Add(new Bitmap(16, 16));
             }
-            this.A6ZZXEf4Gm.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.A6ZZXEf4Gm.CheckBoxes = true;
-            this.A6ZZXEf4Gm.ImageIndex = 0;
-            this.A6ZZXEf4Gm.ImageList = this.imageListFolders;
-            this.A6ZZXEf4Gm.Location = new Point(12, 32);
-            this.A6ZZXEf4Gm.Name = "A6ZZXEf4Gm";
-            this.A6ZZXEf4Gm.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
-            this.A6ZZXEf4Gm.SelectedImageIndex = 0;
-            this.A6ZZXEf4Gm.Size = new Size(600, 380);
-            this.A6ZZXEf4Gm.TabIndex = 0;
-            this.fJj6Ig5Sqk.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.fJj6Ig5Sqk.Location = new Point(12, 440);
-            this.fJj6Ig5Sqk.Name = "fJj6Ig5Sqk";
-            this.fJj6Ig5Sqk.Size = new Size(600, 18);
-            this.fJj6Ig5Sqk.TabIndex = 1;
-            this.qmqZi9Nvc3.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.qmqZi9Nvc3.AutoSize = true;
-            this.qmqZi9Nvc3.Location = new Point(12, 420);
-            this.qmqZi9Nvc3.Name = "qmqZi9Nvc3";
-            this.qmqZi9Nvc3.Size = new Size(0, 13);
-            this.qmqZi9Nvc3.TabIndex = 2;
-            this.PAm66PteJU.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.PAm66PteJU.AutoSize = true;
-            this.PAm66PteJU.Location = new Point(12, 464);
-            this.PAm66PteJU.Name = "PAm66PteJU";
-            this.PAm66PteJU.Size = new Size(0, 13);
-            this.PAm66PteJU.TabIndex = 3;
+            this.treeViewFolders.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.treeViewFolders.CheckBoxes = true;
+            this.treeViewFolders.ImageIndex = 0;
+            this.treeViewFolders.ImageList = this.imageListFolders;
+            this.treeViewFolders.Location = new Point(12, 32);
+            this.treeViewFolders.Name = "treeViewFolders";
+            this.treeViewFolders.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
+            this.treeViewFolders.SelectedImageIndex = 0;
+            this.treeViewFolders.Size = new Size(600, 380);
+            this.treeViewFolders.TabIndex = 0;
+            this.progressBar.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.progressBar.Location = new Point(12, 440);
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new Size(600, 18);
+            this.progressBar.TabIndex = 1;
+            this.labelStatus.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.labelStatus.AutoSize = true;
+            this.labelStatus.Location = new Point(12, 420);
+            this.labelStatus.Name = "labelStatus";
+            this.labelStatus.Size = new Size(0, 13);
+            this.labelStatus.TabIndex = 2;
+            this.labelDatabaseStatus.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.labelDatabaseStatus.AutoSize = true;
+            this.labelDatabaseStatus.Location = new Point(12, 464);
+            this.labelDatabaseStatus.Name = "labelDatabaseStatus";
+            this.labelDatabaseStatus.Size = new Size(0, 13);
+            this.labelDatabaseStatus.TabIndex = 3;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(624, 486);
-            base.Controls.Add(this.PAm66PteJU);
-            base.Controls.Add(this.qmqZi9Nvc3);
-            base.Controls.Add(this.fJj6Ig5Sqk);
-            base.Controls.Add(this.A6ZZXEf4Gm);
+            base.Controls.Add(this.labelDatabaseStatus);
+            base.Controls.Add(this.labelStatus);
+            base.Controls.Add(this.progressBar);
+            base.Controls.Add(this.treeViewFolders);
             base.Controls.Add(this.menuStrip1);
             base.MainMenuStrip = this.menuStrip1;
             base.Name = "qualeMex";

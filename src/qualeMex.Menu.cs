@@ -15,7 +15,7 @@ namespace qualeMex
         // dialogs keep.
         private const string softwareAs = "Demo";
 
-        private readonly List<clsFolderList> T4uEweDf4p = new List<clsFolderList>();
+        private readonly List<clsFolderList> folderList = new List<clsFolderList>();
 
         private readonly Product pd = new Product { pd_title = "qualeMex" };
 
@@ -39,8 +39,8 @@ namespace qualeMex
 
         private void ClearSources()
         {
-            this.A6ZZXEf4Gm.Nodes.Clear();
-            this.T4uEweDf4p.Clear();
+            this.treeViewFolders.Nodes.Clear();
+            this.folderList.Clear();
         }
 
         private void addFolderToolStripMenuItem_Click(object sender, EventArgs e)
@@ -60,15 +60,15 @@ namespace qualeMex
         {
             this.ClearSources();
             this.sourceFolderPath = folderPath;
-            this.AddFolderNode(this.A6ZZXEf4Gm.Nodes, folderPath, folderPath);
-            this.A6ZZXEf4Gm.ExpandAll();
+            this.AddFolderNode(this.treeViewFolders.Nodes, folderPath, folderPath);
+            this.treeViewFolders.ExpandAll();
         }
 
         private void AddFolderNode(TreeNodeCollection nodes, string text, string path)
         {
             TreeNode node = nodes.Add(text);
             node.Checked = true;
-            this.T4uEweDf4p.Add(new clsFolderList { TreeNode = node });
+            this.folderList.Add(new clsFolderList { TreeNode = node });
             foreach (string subfolder in Directory.GetDirectories(path).OrderBy(d => d, StringComparer.OrdinalIgnoreCase))
             {
                 this.AddFolderNode(node.Nodes, Path.GetFileName(subfolder), subfolder);
@@ -93,14 +93,14 @@ namespace qualeMex
         {
             this.ClearSources();
             this.sourceFolderPath = Path.GetDirectoryName(files[0]);
-            TreeNode root = this.A6ZZXEf4Gm.Nodes.Add(this.sourceFolderPath);
+            TreeNode root = this.treeViewFolders.Nodes.Add(this.sourceFolderPath);
             foreach (string file in files)
             {
                 TreeNode node = root.Nodes.Add(Path.GetFileName(file));
                 node.Checked = true;
-                this.T4uEweDf4p.Add(new clsFolderList { TreeNode = node });
+                this.folderList.Add(new clsFolderList { TreeNode = node });
             }
-            this.A6ZZXEf4Gm.ExpandAll();
+            this.treeViewFolders.ExpandAll();
         }
 
         private void openPstToolStripMenuItem_Click(object sender, EventArgs e)
@@ -139,7 +139,7 @@ namespace qualeMex
         internal Thread OpenExchangeDatabase(string path)
         {
             this.ClearSources();
-            this.OPJEY50ias = path;
+            this.edbFilePath = path;
             Thread reader = new Thread(this.OpenDatabase) { IsBackground = true };
             reader.Start();
             return reader;
@@ -180,7 +180,7 @@ namespace qualeMex
             {
                 ListOfFolder list = !view.IsFolder ? this.defaultFolders : view.Name.StartsWith("(") ? this.systemFolders : this.userFolders;
                 list.Add(new FolderList { folderpath = view.Name, foldername = view.Name });
-                TreeNode node = this.A6ZZXEf4Gm.Nodes.Add(view.Name.Replace("\\", "").Replace("/", "").Replace(":", ""));
+                TreeNode node = this.treeViewFolders.Nodes.Add(view.Name.Replace("\\", "").Replace("/", "").Replace(":", ""));
                 node.Checked = true;
             }
         }
@@ -189,7 +189,7 @@ namespace qualeMex
         {
             ExportNSFOptions dialog = new ExportNSFOptions();
             dialog.database = this.notesDatabase;
-            dialog.treeView = this.A6ZZXEf4Gm;
+            dialog.treeView = this.treeViewFolders;
             dialog.defolderlist = this.defaultFolders;
             dialog.sysdefolderlist = this.systemFolders;
             dialog.userdefolderlist = this.userFolders;
@@ -216,16 +216,16 @@ namespace qualeMex
             dialog.MailBoxRecovery = this;
             dialog.AllMailBoxDetails = this.AllMailBoxDetails;
             dialog.AllMailboxFolderTreeList = this.AllMailboxFolderTreeList;
-            dialog.HashListOfTables = this.pDkEv0QSNg;
+            dialog.HashListOfTables = this.tableNames;
             dialog.ExVeddbInstance = this.instance;
-            dialog.ExVeddbSessid = this.PWs64xG8Wy;
-            dialog.session = this.PWs64xG8Wy;
-            dialog.ExVeddbDbid = this.Oc86AK3QwT;
+            dialog.ExVeddbSessid = this.sessionId;
+            dialog.session = this.sessionId;
+            dialog.ExVeddbDbid = this.databaseId;
             dialog.ExVedsAppData = this.EDBTempPath;
             dialog.AttachmentTableName20032007 = "Attachment";
-            dialog.exchangeVersion = this.L8sEPLNfU0;
-            dialog.EDBFilePath = this.OPJEY50ias;
-            dialog.treeView = this.A6ZZXEf4Gm;
+            dialog.exchangeVersion = this.exchangeVersion;
+            dialog.EDBFilePath = this.edbFilePath;
+            dialog.treeView = this.treeViewFolders;
             dialog.SoftwareAs = softwareAs;
             dialog.pd = this.pd;
             return dialog;
@@ -233,7 +233,7 @@ namespace qualeMex
 
         private void saveMailboxToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.OHnEc8NJ0i)
+            if (this.databaseLoaded)
             {
                 using (SaveMailbox dialog = this.NewSaveMailbox())
                 {
@@ -247,12 +247,12 @@ namespace qualeMex
         internal T NewConversionDialog<T>() where T : Form, new()
         {
             dynamic dialog = new T();
-            dialog.FolderList = this.T4uEweDf4p;
+            dialog.FolderList = this.folderList;
             dialog.SourceFolderPath = this.sourceFolderPath;
             dialog.DestinationStoreName = Path.GetFileName(this.sourceFolderPath.TrimEnd(Path.DirectorySeparatorChar));
             dialog.SoftwareAs = softwareAs;
             dialog.pd = this.pd;
-            dialog.treeView = this.A6ZZXEf4Gm;
+            dialog.treeView = this.treeViewFolders;
             dialog.tempPath = TempFolder();
             return (T)dialog;
         }

@@ -71,7 +71,7 @@ namespace qualeMex.Tests
             {
                 string destination = Path.Combine(temp.Path, "out");
                 ExportEMLData dialog = Open(form, Source(temp), destination, 2);
-                Ui.Get<TreeView>(form, "A6ZZXEf4Gm").Nodes[0].Nodes[1].Checked = false;
+                Ui.Get<TreeView>(form, "treeViewFolders").Nodes[0].Nodes[1].Checked = false;
                 Ui.Run(() => dialog.LoadData(null, null));
 
                 byte[] compoundFile = { 0xD0, 0xCF, 0x11, 0xE0 };

@@ -18,7 +18,7 @@ namespace qualeMex.Tests
         private static ExportNSFOptions Run(global::qualeMex.qualeMex form, string output)
         {
             form.OpenNotesDatabase(Sample);
-            Ui.Get<TreeView>(form, "A6ZZXEf4Gm").Nodes.Cast<TreeNode>().Single(n => n.Text == "Projects").Checked = false;
+            Ui.Get<TreeView>(form, "treeViewFolders").Nodes.Cast<TreeNode>().Single(n => n.Text == "Projects").Checked = false;
             ExportNSFOptions dialog = form.NewExportNSFOptions();
             dialog.tempPath = Path.Combine(output, "temp") + Path.DirectorySeparatorChar;
             dialog.Show();

@@ -81,7 +81,7 @@ namespace qualeMex.Tests
         {
             Func<TreeNode, string> show = null;
             show = node => node.Text + (node.Nodes.Count == 0 ? "" : "(" + string.Join(",", node.Nodes.Cast<TreeNode>().Select(show)) + ")");
-            return string.Join(",", Ui.Get<TreeView>(form, "A6ZZXEf4Gm").Nodes[0].Nodes.Cast<TreeNode>().Select(show));
+            return string.Join(",", Ui.Get<TreeView>(form, "treeViewFolders").Nodes[0].Nodes.Cast<TreeNode>().Select(show));
         }
 
         [Fact]
@@ -91,7 +91,7 @@ namespace qualeMex.Tests
             using (var form = new global::qualeMex.qualeMex())
             {
                 Open(form, Database(temp, 4096, Columns2007, TwoMailboxes));
-                Assert.Equal(2003, Ui.Get<int>(form, "L8sEPLNfU0"));
+                Assert.Equal(2003, Ui.Get<int>(form, "exchangeVersion"));
                 Assert.Equal("Alice(Inbox(Old)),Bob(Contacts)", Tree(form));
                 Assert.Equal(new[] { "M1", "M1", "M2" }, form.AllMailboxFolderTreeList.Select(f => f.MailBoxID));
                 Assert.Same(form.AllMailBoxDetails[1].MailBoxTreeNode, form.AllMailboxFolderTreeList[2].FolderTreeNode.Parent);
@@ -105,7 +105,7 @@ namespace qualeMex.Tests
             using (var form = new global::qualeMex.qualeMex())
             {
                 Open(form, Database(temp, 32768, Columns2007, TwoMailboxes));
-                Assert.Equal(2010, Ui.Get<int>(form, "L8sEPLNfU0"));
+                Assert.Equal(2010, Ui.Get<int>(form, "exchangeVersion"));
                 Assert.Equal("Alice(Inbox(Old)),Bob(Contacts)", Tree(form));
             }
         }
@@ -118,7 +118,7 @@ namespace qualeMex.Tests
             {
                 string[] columns2013 = { ".234226", ".227914", ".234206" };
                 Open(form, Database(temp, 32768, columns2013, new[] { new[] { "M1", "Alice", "a" }, new[] { "M2", "Bob", "b" } }, ".225802"));
-                Assert.Equal(2013, Ui.Get<int>(form, "L8sEPLNfU0"));
+                Assert.Equal(2013, Ui.Get<int>(form, "exchangeVersion"));
                 Assert.Equal("Alice(Inbox(Old)),Bob(Contacts)", Tree(form));
             }
         }
@@ -130,7 +130,7 @@ namespace qualeMex.Tests
             using (var form = new global::qualeMex.qualeMex())
             {
                 Open(form, Database(temp, 32768, Columns2007, new string[0][]));
-                Assert.True(Ui.Get<bool>(form, "T7S6PypKdw"));
+                Assert.True(Ui.Get<bool>(form, "mailboxTableEmpty"));
                 Assert.Equal("M1(Inbox(Old)),M2(Contacts)", Tree(form));
             }
         }
@@ -172,13 +172,13 @@ namespace qualeMex.Tests
                 }
                 Application.DoEvents();
 
-                TreeNode file = Ui.Get<TreeView>(form, "A6ZZXEf4Gm").Nodes[0];
+                TreeNode file = Ui.Get<TreeView>(form, "treeViewFolders").Nodes[0];
                 Assert.Equal(new[] { "People.48422.4848", "Inbox" }, file.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal("Old.48421.4848", file.Nodes[1].Nodes[0].Text);
                 Assert.True(file.Nodes[1].Nodes[0].Checked);
                 Assert.Equal(0, file.Nodes[0].ImageIndex);
-                Assert.Equal(3, Ui.Get<List<clsFolderList>>(form, "T4uEweDf4p").Count);
-                Assert.Equal("", Ui.Get<Label>(form, "qmqZi9Nvc3").Text);
+                Assert.Equal(3, Ui.Get<List<clsFolderList>>(form, "folderList").Count);
+                Assert.Equal("", Ui.Get<Label>(form, "labelStatus").Text);
             }
         }
 
